@@ -1,0 +1,9 @@
+/// <summary>
+/// Storefront back-end in use. NONE means no platform API.
+/// </summary>
+public enum API
+{
+	NONE,
+	STEAM,
+	GOG
+}

@@ -1,0 +1,38 @@
+using GALLAVEL.Localization;
+using UnityEngine;
+
+[ExecuteInEditMode]
+public abstract class BaseTextMeshLocalizerTextSetter : AttachedComponent<tk2dTextMesh>, ILocalizable
+{
+    private string m_localizedText;
+
+    /// <summary>
+    /// Start localizes once; later TextCode changes relocalize through the setter.
+    /// </summary>
+    public void Start()
+    {
+        Relocalize();
+    }
+
+    public abstract string TextCode { get; set; }
+
+    public void Relocalize()
+    {
+        string text = RosettaStone.Interpret(TextCode);
+        // Text is written and committed only when the interpreted result differs from the last one
+        // applied.
+        if (text != m_localizedText)
+        {
+            m_localizedText = text;
+            if (Attached != null)
+            {
+                Attached.text = text;
+                Attached.Commit();
+            }
+            else
+            {
+                Debug.LogError("Cannot find TextMesh");
+            }
+        }
+    }
+}

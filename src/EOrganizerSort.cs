@@ -1,0 +1,7 @@
+/// <summary>
+/// Order in which an organizer lays out its items.
+/// </summary>
+public enum EOrganizerSort {
+    DIRECT,
+    INVERSE
+}

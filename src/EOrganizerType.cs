@@ -1,0 +1,8 @@
+/// <summary>
+/// Axis along which an organizer arranges its items.
+/// </summary>
+public enum EOrganizerType {
+    VERTICAL,
+    HORIZONTAL,
+    DIAGONAL
+}

@@ -1,0 +1,8 @@
+using UnityEngine;
+
+/// <summary>
+/// Returns null when no chance is defined for the name.
+/// </summary>
+public interface IChancesCollection {
+    float? GetChance(string name);
+}

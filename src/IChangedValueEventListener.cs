@@ -1,0 +1,9 @@
+using UnityEngine;
+
+/// <summary>
+/// Listener called when a value changes.
+/// </summary>
+public interface IChangedValueEventListener 
+{
+	void Call();
+}

@@ -1,0 +1,7 @@
+/// <summary>
+/// Trigger that can be expired so it stops firing.
+/// </summary>
+public interface IExpirableTrigger
+{
+    void Expire();
+}

@@ -1,0 +1,13 @@
+/// <summary>
+/// Gameplay events for chests, kills, timers, moves and turns.
+/// </summary>
+public interface IGameEvents
+{
+	
+	IEventRegister<IPiece> OnChestOpen { get; }
+	IEventRegister<IPiece> OnEnemyKilled { get; }
+	IEventRegister<float> OnTimerIncrease { get; }
+    IEventRegister OnMovementExecuted { get; }
+    IEventRegister OnTurnExecuted { get; }
+
+}

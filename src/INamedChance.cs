@@ -1,0 +1,9 @@
+/// <summary>
+/// Pairs a name with a float chance value.
+/// </summary>
+public interface INamedChance
+{
+	string Name { get; }
+
+	float Chance{ get; }
+}

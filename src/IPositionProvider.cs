@@ -1,0 +1,7 @@
+/// <summary>
+/// Anything that can report a board PiecePosition.
+/// </summary>
+public interface IPositionProvider
+{
+	PiecePosition Position { get; }
+}

@@ -1,0 +1,7 @@
+public interface IQuestProvider {
+
+	/// <summary>
+	/// Exposes the quest through a property named Get.
+	/// </summary>
+	IQuest Get { get; }
+}

@@ -1,0 +1,6 @@
+public interface IRandomFloatRange {
+	/// <summary>
+	/// Supplies float values through the Random property.
+	/// </summary>
+	float Random{ get; }
+}

@@ -1,0 +1,7 @@
+public interface IUpdaterOnDemand
+{
+	/// <summary>
+	/// Takes update requests from IUpdatableOnDemand objects.
+	/// </summary>
+	void RequestUpdate (IUpdatableOnDemand updateRequester);
+}

@@ -1,0 +1,16 @@
+/// <summary>
+/// Mutable two-value holder; both values keep their defaults until set.
+/// </summary>
+public class Pair<T, U>
+{
+	public Pair() {
+	}
+	
+	public Pair(T first, U second) {
+		this.First = first;
+		this.Second = second;
+	}
+	
+	public T First { get; set; }
+	public U Second { get; set; }
+};

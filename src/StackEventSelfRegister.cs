@@ -1,0 +1,32 @@
+using UnityEngine;
+using System;
+
+/// <summary>
+/// Queues its action on the board's view stack when triggered, before or after the board tick
+/// depending on the moment given at construction.
+/// </summary>
+public class StackEventSelfRegister : StackEvent, IEventTrigger
+{
+		public StackEventSelfRegister(ELinkPlayMoment moment,float eventTimePrediction, System.Action act):base(eventTimePrediction, act){
+				this.Moment = moment;
+		}
+
+		private ELinkPlayMoment Moment {get;set;}
+		
+		void IEventTrigger.Trigger ()
+		{
+				var stack = Guaranteed<CBoard>.Instance.ViewStack;
+				// Any moment other than PreBoard goes to the post-tick queue.
+				if (Moment == ELinkPlayMoment.PreBoard) {
+						stack.AddToPreTick(this);
+				}else{
+						stack.AddToPosTick (this);
+				}
+		}
+
+		bool IEventTrigger.IsValid {
+				get {
+						return true;
+				}
+		}
+}
