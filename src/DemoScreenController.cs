@@ -22,7 +22,7 @@ public class DemoScreenController : MonoBehaviour
 			return;
 		}
 
-		var menu = MenuStateMachine.Instance;
+		var menu = Singleton<MenuStateMachine>.Instance;
 		// Back does nothing if no menu state machine exists.
 		if(menu == null)
 		{

@@ -5,5 +5,6 @@ public enum EHatSelection
 {
 	EQUIP,
 	RECYCLE,
-	SELECT
+	SELECT,
+	INFO
 }

@@ -18,5 +18,6 @@ public enum EHatType
 	BUFFALO,
 	POWER,
 	RAGNAROK,
-	LOKI
+	LOKI,
+	VIKING
 }

@@ -5,7 +5,6 @@ using System.Collections.Generic;
 using System.Linq;
 using Facebook.MiniJSON;
 using Facebook.Unity;
-using DataGathering;
 
 /// <summary>
 /// Leaderboard screen: waits for SDK init, sign-in and publish permission, then fetches scores,
@@ -127,7 +126,7 @@ public class LeaderboardUI : MonoBehaviour
 		SetActivity(_rightButton, false);
 		SetActivity(_leftButton, false);
 
-		Console.Log ("WaitFacebookConnection - 1 - " + FB.IsInitialized);
+		Debug.Log ("WaitFacebookConnection - 1 - " + FB.IsInitialized);
 		if (!FB.IsInitialized)
 		{
 			_loading.SetActive (true);
@@ -144,7 +143,7 @@ public class LeaderboardUI : MonoBehaviour
 
 
 
-		Console.Log ("WaitFacebookConnection - 2 - " + FB.IsLoggedIn);
+		Debug.Log ("WaitFacebookConnection - 2 - " + FB.IsLoggedIn);
 		bool connectToFacebook = FB.IsLoggedIn;
 		if (!connectToFacebook)
 		{
@@ -155,13 +154,13 @@ public class LeaderboardUI : MonoBehaviour
 			// login succeeds.
 			while (!FB.IsLoggedIn)
 				yield return null;
-			Console.Log("WaitFacebookConnection - 2.5 - Logged to facebook");
+			Debug.Log("WaitFacebookConnection - 2.5 - Logged to facebook");
 		}
 
 		bool connectedToLeaderboard = AccessToken.CurrentAccessToken != null
 					&& AccessToken.CurrentAccessToken.Permissions != null
 					&& AccessToken.CurrentAccessToken.Permissions.Contains ("publish_actions");
-		Console.Log ("WaitFacebookConnection - 3 - " + connectedToLeaderboard);
+		Debug.Log ("WaitFacebookConnection - 3 - " + connectedToLeaderboard);
 		if (!connectedToLeaderboard)
 		{
 			_mobileFacebookConnect.SetActive (true);
@@ -173,7 +172,7 @@ public class LeaderboardUI : MonoBehaviour
 				|| AccessToken.CurrentAccessToken.Permissions == null
 				|| !AccessToken.CurrentAccessToken.Permissions.Contains ("publish_actions"))
 				yield return null;
-			Console.Log("WaitFacebookConnection - 3.5 - Aquired publish_actions");
+			Debug.Log("WaitFacebookConnection - 3.5 - Aquired publish_actions");
 		}
 		_mobileFacebookConnect.SetActive (false);
 		_content.SetActive (true);

@@ -31,9 +31,9 @@ public class NewPartEventData : IBoardEvent {
 	public bool Triggered { get { return _triggered; } }
 
 	private bool IsPosition( PiecePosition pos ) {
-		// ALL matches any cell. Otherwise X compares directly and Y goes through the part's
+		// ANY matches any cell. Otherwise X compares directly and Y goes through the part's
 		// virtualY when a part is set, since && binds before ||.
-		return _posType == EPartEventBoardPositionType.ALL || _posX == pos.X && pos.Y == ( _part != null ? _part.virtualY( _posY ) : _posY );
+		return _posType == EPartEventBoardPositionType.ANY || _posX == pos.X && pos.Y == ( _part != null ? _part.virtualY( _posY ) : _posY );
 	}
 
 	/// <summary>
@@ -236,7 +236,7 @@ public class NewPartEventData : IBoardEvent {
 
 	public override string ToString() {
 		return string.Format(
-			"[{0}:{1},{2} {3}" + ( _posType == EPartEventBoardPositionType.ALL ? "]" : "({4},{5})]" )
+			"[{0}:{1},{2} {3}" + ( _posType == EPartEventBoardPositionType.ANY ? "]" : "({4},{5})]" )
 			, _type, _int0, _int1, _posType, _posX, _posY
 		);
 	}

@@ -38,7 +38,7 @@ public class NewSocialHandler
 
 	public ESocialAction State
 	{
-		get { return _signend ? ESocialAction.SignIn : ESocialAction.SignOut; }
+		get { return _signend ? ESocialAction.SOCIAL_SIGN_IN : ESocialAction.SOCIAL_SIGN_OUT; }
 	}
 
 	public void Start()

@@ -2,14 +2,6 @@ using UnityEngine;
 
 
 
-// INTERFACE
-public interface IRandomFloatRange
-{
-	float Random { get; }
-}
-
-
-
 // CLASS
 [System.Serializable] public class RandomFloatRange :  IRandomFloatRange
 {

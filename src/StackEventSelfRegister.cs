@@ -16,8 +16,8 @@ public class StackEventSelfRegister : StackEvent, IEventTrigger
 		void IEventTrigger.Trigger ()
 		{
 				var stack = Guaranteed<CBoard>.Instance.ViewStack;
-				// Any moment other than PreBoard goes to the post-tick queue.
-				if (Moment == ELinkPlayMoment.PreBoard) {
+				// Any moment other than PRE_TICK goes to the post-tick queue.
+				if (Moment == ELinkPlayMoment.PRE_TICK) {
 						stack.AddToPreTick(this);
 				}else{
 						stack.AddToPosTick (this);

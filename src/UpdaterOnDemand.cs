@@ -2,16 +2,6 @@ using System.Collections;
 using System.Collections.Generic;
 using UnityEngine;
 
-public interface IUpdatableOnDemand
-{
-	bool Update(float elapsedTime);
-}
-
-public interface IUpdaterOnDemand
-{
-	void RequestUpdate(IUpdatableOnDemand updateRequester);
-}
-
 
 
 // Classes

@@ -4,26 +4,6 @@ using UnityEngine;
 // Interfaz para obtener y modificar el valor de una variable
 public interface IValueState<T> : IValueStateObserver<T>, IValueStateSetter<T> where T : struct {}
 
-// Interfaz para solo obtener el valor de una variable
-public interface IValueStateObserver<out T> where T : struct
-{
-    /// <summary>
-    /// Value and Get() return the same stored value.
-    /// </summary>
-    T Value { get; }
-    T Get();
-
-    /// <summary>
-    /// Only the registration side is exposed, so events can be triggered only by the class that
-    /// owns the slot.
-    /// </summary>
-    IEventRegister<T> OnChange { get; }
-}
-
-// Interfaz para solo modificar el valor de una variable
-public interface IValueStateSetter<in T> where T : struct { T Value { set; } void Setter(T value); }
-
-
 // Clase que mantiene el valor de una variable, avisando a los subscriptores de los cambios que se produzcan en ella
 [Serializable] public class ValueState<T> : IValueState<T> where T : struct
 {

@@ -1,0 +1,11 @@
+// The storefront the build is made for. No storefront SDK is linked here, so there is nothing to
+// start for any of them.
+public static class APIs
+{
+	public static API Current { get; private set; }
+
+	public static void Init(API api)
+	{
+		Current = api;
+	}
+}

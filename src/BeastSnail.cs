@@ -1,0 +1,7 @@
+public class BeastSnail : MonsterView
+{
+	public LogicBeastSnailPiece LogicEnemy
+	{
+		get { return LogicPiece as LogicBeastSnailPiece; }
+	}
+}

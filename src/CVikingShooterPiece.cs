@@ -1,0 +1,7 @@
+public class CVikingShooterPiece : CVikingPieceView
+{
+	public CLogicVikingShooterPiece LogicViking
+	{
+		get { return LogicPiece as CLogicVikingShooterPiece; }
+	}
+}

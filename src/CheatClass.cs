@@ -1,0 +1,4 @@
+public static class CheatClass
+{
+	public static bool IsOn;
+}

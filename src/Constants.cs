@@ -1,0 +1,10 @@
+// Sample leaderboard entries shown among the player's friends, highest score first.
+public static class Constants
+{
+	public static readonly LeaderboardUI.Entry[] FakeScores =
+	{
+		new LeaderboardUI.Entry(0, 50000, "Ragnar", 10),
+		new LeaderboardUI.Entry(0, 20000, "Astrid", 6),
+		new LeaderboardUI.Entry(0, 5000, "Bjorn", 3),
+	};
+}

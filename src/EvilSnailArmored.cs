@@ -1,0 +1,7 @@
+public class EvilSnailArmored : MonsterView
+{
+	public LogicArmoredEvilSnailPiece LogicEnemy
+	{
+		get { return LogicPiece as LogicArmoredEvilSnailPiece; }
+	}
+}

@@ -1,0 +1,7 @@
+namespace GALLAVEL.Localization
+{
+	public interface ILocalizable
+	{
+		void Relocalize();
+	}
+}

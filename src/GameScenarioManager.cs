@@ -1,0 +1,12 @@
+public static class GameScenarioManager
+{
+	public static IGameScenarioInstance Current
+	{
+		get { throw new System.NotImplementedException("level scenery"); }
+	}
+
+	public static void StartMusic(EMusicTheme theme)
+	{
+		throw new System.NotImplementedException("music");
+	}
+}

@@ -1,0 +1,3 @@
+public interface ICachedReference<T> : IReferenceHolder<T>, IReferenceSetter<T>
+{
+}

@@ -1,0 +1,6 @@
+/// <summary>
+/// An upgrade the ship can own.
+/// </summary>
+public interface IShipUpgrade
+{
+}

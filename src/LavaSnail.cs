@@ -1,0 +1,7 @@
+public class LavaSnail : MonsterView
+{
+	public LogicBaseLavaSnailPiece LogicEnemy
+	{
+		get { return LogicPiece as LogicBaseLavaSnailPiece; }
+	}
+}

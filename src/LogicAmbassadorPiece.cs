@@ -1,0 +1,6 @@
+public class LogicAmbassadorPiece : LogicPiece
+{
+	public LogicAmbassadorPiece(PiecePosition pos, ILogicBoard board) : base(pos, board)
+	{
+	}
+}

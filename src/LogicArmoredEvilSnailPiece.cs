@@ -1,0 +1,19 @@
+public class LogicArmoredEvilSnailPiece : LogicEvilSnailPiece
+{
+	readonly EventSlot _tellBegin = new EventSlot();
+	readonly EventSlot _tellEnd = new EventSlot();
+
+	public LogicArmoredEvilSnailPiece(PiecePosition pos, ILogicBoard board) : base(pos, board)
+	{
+	}
+
+	public IEventRegister TellBegin
+	{
+		get { return _tellBegin; }
+	}
+
+	public IEventRegister TellEnd
+	{
+		get { return _tellEnd; }
+	}
+}

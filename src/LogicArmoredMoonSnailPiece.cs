@@ -1,0 +1,6 @@
+public class LogicArmoredMoonSnailPiece : LogicMoonSnailPiece
+{
+	public LogicArmoredMoonSnailPiece(PiecePosition pos, ILogicBoard board) : base(pos, board)
+	{
+	}
+}

@@ -1,0 +1,6 @@
+public class LogicArmoredTempleSnailPiece : LogicTempleSnailPiece
+{
+	public LogicArmoredTempleSnailPiece(PiecePosition pos, ILogicBoard board) : base(pos, board)
+	{
+	}
+}

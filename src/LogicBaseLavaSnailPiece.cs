@@ -1,0 +1,13 @@
+public abstract class LogicBaseLavaSnailPiece : CLogicEnemy
+{
+	readonly EventSlot<PiecePosition> _onTargetHit = new EventSlot<PiecePosition>();
+
+	protected LogicBaseLavaSnailPiece(PiecePosition pos, ILogicBoard board) : base(pos, board)
+	{
+	}
+
+	public IEventRegister<PiecePosition> OnTargetHit
+	{
+		get { return _onTargetHit; }
+	}
+}

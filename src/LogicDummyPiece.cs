@@ -1,0 +1,6 @@
+public class LogicDummyPiece : LogicPiece
+{
+	public LogicDummyPiece(PiecePosition pos, ILogicBoard board) : base(pos, board)
+	{
+	}
+}

@@ -1,0 +1,6 @@
+public class LogicFatSnailPiece : CLogicEnemy
+{
+	public LogicFatSnailPiece(PiecePosition pos, ILogicBoard board) : base(pos, board)
+	{
+	}
+}

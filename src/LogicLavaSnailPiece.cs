@@ -1,0 +1,6 @@
+public class LogicLavaSnailPiece : LogicBaseLavaSnailPiece
+{
+	public LogicLavaSnailPiece(PiecePosition pos, ILogicBoard board) : base(pos, board)
+	{
+	}
+}

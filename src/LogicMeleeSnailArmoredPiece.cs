@@ -1,0 +1,6 @@
+public class LogicMeleeSnailArmoredPiece : LogicMeleeSnailPiece
+{
+	public LogicMeleeSnailArmoredPiece(PiecePosition pos, ILogicBoard board) : base(pos, board)
+	{
+	}
+}

@@ -1,0 +1,6 @@
+public class LogicMeleeSnailPiece : CLogicEnemy
+{
+	public LogicMeleeSnailPiece(PiecePosition pos, ILogicBoard board) : base(pos, board)
+	{
+	}
+}

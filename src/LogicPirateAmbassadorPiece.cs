@@ -1,0 +1,6 @@
+public class LogicPirateAmbassadorPiece : LogicAmbassadorPiece
+{
+	public LogicPirateAmbassadorPiece(PiecePosition pos, ILogicBoard board) : base(pos, board)
+	{
+	}
+}

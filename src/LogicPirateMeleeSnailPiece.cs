@@ -1,0 +1,6 @@
+public class LogicPirateMeleeSnailPiece : LogicMeleeSnailPiece
+{
+	public LogicPirateMeleeSnailPiece(PiecePosition pos, ILogicBoard board) : base(pos, board)
+	{
+	}
+}

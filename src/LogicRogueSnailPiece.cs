@@ -1,0 +1,6 @@
+public class LogicRogueSnailPiece : CLogicEnemy
+{
+	public LogicRogueSnailPiece(PiecePosition pos, ILogicBoard board) : base(pos, board)
+	{
+	}
+}

@@ -1,0 +1,6 @@
+public class LogicSpiderPiece : CLogicEnemy
+{
+	public LogicSpiderPiece(PiecePosition pos, ILogicBoard board) : base(pos, board)
+	{
+	}
+}

@@ -1,0 +1,6 @@
+public class LogicToxicSpiderPiece : LogicSpiderPiece
+{
+	public LogicToxicSpiderPiece(PiecePosition pos, ILogicBoard board) : base(pos, board)
+	{
+	}
+}

@@ -1,0 +1,6 @@
+public class LogicTreasureSnailPiece : CLogicEnemy
+{
+	public LogicTreasureSnailPiece(PiecePosition pos, ILogicBoard board) : base(pos, board)
+	{
+	}
+}

@@ -1,0 +1,7 @@
+public class MoonSnail : MonsterView
+{
+	public LogicMoonSnailPiece LogicEnemy
+	{
+		get { return LogicPiece as LogicMoonSnailPiece; }
+	}
+}

@@ -1,0 +1,6 @@
+using UnityEngine;
+
+// A shop on the world map.
+public class ShopInstance : MonoBehaviour
+{
+}

@@ -1,0 +1,6 @@
+using UnityEngine;
+
+// A tavern on the world map.
+public class TavernInstance : MonoBehaviour
+{
+}

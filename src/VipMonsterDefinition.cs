@@ -1,0 +1,9 @@
+using System;
+using UnityEngine;
+
+[Serializable]
+public class VipMonsterDefinition
+{
+	public PieceUtils.EType MonsterType;
+	public GameObject MonsterView;
+}

@@ -1,0 +1,16 @@
+// Stand-in for Unity's UnityEngine.Time: the headless clock, one fixed step of 1/30 s a frame.
+namespace UnityEngine
+{
+	public static class Time
+	{
+		internal const float Step = 1f / 30f;
+		internal static double s_time, s_unscaledTime;
+
+		public static float timeScale { get; set; } = 1f;
+		public static float deltaTime => Step * timeScale;
+		public static float unscaledDeltaTime => Step;
+		public static float time => (float)s_time;
+		public static float unscaledTime => (float)s_unscaledTime;
+		public static int frameCount { get; internal set; }
+	}
+}
