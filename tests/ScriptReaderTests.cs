@@ -1,0 +1,86 @@
+using System.Collections.Generic;
+using System.Linq;
+using Xunit;
+using EType = PieceUtils.EType;
+
+public class ScriptReaderTests
+{
+	const string Script = @"# two levels
++deathlevel
+open
+2
+1.5 INTRO_1 Cutscenes/intro1
+2 INTRO_2 Cutscenes/intro2
+spider - - - - - - - -
+- - - - - - - - -
+- - - - unknown - - - -
+- - - - - - - - -
+- - - -
+1 2 0
+ACTION
+COND_A
+COND_B
+*
+- - - - - - - - tank
+
+- - - - - - - - -
+- - - - - - - - -
+- - - - - - - - -
+- - - - - - - - -
+*
+";
+
+	[Fact]
+	public void LevelScriptGivesLayoutsDeathLevelsEventsAndCutscenes()
+	{
+		var reader = new LevelScriptReader(Script);
+
+		Assert.Equal(2, reader.StageCount);
+		var first = reader.LevelLayouts[0];
+		Assert.Equal(45, first.Count);
+		Assert.Equal(EType.SPIDER, first[new PiecePosition(0, 4)]);
+		Assert.Equal(EType.EMPTY, first[new PiecePosition(4, 2)]);
+		Assert.Equal(EType.EMPTY, first[new PiecePosition(8, 0)]);
+		Assert.Equal(EType.TANK, reader.LevelLayouts[1][new PiecePosition(8, 4)]);
+		Assert.Equal(new List<int> { 0 }, reader.DeathLevels);
+
+		var slides = reader.OpeningCutscenes[0];
+		Assert.Equal(new[] { 1.5f, 2f }, slides.Select(s => s.Duration));
+		Assert.Equal("INTRO_2", slides[1].Text);
+		Assert.Equal("Cutscenes/intro2", slides[1].Texture);
+		Assert.Empty(reader.EndingCutscenes);
+
+		var events = reader.LevelEvents[0];
+		Assert.Single(events);
+		Assert.Equal(new[] { "ACTION" }, events[0].Actions);
+		Assert.Equal(new[] { "COND_A", "COND_B" }, events[0].Conditions);
+		Assert.Empty(events[0].BoardEvents);
+		Assert.Empty(reader.LevelEvents[1]);
+	}
+
+	[Fact]
+	public void SingleTypeBalanceAndUnknownNames()
+	{
+		var single = BalanceScriptReader.Read("  spider extra");
+		Assert.Equal(1, single.Count);
+		Assert.Equal(EType.SPIDER, single[0].Piece);
+		Assert.Same(SlotBalanceCapsule.NULL, BalanceScriptReader.ReadUnique("NOT_A_PIECE"));
+		Assert.Equal(0, BalanceScriptReader.Read("   ").Count);
+	}
+
+	[Fact]
+	public void WeightedBalanceDrawsByItsWeights()
+	{
+		var balance = BalanceScriptReader.Read("{ [MUTANT_SNAIL,3] [SPIDER|1] [MUTANT_SNAIL,9] [] }");
+		Assert.Equal(2, balance.Count);
+		Assert.Equal(3f, balance.Weight(EType.MUTANT_SNAIL));
+		Assert.Equal(1f, balance.Weight(EType.SPIDER));
+
+		var none = new HashSet<EType>();
+		int snails = Enumerable.Range(0, 4000).Count(_ => balance.Random(none) == EType.MUTANT_SNAIL);
+		Assert.InRange(snails, 2800, 3200);
+
+		var capped = new HashSet<EType> { EType.MUTANT_SNAIL };
+		Assert.All(Enumerable.Range(0, 50), _ => Assert.Equal(EType.SPIDER, balance.Random(capped)));
+	}
+}
