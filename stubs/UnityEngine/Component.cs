@@ -1,6 +1,4 @@
 // Stand-in for Unity's UnityEngine.Component: a part of a GameObject, with the lookups that go through it.
-using System;
-
 namespace UnityEngine
 {
 	public class Component : Object
@@ -12,8 +10,6 @@ namespace UnityEngine
 		public Transform transform => _gameObject.transform;
 
 		public T GetComponent<T>() => _gameObject.GetComponent<T>();
-		public Component GetComponent(Type type) => _gameObject.GetComponent(type);
-		public T[] GetComponents<T>() => _gameObject.GetComponents<T>();
 		public T GetComponentInChildren<T>(bool includeInactive = false) => _gameObject.GetComponentInChildren<T>(includeInactive);
 		public T[] GetComponentsInChildren<T>(bool includeInactive = false) => _gameObject.GetComponentsInChildren<T>(includeInactive);
 		public T GetComponentInParent<T>() => _gameObject.GetComponentInParent<T>();

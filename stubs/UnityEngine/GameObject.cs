@@ -13,8 +13,6 @@ namespace UnityEngine
 		internal bool _asset;
 		internal bool _keep;
 
-		public GameObject() : this("New Game Object") { }
-
 		public GameObject(string name) : this(name, false) { }
 
 		internal GameObject(string name, bool asset)
@@ -28,7 +26,6 @@ namespace UnityEngine
 		}
 
 		public Transform transform => _transform;
-		public GameObject gameObject => this;
 		public bool activeSelf => _activeSelf;
 
 		internal bool ActiveChain => _activeSelf && !_destroyed && (_transform._parent == null || _transform._parent._gameObject.ActiveChain);

@@ -25,7 +25,7 @@ namespace UnityEngine
 			s_pendingMouse = null;
 			s_pendingDown = s_pendingUp = false;
 			Input.s_keys.Clear();
-			Input.s_down = Input.s_held = Input.s_up = false;
+			Input.s_down = Input.s_up = false;
 			Input.mousePosition = Vector3.zero;
 			Resources.s_cache.Clear();
 			PlayerPrefs.Forget();
@@ -43,7 +43,6 @@ namespace UnityEngine
 				Input.mousePosition = s_pendingMouse.Value;
 			Input.s_down = s_pendingDown;
 			Input.s_up = s_pendingUp;
-			Input.s_held = (Input.s_held || s_pendingDown) && !s_pendingUp;
 			s_pendingMouse = null;
 			s_pendingDown = s_pendingUp = false;
 			Engine.Frame();

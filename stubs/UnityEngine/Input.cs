@@ -6,14 +6,12 @@ namespace UnityEngine
 	public static class Input
 	{
 		internal static readonly HashSet<KeyCode> s_keys = new HashSet<KeyCode>();
-		internal static bool s_down, s_held, s_up;
+		internal static bool s_down, s_up;
 
 		public static Vector3 mousePosition { get; internal set; }
 
 		public static bool GetKeyDown(KeyCode key) => s_keys.Contains(key);
-		public static bool GetKey(KeyCode key) => s_keys.Contains(key);
 		public static bool GetMouseButtonDown(int button) => button == 0 && s_down;
-		public static bool GetMouseButton(int button) => button == 0 && s_held;
 		public static bool GetMouseButtonUp(int button) => button == 0 && s_up;
 	}
 }

@@ -1,6 +1,4 @@
 // Stand-in for Unity's UnityEngine.TextAsset: a Resources/<path>.txt file.
-using System.Text;
-
 namespace UnityEngine
 {
 	public class TextAsset : Object
@@ -11,6 +9,5 @@ namespace UnityEngine
 		}
 
 		public string text { get; }
-		public byte[] bytes => Encoding.UTF8.GetBytes(text);
 	}
 }

@@ -6,11 +6,11 @@ namespace UnityEngine
 		internal const float Step = 1f / 30f;
 		internal static double s_time, s_unscaledTime;
 
-		public static float timeScale { get; set; } = 1f;
+		public static float timeScale { get; internal set; } = 1f;
 		public static float deltaTime => Step * timeScale;
 		public static float unscaledDeltaTime => Step;
 		public static float time => (float)s_time;
 		public static float unscaledTime => (float)s_unscaledTime;
-		public static int frameCount { get; internal set; }
+		internal static int frameCount;
 	}
 }

@@ -22,8 +22,6 @@ namespace UnityEngine.SceneManagement
 			return op;
 		}
 
-		public static Scene GetActiveScene() => new Scene { name = Engine.s_activeScene };
-
 		public static Scene GetSceneByName(string name) => name == Engine.s_activeScene ? new Scene { name = name } : default(Scene);
 
 		public static bool SetActiveScene(Scene scene) => scene.name != null && scene.name == Engine.s_activeScene;
