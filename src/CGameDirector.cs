@@ -33,7 +33,7 @@ public class CGameDirector : MonoBehaviour
 
 			Debug.Log ("BackToMenu " + _calledBackToMenu);
 			
-			var messageBox = DialogService.QuitDialog ("Dialog/QuitLevelMessageBox", null);
+			var messageBox = DialogService.QuitDialog ("Dialog/QuitLevelMessageBox", QuitConfirm);
 			IDelayedFuture backPressedFuture = messageBox.Future;
 			// Also cleared when the dialog completes, whatever way it closes.
 			backPressedFuture.OnCompletion = () => _calledBackToMenu = false;		

@@ -1,6 +1,7 @@
 using System;
 using System.Collections.Generic;
 using GALLAVEL.GUIToolkit.Futures.Awaitable;
+using GALLAVEL.Utils.Unity;
 using UnityEngine;
 
 // Opens dialogs on the Popup layer, each one above those still open.
@@ -39,7 +40,9 @@ public static class DialogService
 
 	private static T Show<T>(T dialog) where T : MessageDialog
 	{
-		SetTopOrder(dialog.transform.root.gameObject, dialog.Future);
+		var root = dialog.transform.root.gameObject;
+		Algorithm.UpdateChildrenOrganizers(root);
+		SetTopOrder(root, dialog.Future);
 		return dialog;
 	}
 

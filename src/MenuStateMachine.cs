@@ -121,7 +121,7 @@ public class MenuStateMachine : MonoBehaviour
         _cachedScreen2 = new GameObject("CachedScreen2");
         _cachedScreen2.transform.parent = _cachedScreen.transform;
         _cachedScreen2.SetActive(false);
-        m_currentScreen = GameObject.Instantiate(_menu, transform.position, Quaternion.identity, _cachedScreen2.transform) as GameObject;
+        InstantiateScreen(_menu, _cachedScreen2.transform);
         GameObject.Instantiate(_fakeCache, transform.position, Quaternion.identity, _cachedScreen.transform);
     }
 
@@ -161,13 +161,13 @@ public class MenuStateMachine : MonoBehaviour
         }
     }
 
-    private void InstantiateScreen(GameObject go)
+    private void InstantiateScreen(GameObject go, Transform parent = null)
     {
-        m_currentScreen = GameObject.Instantiate(go, transform.position, Quaternion.identity) as GameObject;
+        m_currentScreen = GameObject.Instantiate(go, transform.position, Quaternion.identity, parent) as GameObject;
 
         // Buttons with no target send their messages to this object, so calls such as GoToGame
         // reach it.
-        foreach (var button in m_currentScreen.GetComponentsInChildren<UIButtonMessage>())
+        foreach (var button in m_currentScreen.GetComponentsInChildren<UIButtonMessage>(true))
         {
             if (button.target == null)
             {

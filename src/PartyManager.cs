@@ -1,8 +1,11 @@
 public static class PartyManager
 {
+	private static IVikingParty _party;
+
+	// Saved parties are not loaded yet: the party is a new game's.
 	public static IVikingParty Party
 	{
-		get { throw new System.NotImplementedException("party"); }
+		get { return _party ?? (_party = new CVikingParty()); }
 	}
 
 	public static void RequestSave()

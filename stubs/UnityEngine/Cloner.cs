@@ -114,6 +114,22 @@ namespace UnityEngine
 					&& !(t.Namespace ?? "").StartsWith("System") && !typeof(Delegate).IsAssignableFrom(t);
 		}
 
+		// Unity's serializer leaves no serialized string, list, array or [Serializable] object of a script null.
+		internal static void FillNulls(object o, int depth)
+		{
+			if (o.GetType().Assembly == typeof(Object).Assembly || depth >= 10)
+				return;
+			foreach (var f in SerializedFields(o.GetType()))
+			{
+				var t = f.FieldType;
+				if (f.GetValue(o) != null || t.IsValueType || typeof(Object).IsAssignableFrom(t))
+					continue;
+				var v = t == typeof(string) ? "" : t.IsArray ? Array.CreateInstance(t.GetElementType(), 0) : New(t);
+				FillNulls(v, depth + 1);
+				f.SetValue(o, v);
+			}
+		}
+
 		static void CopyFields(object src, object dst, Dictionary<Object, Object> map, int depth)
 		{
 			foreach (var f in SerializedFields(src.GetType()))

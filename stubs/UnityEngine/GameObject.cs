@@ -52,6 +52,7 @@ namespace UnityEngine
 		public Component AddComponent(Type type)
 		{
 			var c = (Component)Activator.CreateInstance(type, true);
+			Cloner.FillNulls(c, 0);
 			Attach(c);
 			if (!_asset)
 				Engine.ComponentAdded(c);

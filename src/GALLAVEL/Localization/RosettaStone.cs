@@ -1,20 +1,21 @@
 using System.Collections.Generic;
-using System.Globalization;
 using System.Text;
 using UnityEngine;
 
 namespace GALLAVEL.Localization
 {
 	// Text codes: parts joined by '&'; the first part is the text and the others fill its {0}, {1}...
-	// Inside a part, words are codes looked up in the language file and <...> (or a trailing <...) is
-	// literal. A code missing from the file reads as itself.
+	// Inside a part, <...> (or a '<' left open to the end of the part) is literal and the rest are codes
+	// looked up in the language file, e.g. "GR<->NC<5" is colour GR, "-", colour NC, "5"; a stray '>'
+	// outside one is dropped. A code missing from the file reads as itself.
 	public static class RosettaStone
 	{
 		private const string LANGUAGE_FILE = "Localization/Language";
+		// The chosen culture's ID, kept in PlayerPrefs; none means the first culture of the file (en).
+		private const string CULTURE_KEY = "CultureID";
 
 		private static List<string> _cultures;
 		private static Dictionary<string, string[]> _texts;
-		private static int _currentCultureID;
 
 		public static List<string> PossibleCultures
 		{
@@ -27,15 +28,12 @@ namespace GALLAVEL.Localization
 
 		public static int CurrentCultureID
 		{
-			get
-			{
-				Load();
-				return _currentCultureID;
-			}
+			get { return PlayerPrefs.GetInt(CULTURE_KEY, 0); }
 		}
 
 		// The file is tab separated: the first line is "CODE" and the culture names, each other line a
-		// code and its text per culture, with "\n" for a line break.
+		// code and its text per culture, with "\n" for a line break. A missing or empty text reads as
+		// the first culture's.
 		private static void Load()
 		{
 			if (_texts != null)
@@ -54,39 +52,18 @@ namespace GALLAVEL.Localization
 					_texts[cells[0]] = cells;
 				}
 			}
-			_currentCultureID = Mathf.Max(_cultures.IndexOf(CultureInfo.CurrentUICulture.TwoLetterISOLanguageName), 0);
 		}
 
 		public static string Interpret(string code)
 		{
-			var parts = new List<string>();
-			var literal = false;
-			var start = 0;
-			for (int i = 0; i < code.Length; i++)
-			{
-				if (code[i] == '<')
-				{
-					literal = true;
-				}
-				else if (code[i] == '>')
-				{
-					literal = false;
-				}
-				else if (code[i] == '&' && !literal)
-				{
-					parts.Add(code.Substring(start, i - start));
-					start = i + 1;
-				}
-			}
-			parts.Add(code.Substring(start));
-
+			var parts = code.Split('&');
 			var text = Sentence(parts[0]);
-			if (parts.Count == 1)
+			if (parts.Length == 1)
 			{
 				return text;
 			}
-			var args = new object[parts.Count - 1];
-			for (int i = 1; i < parts.Count; i++)
+			var args = new object[parts.Length - 1];
+			for (int i = 1; i < parts.Length; i++)
 			{
 				args[i - 1] = Sentence(parts[i]);
 			}
@@ -121,11 +98,12 @@ namespace GALLAVEL.Localization
 		{
 			Load();
 			string[] cells;
-			if (code.Length == 0 || !_texts.TryGetValue(code, out cells) || cells.Length <= _currentCultureID + 1)
+			if (code.Length == 0 || !_texts.TryGetValue(code, out cells))
 			{
 				return code;
 			}
-			return cells[_currentCultureID + 1];
+			var id = CurrentCultureID + 1;
+			return id < cells.Length && cells[id].Length > 0 ? cells[id] : cells.Length > 1 ? cells[1] : code;
 		}
 	}
 }

@@ -2,26 +2,27 @@ using UnityEngine;
 
 namespace GALLAVEL.Utils.Unity
 {
-	// Organizers are components that lay out their children when they receive ORGANIZE.
 	public static class Algorithm
 	{
-		private const string ORGANIZE = "Organize";
-
-		// Deepest first, so an organizer lays out children that are already organized.
+		// Deepest first, so an organizer lines up children that are already organized.
 		public static void UpdateChildrenOrganizers(GameObject go)
 		{
-			foreach (Transform child in go.transform)
+			var organizers = go.GetComponentsInChildren<Organizer>(true);
+			for (int i = organizers.Length - 1; i >= 0; i--)
 			{
-				UpdateChildrenOrganizers(child.gameObject);
+				organizers[i].Organize();
 			}
-			go.SendMessage(ORGANIZE);
 		}
 
 		public static void UpdateParentOrganizers(GameObject go)
 		{
 			for (var t = go.transform.parent; t != null; t = t.parent)
 			{
-				t.gameObject.SendMessage(ORGANIZE);
+				var organizer = t.GetComponent<Organizer>();
+				if (organizer != null)
+				{
+					organizer.Organize();
+				}
 			}
 		}
 	}
