@@ -9,7 +9,7 @@ using UnityEngine.SceneManagement;
 
 public static class Program
 {
-	public static readonly string[] Scenes = { "Menu", "Loading", "Main" };
+	static readonly string[] Scenes = { "Menu", "Loading", "Main" };
 
 	public static void Main(string[] args)
 	{

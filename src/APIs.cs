@@ -2,10 +2,7 @@
 // start for any of them.
 public static class APIs
 {
-	public static API Current { get; private set; }
-
 	public static void Init(API api)
 	{
-		Current = api;
 	}
 }

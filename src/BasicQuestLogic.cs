@@ -8,7 +8,6 @@ public abstract class BasicQuestLogic : IQuestLogic, IQuest
 
 	private EventSlot _onCompletion = new EventSlot();
 	private RewardsCollection _rewards = new RewardsCollection();
-	private bool _started;
 
 	public IEventRegister OnCompletion { get { return _onCompletion; } }
 
@@ -31,7 +30,7 @@ public abstract class BasicQuestLogic : IQuestLogic, IQuest
 
 	public IRewardCollection Rewards { get { return _rewards; } }
 
-	public bool Started { get { return _started; } }
+	public bool Started { get; private set; }
 
 	public void AddReward(IReward reward)
 	{
@@ -48,7 +47,7 @@ public abstract class BasicQuestLogic : IQuestLogic, IQuest
 
 	public virtual void Start()
 	{
-		_started = true;
+		Started = true;
 	}
 
 	/// <summary>
@@ -56,7 +55,7 @@ public abstract class BasicQuestLogic : IQuestLogic, IQuest
 	/// </summary>
 	public virtual void Stop()
 	{
-		_started = false;
+		Started = false;
 		if (IsCompleted)
 		{
 			_onCompletion.Trigger();

@@ -88,10 +88,7 @@ public static class DialogService
 	public static ConfirmationDialog QuitDialog(string path, Action<bool> onClose)
 	{
 		var dialog = Show(Create<ConfirmationDialog>(Resources.Load<GameObject>(path)));
-		if (onClose != null)
-		{
-			dialog.OnClose.Register(onClose);
-		}
+		dialog.OnClose.Register(onClose);
 		return dialog;
 	}
 }

@@ -5,10 +5,6 @@ public abstract class Guaranteed<T> where T : Component
 {
 	private static T _instance;
 
-	protected Guaranteed()
-	{
-	}
-
 	public static T Instance
 	{
 		get { return GetInstance(false); }

@@ -7,20 +7,14 @@ public static class LevelManager
 	public class ChosenLevel
 	{
 		public ILevel Level;
-		public IWorldNode Node;
-		public int Rank;
 	}
 
 	private static ILevelProvider _provider;
-	private static IWorldNode _node;
-	private static int _rank;
 	private static ChosenLevel _chosen;
 
 	public static void Choose(ILevelProvider provider, int rank)
 	{
 		_provider = provider;
-		_node = null;
-		_rank = rank;
 		_chosen = null;
 	}
 
@@ -29,10 +23,7 @@ public static class LevelManager
 	/// </summary>
 	public static void Choose(IWorldNode node, LevelInstance level)
 	{
-		_provider = level;
-		_node = node;
-		_rank = 0;
-		_chosen = null;
+		Choose(level, 0);
 		Cutscenes.SKIP = false;
 	}
 
@@ -40,7 +31,7 @@ public static class LevelManager
 	{
 		if (_chosen == null && _provider != null)
 		{
-			_chosen = new ChosenLevel { Level = new Level(_provider.BuildLevelData()), Node = _node, Rank = _rank };
+			_chosen = new ChosenLevel { Level = new Level(_provider.BuildLevelData()) };
 		}
 		return _chosen;
 	}

@@ -85,7 +85,7 @@ public abstract class LogicPiece : IPiece
 		{
 			return new HitResult(this, hit.Intensity, 0);
 		}
-		int power = HasStatus<ShieldStatus>() ? 0 : Mathf.Min(hit.Intensity, Life.CurrentLife);
+		int power = _status.Exists(s => s.Valid && s.Status is ShieldStatus) ? 0 : Mathf.Min(hit.Intensity, Life.CurrentLife);
 		_onHitTaken.Trigger(source);
 		if (power > 0)
 		{
@@ -95,10 +95,9 @@ public abstract class LogicPiece : IPiece
 		return new HitResult(this, hit.Intensity, power);
 	}
 
-	// A status that cannot accumulate is refused while one of its kind is active; the expiration of the duration removes the status.
 	public bool AddStatus(IPieceStatus status, IStartableDuration duration)
 	{
-		if (!status.CanAcumulate && HasStatus(status.GetType()) || !status.Apply(this))
+		if (!status.Apply(this))
 		{
 			return false;
 		}
@@ -115,16 +114,6 @@ public abstract class LogicPiece : IPiece
 		}
 		_onAddStatus.Trigger(instance);
 		return true;
-	}
-
-	bool HasStatus<T>() where T : IPieceStatus
-	{
-		return HasStatus(typeof(T));
-	}
-
-	bool HasStatus(System.Type type)
-	{
-		return _status.Exists(s => s.Valid && s.Status.GetType() == type);
 	}
 
 	class StatusList : List<IPieceStatusInstance>, IPieceStatusContainer

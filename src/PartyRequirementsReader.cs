@@ -30,10 +30,10 @@ public class PartyRequirementsReader {
 	}
 
 	public int GetRequired(int i) {
-		return i >= 0 && i < _required.Count ? _required[i] : -1;
+		return i < _required.Count ? _required[i] : -1;
 	}
 
 	public int GetNotRequired(int i) {
-		return i >= 0 && i < _notRequired.Count ? _notRequired[i] : -1;
+		return i < _notRequired.Count ? _notRequired[i] : -1;
 	}
 }

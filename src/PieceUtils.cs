@@ -200,7 +200,7 @@ public static class PieceUtils
 		{ typeof(TestHitLogicPiece), EType.HIT_TEST_PIECE },
 	};
 
-	// "-" is an empty cell; otherwise an EType name in any case; anything else gives null.
+	// "-" is an empty cell; otherwise an EType name in any case, or its number; anything else gives null.
 	public static EType? Interpret(string text)
 	{
 		if (text == "-")

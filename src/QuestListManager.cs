@@ -2,10 +2,10 @@ using System.Collections.Generic;
 using UnityEngine;
 
 /// <summary>
-/// One list of designed quests (main or side). Definitions load from the resource folder; the
-/// queue, the current quest with its progress and the completed quests are saved under the data
-/// folder. Update finishes a completed current quest (rewards and a popup) and starts the next
-/// queued one.
+/// One list of quests (main or side; DailyQuestManager builds on it). Definitions load from the
+/// resource folder; the queue, the current quest with its progress and the completed quests are
+/// saved under the data folder. Update finishes a completed current quest (rewards and a popup)
+/// and starts the next queued one.
 /// </summary>
 public class QuestListManager
 {
@@ -104,7 +104,7 @@ public class QuestListManager
 		_run = null;
 	}
 
-	public void Update()
+	public virtual void Update()
 	{
 		Load();
 		if (_current != null && _current.IsCompleted)
@@ -130,7 +130,11 @@ public class QuestListManager
 	public void Save()
 	{
 		Load();
-		var persistency = PersistencyAdapter.Current;
+		SaveFiles(PersistencyAdapter.Current);
+	}
+
+	protected virtual void SaveFiles(IPersistencyAdapter persistency)
+	{
 		persistency.Save(_dataPath + QUEUE_FILE, _queue);
 		persistency.Save(_dataPath + COMPLETED_FILE, _completed);
 		if (_currentCapsule != null)
@@ -170,11 +174,15 @@ public class QuestListManager
 			return;
 		}
 		_loaded = true;
-		var persistency = PersistencyAdapter.Current;
-		_queue = persistency.LoadOrNew<List<QuestCapsule>>(_dataPath + QUEUE_FILE);
-		_completed = persistency.LoadOrNew<List<CompletedQuestCapsule>>(_dataPath + COMPLETED_FILE);
 		_current = null;
 		_currentCapsule = null;
+		LoadFiles(PersistencyAdapter.Current);
+	}
+
+	protected virtual void LoadFiles(IPersistencyAdapter persistency)
+	{
+		_queue = persistency.LoadOrNew<List<QuestCapsule>>(_dataPath + QUEUE_FILE);
+		_completed = persistency.LoadOrNew<List<CompletedQuestCapsule>>(_dataPath + COMPLETED_FILE);
 		var capsule = persistency.Load<QuestCapsule>(_dataPath + CURRENT_FILE);
 		if (capsule != null && capsule.IsValid)
 		{
@@ -182,7 +190,7 @@ public class QuestListManager
 		}
 	}
 
-	private void StartCurrent(QuestCapsule capsule, QuestPersistentData data)
+	protected void StartCurrent(QuestCapsule capsule, QuestPersistentData data)
 	{
 		_currentCapsule = capsule;
 		_current = capsule.Get;
@@ -198,7 +206,7 @@ public class QuestListManager
 		}
 	}
 
-	private void StopCurrent()
+	protected void StopCurrent()
 	{
 		if (_current == null)
 		{

@@ -5,12 +5,12 @@ using UnityEngine;
 public class ScreenInfo
 {
 	public GameObject m_prefab;
-	public Color _inColor = Color.black;
-	public Color _backgroundColor = Color.black;
-	public Color _outColor = Color.black;
+	public Color _inColor;
+	public Color _backgroundColor;
+	public Color _outColor;
 	public int _backgroundId;
-	public float m_fadeInTime = 1f;
-	public float m_OnScreenTime = 2f;
-	public float m_fadeOutTime = 1f;
+	public float m_fadeInTime;
+	public float m_OnScreenTime;
+	public float m_fadeOutTime;
 	public bool _canPreload;
 }

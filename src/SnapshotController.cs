@@ -8,7 +8,6 @@ public static class SnapshotController
 {
 	public enum ESnapshot
 	{
-		Game,
 		Menu,
 		InGameMenu
 	}
@@ -16,7 +15,7 @@ public static class SnapshotController
 	private const string PATH = "Audio/Snapshots/";
 	private const float TRANSITION_TIME = 0.3f;
 
-	private static ESnapshot _base = ESnapshot.Game;
+	private static ESnapshot _base = ESnapshot.Menu;
 	private static List<KeyValuePair<ESnapshot, object>> _requests = new List<KeyValuePair<ESnapshot, object>>();
 
 	public static void Request(ESnapshot snapshot)

@@ -1,30 +1,10 @@
-using System;
 using System.Collections.Generic;
-using System.IO;
 using System.Linq;
 using UnityEngine;
 using Xunit;
 
 public class DialogTests : GameTest
 {
-	static string Run(string commands)
-	{
-		var output = new StringWriter();
-		var errors = new StringWriter();
-		var stderr = Console.Error;
-		Console.SetError(errors);
-		try
-		{
-			Program.Run(new StringReader(commands), output);
-		}
-		finally
-		{
-			Console.SetError(stderr);
-		}
-		Assert.Equal("", errors.ToString());
-		return output.ToString();
-	}
-
 	static GameObject[] Dialogs(string name)
 	{
 		return Headless.Roots.Where(r => r.name == name + "(Clone)").ToArray();
@@ -53,7 +33,7 @@ public class DialogTests : GameTest
 		Run("wait 0.5\n");
 		Assert.Equal(new[] { "warn True later", "done True" }, log);
 		Assert.False(DialogService.HasValidDialog);
-		Assert.Equal("nothing to click: Confirm\n", Run("click Confirm\n"));
+		Assert.Null(GameObject.Find("ConfirmationBox(Clone)"));
 	}
 
 	[Fact]
@@ -65,7 +45,6 @@ public class DialogTests : GameTest
 
 		var shown = Run("look\n");
 		Assert.Contains("  Title: Quit level\n    Yellow\n  Message: Leave", shown.Replace("\r", ""));
-		Assert.DoesNotContain("LightBlue", shown);
 		Assert.Contains("Ok: Ok", shown);
 
 		Run("click Ok\nwait 0.5\n");

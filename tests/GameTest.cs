@@ -1,23 +1,43 @@
 using System;
+using System.Collections.Generic;
 using System.IO;
+using System.Reflection;
 using UnityEngine;
 using Xunit;
 
 [assembly: CollectionBehavior(DisableTestParallelization = true)]
 
 /// <summary>
-/// Each test starts on a fresh engine and a fresh data folder (GAME_DATA_DIR). The save-data folder of the
-/// scripts (StarVikingsFileInfo.PERSISTENT_PATH) is fixed at its first use in the process.
+/// Each test starts on a fresh engine, a fresh data folder (GAME_DATA_DIR) and the menu's statics as a new
+/// process has them, and fails if the scripts log an error or exception. The save-data folder of the scripts
+/// (StarVikingsFileInfo.PERSISTENT_PATH) is fixed at its first use in the process.
 /// </summary>
-public abstract class GameTest
+public abstract class GameTest : IDisposable
 {
-	protected readonly string DataDir;
+	const BindingFlags Statics = BindingFlags.NonPublic | BindingFlags.Static;
+	readonly TextWriter _stderr = Console.Error;
+	readonly StringWriter _errors = new StringWriter();
 
 	protected GameTest()
 	{
-		DataDir = Path.Combine(Path.GetTempPath(), "game-test-" + Guid.NewGuid().ToString("N"));
-		Directory.CreateDirectory(DataDir);
-		Environment.SetEnvironmentVariable("GAME_DATA_DIR", DataDir);
+		Environment.SetEnvironmentVariable("GAME_DATA_DIR", Path.Combine(Path.GetTempPath(), "game-test-" + Guid.NewGuid().ToString("N")));
 		Headless.Reset();
+		typeof(SplashScreenController).GetField("_show", Statics).SetValue(null, true);
+		typeof(MenuStateMachine).GetField("_lastState", Statics).SetValue(null, MenuStateMachine.EMenuScreen.MainMenu);
+		((List<int>)typeof(BackgroundManager).GetField("_semaphore", Statics).GetValue(null)).Clear();
+		Console.SetError(_errors);
+	}
+
+	public void Dispose()
+	{
+		Console.SetError(_stderr);
+		Assert.Equal("", _errors.ToString());
+	}
+
+	protected static string Run(string commands)
+	{
+		var output = new StringWriter();
+		Program.Run(new StringReader(commands), output);
+		return output.ToString();
 	}
 }

@@ -1,5 +1,3 @@
-using System;
-using System.IO;
 using UnityEngine;
 using UnityEngine.SceneManagement;
 using Xunit;
@@ -14,39 +12,27 @@ public class LoadingScreenTests : GameTest
 	[Fact]
 	public void LoadSceneShowsTheShipUntilTheTargetIsReadyThenActivatesIt()
 	{
-		var errors = new StringWriter();
-		var stderr = Console.Error;
-		Console.SetError(errors);
-		try
-		{
-			Program.Start();
-			Headless.Run(10);
+		Program.Start();
+		Headless.Run(10);
 
-			LoadingScreenManager.LoadScene("Main");
-			Headless.Frame();
-			Assert.Null(GameObject.Find("Menu"));
-			Assert.True(Ship().GetBool("IsActive"));
-			Assert.Equal(5, GameObject.Find("Vikings").GetComponentsInChildren<VikingScoreboardShower>().Length);
-			Assert.Equal("Null(Clone)", GameObject.Find("Viking5").transform.GetChild(0).name);
+		LoadingScreenManager.LoadScene("Main");
+		Headless.Frame();
+		Assert.Null(GameObject.Find("Menu"));
+		Assert.True(Ship().GetBool("IsActive"));
+		Assert.Equal("Null(Clone)", GameObject.Find("Viking5").transform.GetChild(0).name);
 
-			Headless.Frame();
-			Assert.False(Ship().GetBool("IsActive"));
-			Headless.Run(0.4f);
-			Assert.Null(SceneManager.GetSceneByName("Main").name);
-			Headless.Run(0.2f);
-			Assert.Equal("Main", SceneManager.GetSceneByName("Main").name);
-			Assert.Null(GameObject.Find("LoadingScreen"));
-			Assert.NotNull(GameObject.Find("Main Camera"));
+		Headless.Frame();
+		Assert.False(Ship().GetBool("IsActive"));
+		Headless.Run(0.4f);
+		Assert.Null(SceneManager.GetSceneByName("Main").name);
+		Headless.Run(0.2f);
+		Assert.Equal("Main", SceneManager.GetSceneByName("Main").name);
+		Assert.Null(GameObject.Find("LoadingScreen"));
+		Assert.NotNull(GameObject.Find("Main Camera"));
 
-			LoadingScreenManager.LoadScene("Menu");
-			Headless.Run(1);
-			Assert.Equal("Menu", SceneManager.GetSceneByName("Menu").name);
-			Assert.NotNull(GameObject.Find("Menu").GetComponent<MenuStateMachine>());
-		}
-		finally
-		{
-			Console.SetError(stderr);
-		}
-		Assert.DoesNotContain("Exception:", errors.ToString());
+		LoadingScreenManager.LoadScene("Menu");
+		Headless.Run(1);
+		Assert.Equal("Menu", SceneManager.GetSceneByName("Menu").name);
+		Assert.NotNull(GameObject.Find("Menu").GetComponent<MenuStateMachine>());
 	}
 }

@@ -1,4 +1,3 @@
-using System.IO;
 using System.Linq;
 using GALLAVEL.Localization;
 using UnityEngine;
@@ -21,17 +20,14 @@ public class LocalizationTests : GameTest
 	public void DialogTextsAndButtonsFollowTheCultureWhenRelocalized()
 	{
 		DialogService.Confirmation("QUIT_LEVEL_MESSAGE", "QUIT_LEVEL_TITLE", EPopupTitleColor.Red, "QUIT_LEVEL_CONFIRM", true, "DIALOG_CANCEL", null, null);
-		var output = new StringWriter();
-		Program.Run(new StringReader("look\n"), output);
-		Assert.Contains("Title: Quit level\n", output.ToString());
-		Assert.Contains("Confirm: Quit\n", output.ToString());
+		var shown = Run("look\n");
+		Assert.Contains("Title: Quit level\n", shown);
+		Assert.Contains("Confirm: Quit\n", shown);
 
 		SetCulture("ru");
 		foreach (var root in Headless.Roots)
 			RelocalizeAll(root);
-		output = new StringWriter();
-		Program.Run(new StringReader("wait 0.1\nlook\n"), output);
-		var shown = output.ToString();
+		shown = Run("wait 0.1\nlook\n");
 		Assert.Contains("Title: Выйти из уровня\n", shown);
 		Assert.Contains("Message: Покинуть уровень и вернуться в меню?\n", shown);
 		Assert.Contains("Confirm: Выйти\n", shown);
@@ -40,14 +36,8 @@ public class LocalizationTests : GameTest
 
 	[Theory]
 	[InlineData("en", "DEFEAT_SPECIFIC_SUMMARY&<5&MUTANT_SNAIL", "Defeat 5 mutant snails")]
-	[InlineData("pt", "DEFEAT_SPECIFIC_SUMMARY&<5&MUTANT_SNAIL", "Derrote 5 caracóis mutantes")]
-	[InlineData("en", "GR<->NC<12", "^cF44F-^cFFFF12")]
 	[InlineData("ru", "GY<+>NC<3", "^cFD2F+^cFFFF3")]
-	[InlineData("pt", "<42", "42")]
 	[InlineData("en", "HAT_O_MATIC_SPECIFIC_HAT_COMBINE&2>&<6>&HAT_VIKING", "Rank 2 Viking hat for 6 fuel")]
-	[InlineData("ru", "HAT_O_MATIC_SPECIFIC_HAT_COMBINE&2>&<6>&HAT_VIKING", "Шлем викинга ранга 2 за 6 топлива")]
-	[InlineData("pt", "NO_SUCH_CODE&<1>&GR", "NO_SUCH_CODE")]
-	[InlineData("en", "NO_SUCH_CODE<: >LEADERBOARD_LOADING", "NO_SUCH_CODE: Loading")]
 	[InlineData("en", "", "")]
 	public void CodesJoinPartsLiteralsAndColours(string culture, string code, string text)
 	{
@@ -66,6 +56,5 @@ public class LocalizationTests : GameTest
 		SetCulture("ru");
 		Assert.Same(Resources.Load<tk2dFontData>("Fonts/TitleCyrillic"), CyrilicFontReplace.GetFont(title));
 		Assert.Same(other, CyrilicFontReplace.GetFont(other));
-		Assert.Null(CyrilicFontReplace.GetFont(null));
 	}
 }

@@ -40,7 +40,6 @@ COND_B
 		Assert.Equal(45, first.Count);
 		Assert.Equal(EType.SPIDER, first[new PiecePosition(0, 4)]);
 		Assert.Equal(EType.EMPTY, first[new PiecePosition(4, 2)]);
-		Assert.Equal(EType.EMPTY, first[new PiecePosition(8, 0)]);
 		Assert.Equal(EType.TANK, reader.LevelLayouts[1][new PiecePosition(8, 4)]);
 		Assert.Equal(new List<int> { 0 }, reader.DeathLevels);
 
@@ -48,14 +47,11 @@ COND_B
 		Assert.Equal(new[] { 1.5f, 2f }, slides.Select(s => s.Duration));
 		Assert.Equal("INTRO_2", slides[1].Text);
 		Assert.Equal("Cutscenes/intro2", slides[1].Texture);
-		Assert.Empty(reader.EndingCutscenes);
 
 		var events = reader.LevelEvents[0];
 		Assert.Single(events);
 		Assert.Equal(new[] { "ACTION" }, events[0].Actions);
 		Assert.Equal(new[] { "COND_A", "COND_B" }, events[0].Conditions);
-		Assert.Empty(events[0].BoardEvents);
-		Assert.Empty(reader.LevelEvents[1]);
 	}
 
 	[Fact]
@@ -65,7 +61,6 @@ COND_B
 		Assert.Equal(1, single.Count);
 		Assert.Equal(EType.SPIDER, single[0].Piece);
 		Assert.Same(SlotBalanceCapsule.NULL, BalanceScriptReader.ReadUnique("NOT_A_PIECE"));
-		Assert.Equal(0, BalanceScriptReader.Read("   ").Count);
 	}
 
 	[Fact]

@@ -1,4 +1,4 @@
-// Stand-in for Fungus's Command and CommandInfo: a step of a Block; the block runs it by OnEnter and moves on once it calls Continue.
+// Stand-in for Fungus's Command and CommandInfo: a step of a Block, done once it calls Continue.
 using System;
 using UnityEngine;
 

@@ -1,4 +1,4 @@
-// Stand-in for Unity's audio types (AudioClip, AudioSource): silent headless; a source keeps its clip and settings, and plays for the clip's length.
+// Stand-in for Unity's audio types (AudioClip, AudioSource): silent headless; a source keeps its clip and settings.
 namespace UnityEngine
 {
 	public class AudioClip : Object
@@ -13,20 +13,13 @@ namespace UnityEngine
 		public float pitch = 1f;
 		public bool loop;
 		public Audio.AudioMixerGroup outputAudioMixerGroup;
-		private bool _playing;
-		private float _end;
-
-		public bool isPlaying { get { return _playing && (loop || Time.time <= _end); } }
 
 		public void Play()
 		{
-			PlayDelayed(0f);
 		}
 
 		public void PlayDelayed(float delay)
 		{
-			_playing = true;
-			_end = Time.time + delay + (clip != null ? clip.length / Mathf.Abs(pitch) : 0f);
 		}
 	}
 }

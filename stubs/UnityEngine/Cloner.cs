@@ -10,7 +10,7 @@ namespace UnityEngine
 {
 	internal static class Cloner
 	{
-		internal static Object Clone(Object original, Transform parent, bool placed, (Vector3 position, Quaternion rotation)? at)
+		internal static Object Clone(Object original, Transform parent, (Vector3 position, Quaternion rotation)? at)
 		{
 			if (original == null)
 				throw new ArgumentException("The Object you want to instantiate is null.");

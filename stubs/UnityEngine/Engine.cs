@@ -282,7 +282,6 @@ namespace UnityEngine
 			s_behaviours.RemoveAll(b => b._destroyed);
 			Time.frameCount++;
 			Time.s_time += Time.deltaTime;
-			Time.s_unscaledTime += Time.unscaledDeltaTime;
 		}
 
 		static void Each(string name)

@@ -18,9 +18,8 @@ namespace UnityEngine
 		public static void Reset()
 		{
 			Engine.Reset();
-			Time.s_time = Time.s_unscaledTime = 0;
+			Time.s_time = 0;
 			Time.frameCount = 0;
-			Time.timeScale = 1f;
 			s_pendingKeys.Clear();
 			s_pendingMouse = null;
 			s_pendingDown = s_pendingUp = false;

@@ -7,6 +7,7 @@ namespace UnityEngine
 		public int sortingOrder;
 		public int sortingLayerID;
 		public Material sharedMaterial;
+		[System.NonSerialized]
 		private bool _ownMaterial;
 
 		public string sortingLayerName

@@ -35,7 +35,7 @@ namespace UnityEngine
 					asset = ViewReader.ReadTemplate(file + ".json");
 				else if (File.Exists(file + ".txt"))
 					asset = new TextAsset(File.ReadAllText(file + ".txt"));
-				else if (type == typeof(Object) || type == typeof(GameObject) || typeof(Component).IsAssignableFrom(type) || type.IsAbstract)
+				else if (type == typeof(Object) || type == typeof(GameObject) || typeof(Component).IsAssignableFrom(type) || type == typeof(TextAsset) || type.IsAbstract)
 					return null;
 				else
 					asset = (Object)Activator.CreateInstance(type, true);

@@ -4,13 +4,13 @@ namespace UnityEngine
 	public static class Time
 	{
 		internal const float Step = 1f / 30f;
-		internal static double s_time, s_unscaledTime;
+		internal static double s_time;
 
-		public static float timeScale { get; internal set; } = 1f;
-		public static float deltaTime => Step * timeScale;
+		public static float timeScale => 1f;
+		public static float deltaTime => Step;
 		public static float unscaledDeltaTime => Step;
 		public static float time => (float)s_time;
-		public static float unscaledTime => (float)s_unscaledTime;
+		public static float unscaledTime => (float)s_time;
 		internal static int frameCount;
 	}
 }
