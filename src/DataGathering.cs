@@ -1,19 +1,7 @@
-using UnityEngine;
-
-// Local play statistics: Init counts the sessions.
+// The game's analytics service, not rebuilt: a plain stand-in that gathers and sends nothing.
 public static class DataGathering
 {
-	private const string SESSIONS_KEY = "DG_SESSIONS";
-
-	private static bool _initialized;
-
 	public static void Init()
 	{
-		if (_initialized)
-		{
-			return;
-		}
-		_initialized = true;
-		PlayerPrefs.SetInt(SESSIONS_KEY, PlayerPrefs.GetInt(SESSIONS_KEY) + 1);
 	}
 }
