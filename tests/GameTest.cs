@@ -10,7 +10,8 @@ using Xunit;
 /// <summary>
 /// Each test starts on a fresh engine, a fresh data folder (GAME_DATA_DIR) and the menu's statics as a new
 /// process has them, and fails if the scripts log an error or exception. The save-data folder of the scripts
-/// (StarVikingsFileInfo.PERSISTENT_PATH) is fixed at its first use in the process.
+/// (StarVikingsFileInfo.PERSISTENT_PATH) is fixed at its first use in the process, so it is emptied, and the
+/// loaded party dropped, before each test.
 /// </summary>
 public abstract class GameTest : IDisposable
 {
@@ -25,6 +26,11 @@ public abstract class GameTest : IDisposable
 		typeof(SplashScreenController).GetField("_show", Statics).SetValue(null, true);
 		typeof(MenuStateMachine).GetField("_lastState", Statics).SetValue(null, MenuStateMachine.EMenuScreen.MainMenu);
 		((List<int>)typeof(BackgroundManager).GetField("_semaphore", Statics).GetValue(null)).Clear();
+		if (Directory.Exists(StarVikingsFileInfo.PERSISTENT_PATH))
+		{
+			Directory.Delete(StarVikingsFileInfo.PERSISTENT_PATH, true);
+		}
+		typeof(PartyManager).GetField("_party", Statics).SetValue(null, null);
 		Console.SetError(_errors);
 	}
 
