@@ -3,16 +3,16 @@ public static class CStore
 {
 	public static IVikingData RandomTank
 	{
-		get { throw new System.NotImplementedException("party"); }
+		get { return PartyBalance.Instance.RandomViking(CVikingParty.TankVikingClass); }
 	}
 
 	public static IVikingData RandomSneaky
 	{
-		get { throw new System.NotImplementedException("party"); }
+		get { return PartyBalance.Instance.RandomViking(CVikingParty.SneakyVikingClass); }
 	}
 
 	public static IVikingData RandomShooter
 	{
-		get { throw new System.NotImplementedException("party"); }
+		get { return PartyBalance.Instance.RandomViking(CVikingParty.ShooterVikingClass); }
 	}
 }

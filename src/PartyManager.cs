@@ -1,15 +1,25 @@
+using System;
+
+// The current party: the saved one (FILE_NAME) if there is one, else a new game's from PartyBalance.
 public static class PartyManager
 {
+	private const string FILE_NAME = "pty" + StarVikingsFileInfo.DATA_EXTENTION;
+
 	private static IVikingParty _party;
 
-	// Saved parties are not loaded yet: the party is a new game's.
 	public static IVikingParty Party
 	{
-		get { return _party ?? (_party = new CVikingParty()); }
+		get { return _party ?? (_party = Load() ?? PartyBalance.Instance.ConstructParty()); }
 	}
 
 	public static void RequestSave()
 	{
-		throw new System.NotImplementedException("party");
+		PersistencyAdapter.Current.Save(FILE_NAME, Party.Serialize());
+	}
+
+	private static IVikingParty Load()
+	{
+		string saved = PersistencyAdapter.Current.Load<string>(FILE_NAME);
+		return saved != null ? BinaryAdapter.Deserialize<CVikingParty>(Convert.FromBase64String(saved)) : null;
 	}
 }

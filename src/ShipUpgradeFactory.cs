@@ -1,9 +1,13 @@
+using System;
+using System.Runtime.Serialization;
+
 /// <summary>
 /// The ship upgrades. The detectors reveal hidden and super-hidden map paths.
 /// </summary>
 public static class ShipUpgradeFactory
 {
-	private class ShipUpgrade : IShipUpgrade
+	[Serializable]
+	private class ShipUpgrade : IShipUpgrade, IObjectReference
 	{
 		private string _name;
 
@@ -15,6 +19,12 @@ public static class ShipUpgradeFactory
 		public override string ToString()
 		{
 			return _name;
+		}
+
+		// A loaded upgrade is the factory's instance of that name.
+		public object GetRealObject(StreamingContext context)
+		{
+			return Array.Find(new[] { MysteryDetector, SuperMysteryDetector }, upgrade => upgrade.ToString() == _name);
 		}
 	}
 

@@ -19,7 +19,7 @@ public class LoadingScreenTests : GameTest
 		Headless.Frame();
 		Assert.Null(GameObject.Find("Menu"));
 		Assert.True(Ship().GetBool("IsActive"));
-		Assert.Equal("Null(Clone)", GameObject.Find("Viking5").transform.GetChild(0).name);
+		Assert.Equal("Shooter(Clone)", GameObject.Find("Viking5").transform.GetChild(0).name);
 
 		Headless.Frame();
 		Assert.False(Ship().GetBool("IsActive"));
