@@ -1,8 +1,9 @@
 using System;
 using System.Collections.Generic;
+using System.Text.RegularExpressions;
 using UnityEngine;
 
-// A board layout: a slot balance script for each cell and a cap for some piece types.
+// A board layout: a text of five rows of nine slot balance scripts, top row first, and a cap for some piece types.
 [Serializable]
 public class BalanceAndCap : ILevelLayout
 {
@@ -13,20 +14,21 @@ public class BalanceAndCap : ILevelLayout
 		public int Cap;
 	}
 
-	private const int COLUMNS = 9;
 	private const int ROWS = 5;
 
-	// Row by row, top row first as in the level scripts; cells past the end hold nothing.
+	// A cell is a piece name, "-" or a weighted "{[TYPE,WEIGHT] ...}"; cells past the text hold nothing.
 	[SerializeField]
-	private List<string> _balances = new List<string>();
+	private TextAsset _script;
 
 	[SerializeField]
 	private List<PieceCap> _caps = new List<PieceCap>();
 
 	public ISlotBalance Balance(PiecePosition position)
 	{
-		int i = (ROWS - 1 - position.Y) * COLUMNS + position.X;
-		return i >= 0 && i < _balances.Count ? BalanceScriptReader.Read(_balances[i]) : SlotBalanceCapsule.NULL;
+		var rows = _script != null ? _script.text.Split('\n') : new string[0];
+		int row = ROWS - 1 - position.Y;
+		var cells = row >= 0 && row < rows.Length ? Regex.Matches(rows[row], @"\{[^}]*\}?|\S+") : null;
+		return cells != null && position.X >= 0 && position.X < cells.Count ? BalanceScriptReader.Read(cells[position.X].Value) : SlotBalanceCapsule.NULL;
 	}
 
 	// A type without a cap has no limit.

@@ -1,6 +1,7 @@
 using System.Collections.Generic;
 using UnityEngine;
 
+// The game scene's board: it plays the chosen level as a run and shows each part's pieces at their cells.
 public class CBoard : MonoBehaviour
 {
 	const float K_NOTIFICATION_TIME = 2f;
@@ -11,6 +12,12 @@ public class CBoard : MonoBehaviour
 
 	[SerializeField]
 	NotificationBox _notification;
+
+	// Each piece gets the first of these views made for its class, else for the nearest class it derives from.
+	[SerializeField]
+	List<PieceView> _pieceViews = new List<PieceView>();
+
+	readonly List<GameObject> _views = new List<GameObject>();
 
 	readonly ViewBoardStack _viewStack = new ViewBoardStack();
 	readonly GestureManager _gestureManager = new GestureManager();
@@ -35,6 +42,77 @@ public class CBoard : MonoBehaviour
 	public GestureManager InGameGestureManager
 	{
 		get { return _gestureManager; }
+	}
+
+	// With no level chosen there is no match to play.
+	void Start()
+	{
+		var chosen = LevelManager.RequestChosen();
+		if (chosen == null)
+		{
+			return;
+		}
+		CurrentMatch = new CRun(chosen.Level);
+		CurrentMatch.Events.OnPartBegin.Register(ShowPart);
+		CurrentMatch.Events.OnPartEnd.Register(HidePart);
+		CurrentMatch.Events.BeforeVikingFinish.Register(s_eventBroadcaster.BeforeVikingFinishSlot.Trigger);
+		GameScenarioManager.StartMusic(CurrentMatch.Level.MusicTheme);
+		CurrentMatch.Start();
+		s_eventBroadcaster.Begin.Trigger(null, PiecePosition.Null);
+	}
+
+	void OnDestroy()
+	{
+		if (CurrentMatch != null)
+		{
+			s_eventBroadcaster.End.Trigger(null, PiecePosition.Null);
+			CurrentMatch.Finish();
+			CurrentMatch = null;
+		}
+	}
+
+	void ShowPart(ILevelPart part, int index)
+	{
+		var guide = GameScenarioManager.Current.Guide;
+		GameScenarioManager.Current.UpdatePart(part);
+		foreach (var piece in CurrentMatch.Board)
+		{
+			var vip = piece.Components.Get<VipMonster>();
+			var prefab = (vip != null ? VipMonsterManager.GetView(vip.ID) : null) ?? ViewFor(piece).gameObject;
+			var view = (GameObject)Instantiate(prefab, GetCellPosition(piece.Position), Quaternion.identity, guide.Transform);
+			view.name = PieceUtils.ToEnum(piece) + " " + piece.Position;
+			view.GetComponent<PieceView>().LogicPiece = piece;
+			_views.Add(view);
+			var beast = piece as LogicBeastSnailPiece;
+			if (beast != null)
+			{
+				beast.OnRealDeath.Register(s_eventBroadcaster.TriggerBossDeath);
+			}
+		}
+		s_eventBroadcaster.NewBeginSlot.Trigger();
+		s_eventBroadcaster.AfterBeginSlot.Trigger();
+	}
+
+	void HidePart(ILevelPart part, int index)
+	{
+		s_eventBroadcaster.NewEndSlot.Trigger();
+		foreach (var view in _views)
+		{
+			Destroy(view);
+		}
+		_views.Clear();
+	}
+
+	PieceView ViewFor(IPiece piece)
+	{
+		for (var type = piece.GetType(); ; type = type.BaseType)
+		{
+			var view = _pieceViews.Find(v => v.Compatible(type));
+			if (view != null)
+			{
+				return view;
+			}
+		}
 	}
 
 	public Vector3 GetCellPosition(PiecePosition pos)
@@ -73,24 +151,25 @@ public class CBoard : MonoBehaviour
 		}
 	}
 
+	// Begin and End are the level's, NewBegin, AfterBegin and NewEnd each part's.
 	class Broadcaster : IViewBoardEventsBroadcaster
 	{
-		readonly CLogicBoard.BroadEvent<string, PiecePosition> _beginEvent = new CLogicBoard.BroadEvent<string, PiecePosition>();
-		readonly CLogicBoard.BroadEvent<string, PiecePosition> _endEvent = new CLogicBoard.BroadEvent<string, PiecePosition>();
+		public readonly CLogicBoard.BroadEvent<string, PiecePosition> Begin = new CLogicBoard.BroadEvent<string, PiecePosition>();
+		public readonly CLogicBoard.BroadEvent<string, PiecePosition> End = new CLogicBoard.BroadEvent<string, PiecePosition>();
+		public readonly EventSlot AfterBeginSlot = new EventSlot();
+		public readonly EventSlot NewBeginSlot = new EventSlot();
+		public readonly EventSlot NewEndSlot = new EventSlot();
+		public readonly EventSlot<IPiece> BeforeVikingFinishSlot = new EventSlot<IPiece>();
 		readonly CLogicBoard.BroadEvent<string, PiecePosition> _tickEvent = new CLogicBoard.BroadEvent<string, PiecePosition>();
-		readonly EventSlot _afterBegin = new EventSlot();
-		readonly EventSlot _newBegin = new EventSlot();
-		readonly EventSlot _newEnd = new EventSlot();
-		readonly EventSlot<IPiece> _beforeVikingFinish = new EventSlot<IPiece>();
 		readonly EventSlot _onBossRealDeath = new EventSlot();
 
-		public IBroadEventRegister BeginEvent { get { return _beginEvent; } }
-		public IBroadEventRegister EndEvent { get { return _endEvent; } }
+		public IBroadEventRegister BeginEvent { get { return Begin; } }
+		public IBroadEventRegister EndEvent { get { return End; } }
 		public IBroadEventRegister TickEvent { get { return _tickEvent; } }
-		public IEventRegister AfterBegin { get { return _afterBegin; } }
-		public IEventRegister NewBegin { get { return _newBegin; } }
-		public IEventRegister NewEnd { get { return _newEnd; } }
-		public IEventRegister<IPiece> BeforeVikingFinish { get { return _beforeVikingFinish; } }
+		public IEventRegister AfterBegin { get { return AfterBeginSlot; } }
+		public IEventRegister NewBegin { get { return NewBeginSlot; } }
+		public IEventRegister NewEnd { get { return NewEndSlot; } }
+		public IEventRegister<IPiece> BeforeVikingFinish { get { return BeforeVikingFinishSlot; } }
 		public IEventRegister OnBossRealDeath { get { return _onBossRealDeath; } }
 
 		public void TriggerBossDeath()

@@ -1,13 +1,199 @@
 using System;
+using System.Collections;
 using System.Collections.Generic;
+using System.Text;
+using UnityEngine;
 
-public class CLogicBoard
+// The 9 x 5 board of a run: one piece in each cell, built part by part from the level's piece factory.
+public class CLogicBoard : ILogicBoard, ILogicBoardStats, ILogicBoardEvents
 {
+	const int COLUMNS = 9;
+	const int ROWS = 5;
+
 	static readonly Broadcaster s_eventBroadcaster = new Broadcaster();
+
+	readonly IPiece[,] _pieces = new IPiece[COLUMNS, ROWS];
+	readonly EventSlot _allClear = new EventSlot();
+	readonly EventSlot<IPiece> _beforeHeroCleared = new EventSlot<IPiece>();
+	readonly EventSlot<IPiece> _onHeroCleared = new EventSlot<IPiece>();
+	readonly EventSlot<IPiece> _onPieceDestruction = new EventSlot<IPiece>();
+	readonly EventSlot<PiecePosition> _onMonsterExplosion = new EventSlot<PiecePosition>();
+	readonly EventSlot<ILevelPart> _beforeBuildStage = new EventSlot<ILevelPart>();
+	readonly EventSlot<ILogicBoard> _afterBuildStage = new EventSlot<ILogicBoard>();
+
+	public CLogicBoard(List<LevelRequirement> requirements)
+	{
+		Requirements = requirements;
+		Clear();
+	}
 
 	public static IBoardEventsBroadcaster EventBroadcaster
 	{
 		get { return s_eventBroadcaster; }
+	}
+
+	public int Rows { get { return ROWS; } }
+	public int Columns { get { return COLUMNS; } }
+	public List<LevelRequirement> Requirements { get; private set; }
+	public int ChainCount { get; private set; }
+	public ILogicBoardStats Stats { get { return this; } }
+	public ILogicBoardEvents Events { get { return this; } }
+
+	public IGameStack GameStack { get { throw new NotImplementedException("board play"); } }
+	public ICommandFactory CommandFactory { get { throw new NotImplementedException("board play"); } }
+	public ISlotStatusFactory Status { get { throw new NotImplementedException("board play"); } }
+	public IDurationFactory Duration { get { throw new NotImplementedException("board play"); } }
+	public IMovimentManager MovementManager { get { throw new NotImplementedException("board play"); } }
+	public List<IPiece> BrokenPieces { get { throw new NotImplementedException("board play"); } }
+
+	public int VikingsCount { get { return Count(p => p.IsViking); } }
+	public int MonstersCount { get { return Count(p => p.IsMonster); } }
+	public int OthersCount { get { return Count(p => !p.IsEmpty && !p.IsViking && !p.IsMonster); } }
+	public IEventRegister AllClear { get { return _allClear; } }
+
+	public IEventRegister<IPiece> BeforeHeroCleared { get { return _beforeHeroCleared; } }
+	public IEventRegister<IPiece> OnHeroCleared { get { return _onHeroCleared; } }
+	public IEventRegister<IPiece> OnPieceDestruction { get { return _onPieceDestruction; } }
+	public IEventRegister<PiecePosition> OnMonsterExplosion { get { return _onMonsterExplosion; } }
+	public IEventRegister<ILevelPart> BeforeBuildStage { get { return _beforeBuildStage; } }
+	public IEventRegister<ILogicBoard> AfterBuildStage { get { return _afterBuildStage; } }
+
+	// Fills every cell from the factory.
+	public void Build(ILevelPart part, IOldPieceFactory factory)
+	{
+		_beforeBuildStage.Trigger(part);
+		foreach (var pos in Positions())
+		{
+			_pieces[pos.X, pos.Y] = factory.CreatePiece(pos, this);
+		}
+		_afterBuildStage.Trigger(this);
+	}
+
+	public bool Contains(PiecePosition pos)
+	{
+		return pos.X >= 0 && pos.X < COLUMNS && pos.Y >= 0 && pos.Y < ROWS;
+	}
+
+	public IPiece GetPiece(PiecePosition pos)
+	{
+		return Contains(pos) ? _pieces[pos.X, pos.Y] : null;
+	}
+
+	public IPiece GetPieceUnchecked(PiecePosition pos)
+	{
+		return _pieces[pos.X, pos.Y];
+	}
+
+	public void SwapPieces(IPiece p1, IPiece p2)
+	{
+		throw new NotImplementedException("board play");
+	}
+
+	public List<PiecePosition> GetAdjacents(PiecePosition pos)
+	{
+		throw new NotImplementedException("board play");
+	}
+
+	public List<PiecePosition> GetRoundSquare(PiecePosition pos)
+	{
+		throw new NotImplementedException("board play");
+	}
+
+	public void SetPiece(IPiece piece)
+	{
+		_pieces[piece.Position.X, piece.Position.Y] = piece;
+		s_eventBroadcaster.TriggerSet(piece);
+	}
+
+	// The cell is left empty; taking the last monster clears the board.
+	public void DestroyPiece(IPiece piece)
+	{
+		var pos = piece.Position;
+		_pieces[pos.X, pos.Y] = BasePieceFactory.EmptyPiece(pos, this);
+		piece.SayGoodbye();
+		_onPieceDestruction.Trigger(piece);
+		s_eventBroadcaster.TriggerDestroy(piece, pos);
+		if (piece.IsMonster && MonstersCount == 0)
+		{
+			_allClear.Trigger();
+		}
+	}
+
+	public void IncreaseChainCount()
+	{
+		ChainCount++;
+	}
+
+	public void Clear()
+	{
+		foreach (var pos in Positions())
+		{
+			_pieces[pos.X, pos.Y] = BasePieceFactory.EmptyPiece(pos, this);
+		}
+		ChainCount = 0;
+	}
+
+	public void AddDrop(PiecePosition pos, IDrop drop)
+	{
+		throw new NotImplementedException("board play");
+	}
+
+	public bool PickUpDrops(PiecePosition pos)
+	{
+		throw new NotImplementedException("board play");
+	}
+
+	public List<IDrop> GetDrops(PiecePosition pos)
+	{
+		throw new NotImplementedException("board play");
+	}
+
+	public void DebugState()
+	{
+		var text = new StringBuilder();
+		for (var y = ROWS - 1; y >= 0; y--)
+		{
+			for (var x = 0; x < COLUMNS; x++)
+			{
+				text.Append(PieceUtils.ToEnum(_pieces[x, y])).Append(x < COLUMNS - 1 ? " " : "\n");
+			}
+		}
+		Debug.Log(text);
+	}
+
+	public IEnumerator<IPiece> GetEnumerator()
+	{
+		foreach (var pos in Positions())
+		{
+			yield return _pieces[pos.X, pos.Y];
+		}
+	}
+
+	IEnumerator IEnumerable.GetEnumerator()
+	{
+		return GetEnumerator();
+	}
+
+	// Top row first, as the level scripts are written.
+	static IEnumerable<PiecePosition> Positions()
+	{
+		for (var y = ROWS - 1; y >= 0; y--)
+		{
+			for (var x = 0; x < COLUMNS; x++)
+			{
+				yield return new PiecePosition(x, y);
+			}
+		}
+	}
+
+	int Count(Predicate<IPiece> match)
+	{
+		var count = 0;
+		foreach (var piece in this)
+		{
+			count += match(piece) ? 1 : 0;
+		}
+		return count;
 	}
 
 	// Listeners keyed by a T, a K, both or neither; a trigger calls those whose keys match.
@@ -65,6 +251,19 @@ public class CLogicBoard
 		public void TriggerItemUse(IItem item)
 		{
 			_itemUse.Trigger(item);
+		}
+
+		// Set and destroy listeners are keyed by the piece's type name and its cell.
+		public void TriggerSet(IPiece piece)
+		{
+			_newSetEvent.Trigger(piece, piece.Position);
+			_setEvent.Trigger(PieceUtils.ToEnum(piece).ToString(), piece.Position);
+		}
+
+		public void TriggerDestroy(IPiece piece, PiecePosition pos)
+		{
+			_newDestroyEvent.Trigger(piece, pos);
+			_destroyEvent.Trigger(PieceUtils.ToEnum(piece).ToString(), pos);
 		}
 	}
 }

@@ -4,7 +4,7 @@ public abstract class CLogicEnemy : LogicBaseEnemy
 {
 	readonly EventSlot _onAttack = new EventSlot();
 
-	protected CLogicEnemy(PiecePosition pos, ILogicBoard board) : base(pos, board)
+	protected CLogicEnemy(PiecePosition pos, ILogicBoard board, int life) : base(pos, board, life)
 	{
 	}
 

@@ -1,12 +1,15 @@
+using UnityEngine;
+
 public static class GameScenarioManager
 {
 	public static IGameScenarioInstance Current
 	{
-		get { throw new System.NotImplementedException("level scenery"); }
+		get { return Guaranteed<GameScenarioInstance>.Instance; }
 	}
 
+	// Each theme's track is the Introloop asset Music/<theme>.
 	public static void StartMusic(EMusicTheme theme)
 	{
-		throw new System.NotImplementedException("music");
+		IntroLoopPlayManager.Play(Resources.Load<IntroloopAudio>("Music/" + theme));
 	}
 }

@@ -1,16 +1,26 @@
 using UnityEngine;
 
 /// <summary>
-/// Icon of a world-map node. Its animator gets the reach, cleared and selected states; SetSkin
-/// takes the colours of the node's kind, and while reachable but not cleared the icon cycles
-/// between the normal and bright colour.
+/// Icon of a world-map node, clicked to choose the node. It shows the reach, cleared and selected
+/// states and, until the node is reachable, its price; SetSkin takes the colours of the node's kind,
+/// and while reachable but not cleared the icon cycles between the normal and bright colour.
 /// </summary>
 public class LevelIconController : MonoBehaviour
 {
 	[SerializeField]
 	private SpriteRenderer _icon;
 	[SerializeField]
-	private Animator _animator;
+	private GameObject _open;
+	[SerializeField]
+	private GameObject _clearedMark;
+	[SerializeField]
+	private GameObject _selected;
+	[SerializeField]
+	private GameObject _price;
+	[SerializeField]
+	private tk2dTextMesh _gold;
+	[SerializeField]
+	private tk2dTextMesh _fuel;
 
 	private WorldNodeIconColorDefinition _skin;
 	private float _cycleTime = 1;
@@ -22,7 +32,8 @@ public class LevelIconController : MonoBehaviour
 		set
 		{
 			_canReach = value;
-			SetBool("CanReach", value);
+			Show(_open, value);
+			Show(_price, !value);
 		}
 	}
 
@@ -31,24 +42,29 @@ public class LevelIconController : MonoBehaviour
 		set
 		{
 			_cleared = value;
-			SetBool("Cleared", value);
+			Show(_clearedMark, value);
 		}
 	}
 
 	public void Select()
 	{
-		SetBool("Selected", true);
+		Show(_selected, true);
 	}
 
 	public void Unselect()
 	{
-		SetBool("Selected", false);
+		Show(_selected, false);
 	}
 
 	public void SetSkin(WorldNode node, WorldNodeIconDefinition icons)
 	{
 		_skin = icons.GetSkin(IconType(node));
 		_cycleTime = icons.BrightCycleTime;
+		if (_price != null)
+		{
+			_gold.text = string.Empty + node.GoldCost;
+			_fuel.text = string.Empty + node.FuelCost;
+		}
 	}
 
 	private static ELevelIconType IconType(WorldNode node)
@@ -67,12 +83,17 @@ public class LevelIconController : MonoBehaviour
 		return result;
 	}
 
-	private void SetBool(string name, bool value)
+	private static void Show(GameObject mark, bool value)
 	{
-		if (_animator != null)
+		if (mark != null)
 		{
-			_animator.SetBool(name, value);
+			mark.SetActive(value);
 		}
+	}
+
+	private void OnClick()
+	{
+		GetComponentInParent<WorldSelectionManager>().Choose(GetComponentInParent<WorldNode>());
 	}
 
 	private void Update()

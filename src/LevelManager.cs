@@ -7,23 +7,28 @@ public static class LevelManager
 	public class ChosenLevel
 	{
 		public ILevel Level;
+		public IWorldNode Node;
 	}
 
 	private static ILevelProvider _provider;
+	private static IWorldNode _node;
 	private static ChosenLevel _chosen;
 
 	public static void Choose(ILevelProvider provider, int rank)
 	{
 		_provider = provider;
+		_node = null;
 		_chosen = null;
 	}
 
 	/// <summary>
-	/// A world-map level plays its scripted events, so this clears Cutscenes.SKIP.
+	/// A world-map level plays its scripted events, so this clears Cutscenes.SKIP; its node is kept
+	/// with the level to be cleared when it is won.
 	/// </summary>
 	public static void Choose(IWorldNode node, LevelInstance level)
 	{
 		Choose(level, 0);
+		_node = node;
 		Cutscenes.SKIP = false;
 	}
 
@@ -31,7 +36,7 @@ public static class LevelManager
 	{
 		if (_chosen == null && _provider != null)
 		{
-			_chosen = new ChosenLevel { Level = new Level(_provider.BuildLevelData()) };
+			_chosen = new ChosenLevel { Level = new Level(_provider.BuildLevelData()), Node = _node };
 		}
 		return _chosen;
 	}

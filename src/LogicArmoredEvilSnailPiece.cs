@@ -3,7 +3,7 @@ public class LogicArmoredEvilSnailPiece : LogicEvilSnailPiece
 	readonly EventSlot _tellBegin = new EventSlot();
 	readonly EventSlot _tellEnd = new EventSlot();
 
-	public LogicArmoredEvilSnailPiece(PiecePosition pos, ILogicBoard board) : base(pos, board)
+	public LogicArmoredEvilSnailPiece(PiecePosition pos, ILogicBoard board) : base(pos, board, 5)
 	{
 	}
 

@@ -1,6 +1,6 @@
 public class LogicArmoredLavaSnailPiece : LogicBaseLavaSnailPiece
 {
-	public LogicArmoredLavaSnailPiece(PiecePosition pos, ILogicBoard board) : base(pos, board)
+	public LogicArmoredLavaSnailPiece(PiecePosition pos, ILogicBoard board) : base(pos, board, 5)
 	{
 	}
 }

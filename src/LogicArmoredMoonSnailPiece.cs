@@ -1,6 +1,6 @@
 public class LogicArmoredMoonSnailPiece : LogicMoonSnailPiece
 {
-	public LogicArmoredMoonSnailPiece(PiecePosition pos, ILogicBoard board) : base(pos, board)
+	public LogicArmoredMoonSnailPiece(PiecePosition pos, ILogicBoard board) : base(pos, board, 5)
 	{
 	}
 }

@@ -1,6 +1,6 @@
 public class LogicArmoredTempleSnailPiece : LogicTempleSnailPiece
 {
-	public LogicArmoredTempleSnailPiece(PiecePosition pos, ILogicBoard board) : base(pos, board)
+	public LogicArmoredTempleSnailPiece(PiecePosition pos, ILogicBoard board) : base(pos, board, 5)
 	{
 	}
 }

@@ -1,6 +1,6 @@
 public abstract class LogicBaseEnemy : LogicPiece
 {
-	protected LogicBaseEnemy(PiecePosition pos, ILogicBoard board) : base(pos, board)
+	protected LogicBaseEnemy(PiecePosition pos, ILogicBoard board, int life) : base(pos, board, life)
 	{
 	}
 

@@ -2,7 +2,7 @@ public abstract class LogicBaseLavaSnailPiece : CLogicEnemy
 {
 	readonly EventSlot<PiecePosition> _onTargetHit = new EventSlot<PiecePosition>();
 
-	protected LogicBaseLavaSnailPiece(PiecePosition pos, ILogicBoard board) : base(pos, board)
+	protected LogicBaseLavaSnailPiece(PiecePosition pos, ILogicBoard board, int life) : base(pos, board, life)
 	{
 	}
 

@@ -6,7 +6,7 @@ public class LogicBeastSnailPiece : CLogicEnemy
 	readonly EventSlot _onTellEnd = new EventSlot();
 	readonly EventSlot _onRealDeath = new EventSlot();
 
-	public LogicBeastSnailPiece(PiecePosition pos, ILogicBoard board) : base(pos, board)
+	public LogicBeastSnailPiece(PiecePosition pos, ILogicBoard board) : base(pos, board, 20)
 	{
 	}
 

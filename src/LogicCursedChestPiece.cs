@@ -1,6 +1,6 @@
 public class LogicCursedChestPiece : CLogicEnemy
 {
-	public LogicCursedChestPiece(PiecePosition pos, ILogicBoard board) : base(pos, board)
+	public LogicCursedChestPiece(PiecePosition pos, ILogicBoard board) : base(pos, board, 3)
 	{
 	}
 }

@@ -1,6 +1,6 @@
 public class LogicFatSnailPiece : CLogicEnemy
 {
-	public LogicFatSnailPiece(PiecePosition pos, ILogicBoard board) : base(pos, board)
+	public LogicFatSnailPiece(PiecePosition pos, ILogicBoard board) : base(pos, board, 6)
 	{
 	}
 }

@@ -1,6 +1,6 @@
 public class LogicLavaSnailPiece : LogicBaseLavaSnailPiece
 {
-	public LogicLavaSnailPiece(PiecePosition pos, ILogicBoard board) : base(pos, board)
+	public LogicLavaSnailPiece(PiecePosition pos, ILogicBoard board) : base(pos, board, 3)
 	{
 	}
 }

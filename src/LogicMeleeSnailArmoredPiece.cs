@@ -1,6 +1,6 @@
 public class LogicMeleeSnailArmoredPiece : LogicMeleeSnailPiece
 {
-	public LogicMeleeSnailArmoredPiece(PiecePosition pos, ILogicBoard board) : base(pos, board)
+	public LogicMeleeSnailArmoredPiece(PiecePosition pos, ILogicBoard board) : base(pos, board, 4)
 	{
 	}
 }

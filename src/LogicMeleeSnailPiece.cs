@@ -1,6 +1,10 @@
 public class LogicMeleeSnailPiece : CLogicEnemy
 {
-	public LogicMeleeSnailPiece(PiecePosition pos, ILogicBoard board) : base(pos, board)
+	public LogicMeleeSnailPiece(PiecePosition pos, ILogicBoard board) : this(pos, board, 2)
+	{
+	}
+
+	protected LogicMeleeSnailPiece(PiecePosition pos, ILogicBoard board, int life) : base(pos, board, life)
 	{
 	}
 }

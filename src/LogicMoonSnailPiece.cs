@@ -9,7 +9,11 @@ public class LogicMoonSnailPiece : CLogicEnemy
 	readonly EventSlot _onMissDrainLeft = new EventSlot();
 	readonly EventSlot _onMissDrainRight = new EventSlot();
 
-	public LogicMoonSnailPiece(PiecePosition pos, ILogicBoard board) : base(pos, board)
+	public LogicMoonSnailPiece(PiecePosition pos, ILogicBoard board) : this(pos, board, 3)
+	{
+	}
+
+	protected LogicMoonSnailPiece(PiecePosition pos, ILogicBoard board, int life) : base(pos, board, life)
 	{
 	}
 

@@ -1,6 +1,6 @@
 public class LogicPirateMeleeSnailPiece : LogicMeleeSnailPiece
 {
-	public LogicPirateMeleeSnailPiece(PiecePosition pos, ILogicBoard board) : base(pos, board)
+	public LogicPirateMeleeSnailPiece(PiecePosition pos, ILogicBoard board) : base(pos, board, 3)
 	{
 	}
 }

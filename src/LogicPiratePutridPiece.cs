@@ -1,6 +1,6 @@
 public class LogicPiratePutridPiece : LogicPutridPiece
 {
-	public LogicPiratePutridPiece(PiecePosition pos, ILogicBoard board) : base(pos, board)
+	public LogicPiratePutridPiece(PiecePosition pos, ILogicBoard board) : base(pos, board, 4)
 	{
 	}
 }

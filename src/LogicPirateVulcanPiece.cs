@@ -1,6 +1,6 @@
 public class LogicPirateVulcanPiece : LogicVulcanPiece
 {
-	public LogicPirateVulcanPiece(PiecePosition pos, ILogicBoard board) : base(pos, board)
+	public LogicPirateVulcanPiece(PiecePosition pos, ILogicBoard board) : base(pos, board, 3)
 	{
 	}
 }

@@ -1,6 +1,6 @@
 public class LogicRogueSnailPiece : CLogicEnemy
 {
-	public LogicRogueSnailPiece(PiecePosition pos, ILogicBoard board) : base(pos, board)
+	public LogicRogueSnailPiece(PiecePosition pos, ILogicBoard board) : base(pos, board, 3)
 	{
 	}
 }

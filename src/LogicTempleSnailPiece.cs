@@ -1,6 +1,10 @@
 public class LogicTempleSnailPiece : CLogicEnemy
 {
-	public LogicTempleSnailPiece(PiecePosition pos, ILogicBoard board) : base(pos, board)
+	public LogicTempleSnailPiece(PiecePosition pos, ILogicBoard board) : this(pos, board, 3)
+	{
+	}
+
+	protected LogicTempleSnailPiece(PiecePosition pos, ILogicBoard board, int life) : base(pos, board, life)
 	{
 	}
 }

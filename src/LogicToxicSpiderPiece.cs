@@ -1,6 +1,6 @@
 public class LogicToxicSpiderPiece : LogicSpiderPiece
 {
-	public LogicToxicSpiderPiece(PiecePosition pos, ILogicBoard board) : base(pos, board)
+	public LogicToxicSpiderPiece(PiecePosition pos, ILogicBoard board) : base(pos, board, 2)
 	{
 	}
 }

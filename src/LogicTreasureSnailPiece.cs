@@ -1,6 +1,6 @@
 public class LogicTreasureSnailPiece : CLogicEnemy
 {
-	public LogicTreasureSnailPiece(PiecePosition pos, ILogicBoard board) : base(pos, board)
+	public LogicTreasureSnailPiece(PiecePosition pos, ILogicBoard board) : base(pos, board, 2)
 	{
 	}
 }

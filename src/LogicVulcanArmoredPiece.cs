@@ -1,6 +1,6 @@
 public class LogicVulcanArmoredPiece : LogicVulcanPiece
 {
-	public LogicVulcanArmoredPiece(PiecePosition pos, ILogicBoard board) : base(pos, board)
+	public LogicVulcanArmoredPiece(PiecePosition pos, ILogicBoard board) : base(pos, board, 4)
 	{
 	}
 }

@@ -110,6 +110,7 @@ public static class PieceUtils
 		LEVER9,
 
 		HIT_TEST_PIECE,
+		VIP0, VIP1, VIP2,
 	}
 
 	public static readonly List<EType> Chests = new List<EType>
@@ -119,8 +120,8 @@ public static class PieceUtils
 		EType.CHEST5, EType.CHEST6, EType.CHEST7, EType.CHEST8, EType.CHEST9,
 	};
 
-	// No VIP placeholder type is named anywhere, so no type is swapped for a level VIP.
-	public static readonly List<EType> Vips = new List<EType>();
+	// A VIP placeholder's index here is the id of the level's VIP definition it stands for.
+	public static readonly List<EType> Vips = new List<EType> { EType.VIP0, EType.VIP1, EType.VIP2 };
 
 	public static readonly List<EType> K_VIKINGS = new List<EType>
 	{

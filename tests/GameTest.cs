@@ -11,7 +11,7 @@ using Xunit;
 /// Each test starts on a fresh engine, a fresh data folder (GAME_DATA_DIR) and the menu's statics as a new
 /// process has them, and fails if the scripts log an error or exception. The save-data folder of the scripts
 /// (StarVikingsFileInfo.PERSISTENT_PATH) is fixed at its first use in the process, so it is emptied, and the
-/// loaded party dropped, before each test.
+/// loaded party and the chosen level dropped, before each test.
 /// </summary>
 public abstract class GameTest : IDisposable
 {
@@ -31,6 +31,8 @@ public abstract class GameTest : IDisposable
 			Directory.Delete(StarVikingsFileInfo.PERSISTENT_PATH, true);
 		}
 		typeof(PartyManager).GetField("_party", Statics).SetValue(null, null);
+		typeof(LevelManager).GetField("_provider", Statics).SetValue(null, null);
+		typeof(LevelManager).GetField("_chosen", Statics).SetValue(null, null);
 		Console.SetError(_errors);
 	}
 
