@@ -21,6 +21,9 @@ public class CBoard : MonoBehaviour
 
 	readonly ViewBoardStack _viewStack = new ViewBoardStack();
 	readonly GestureManager _gestureManager = new GestureManager();
+	DragEffectMouseManager _drag;
+	PiecePosition _dragStart;
+	float _wait;
 
 	public static IViewBoardEventsBroadcaster EventBroadcaster
 	{
@@ -56,6 +59,7 @@ public class CBoard : MonoBehaviour
 		CurrentMatch.Events.OnPartBegin.Register(ShowPart);
 		CurrentMatch.Events.OnPartEnd.Register(HidePart);
 		CurrentMatch.Events.BeforeVikingFinish.Register(s_eventBroadcaster.BeforeVikingFinishSlot.Trigger);
+		CurrentMatch.Board.Events.OnPieceDestruction.Register(RemoveView);
 		GameScenarioManager.StartMusic(CurrentMatch.Level.MusicTheme);
 		CurrentMatch.Start();
 		s_eventBroadcaster.Begin.Trigger(null, PiecePosition.Null);
@@ -71,18 +75,95 @@ public class CBoard : MonoBehaviour
 		}
 	}
 
+	// A tick a frame once the effects of the last one have had their time; input waits for the stack.
+	void Update()
+	{
+		if (!IsInGame)
+		{
+			return;
+		}
+		CurrentMatch.IncreaseTimer(Time.deltaTime);
+		_wait -= Time.deltaTime;
+		if (_wait > 0f)
+		{
+			return;
+		}
+		var working = CurrentMatch.Board.GameStack.Working;
+		_wait = _viewStack.Tick(working ? CurrentMatch.Tick : (System.Action)null);
+		if (working)
+		{
+			s_eventBroadcaster.TickSlot.Trigger(null, PiecePosition.Null);
+		}
+		else if (!_gestureManager.GameplayInputBlocked)
+		{
+			Gesture(CellAt(Input.mousePosition));
+		}
+	}
+
+	// A drag right along a viking's row walks it; a touch on it starts its skill, used on the next cell touched.
+	void Gesture(PiecePosition cell)
+	{
+		var board = CurrentMatch.Board;
+		if (Input.GetMouseButtonDown(0) && _drag == null && cell != null && board.GetPiece(cell).IsViking && board.GetPiece(cell).CanAttack.Free)
+		{
+			_dragStart = cell;
+			_drag = new DragEffectMouseManager(new VikingCaster(board, (LogicVikingPiece)board.GetPiece(cell)), new CHighlightCellDragEffect(board, cell));
+		}
+		if (_drag == null)
+		{
+			return;
+		}
+		if (cell != null)
+		{
+			_drag.UpdatePosition(cell);
+		}
+		if (!Input.GetMouseButtonUp(0))
+		{
+			return;
+		}
+		var last = _drag.GetLastPosition();
+		_drag.Clear();
+		_drag = null;
+		var caster = CurrentMatch.Caster;
+		CurrentMatch.Caster = null;
+		if (caster != null)
+		{
+			caster.RemoveFocus();
+			if (last != null)
+			{
+				caster.Use(last);
+			}
+			return;
+		}
+		var viking = (LogicVikingPiece)board.GetPiece(_dragStart);
+		if (last != _dragStart)
+		{
+			board.MovementManager.RegisterVikingWalkDesire(viking, last, 1);
+			return;
+		}
+		caster = new VikingCaster(board, viking);
+		if (caster.Focus())
+		{
+			CurrentMatch.Caster = caster;
+			_drag = new DragEffectMouseManager(caster, new CAdjacentSkillDragEffect(board, _dragStart, false));
+		}
+	}
+
+	PiecePosition CellAt(Vector3 screen)
+	{
+		var point = Camera.main.ScreenPointToRay(screen).origin;
+		var origin = GetCellPosition(new PiecePosition(0, 0));
+		var size = GetCellPosition(new PiecePosition(1, 1)) - origin;
+		var cell = new PiecePosition(Mathf.FloorToInt((point.x - origin.x) / size.x + 0.5f), Mathf.FloorToInt((point.y - origin.y) / size.y + 0.5f));
+		return CurrentMatch.Board.Contains(cell) ? cell : null;
+	}
+
 	void ShowPart(ILevelPart part, int index)
 	{
-		var guide = GameScenarioManager.Current.Guide;
 		GameScenarioManager.Current.UpdatePart(part);
 		foreach (var piece in CurrentMatch.Board)
 		{
-			var vip = piece.Components.Get<VipMonster>();
-			var prefab = (vip != null ? VipMonsterManager.GetView(vip.ID) : null) ?? ViewFor(piece).gameObject;
-			var view = (GameObject)Instantiate(prefab, GetCellPosition(piece.Position), Quaternion.identity, guide.Transform);
-			view.name = PieceUtils.ToEnum(piece) + " " + piece.Position;
-			view.GetComponent<PieceView>().LogicPiece = piece;
-			_views.Add(view);
+			ShowView(piece);
 			var beast = piece as LogicBeastSnailPiece;
 			if (beast != null)
 			{
@@ -91,6 +172,31 @@ public class CBoard : MonoBehaviour
 		}
 		s_eventBroadcaster.NewBeginSlot.Trigger();
 		s_eventBroadcaster.AfterBeginSlot.Trigger();
+	}
+
+	// A view follows its piece from cell to cell.
+	void ShowView(IPiece piece)
+	{
+		var vip = piece.Components.Get<VipMonster>();
+		var prefab = (vip != null ? VipMonsterManager.GetView(vip.ID) : null) ?? ViewFor(piece).gameObject;
+		var view = (GameObject)Instantiate(prefab, GetCellPosition(piece.Position), Quaternion.identity, GameScenarioManager.Current.Guide.Transform);
+		view.name = PieceUtils.ToEnum(piece) + " " + piece.Position;
+		view.GetComponent<PieceView>().LogicPiece = piece;
+		_views.Add(view);
+		piece.OnPieceSwapped.Register(() =>
+		{
+			view.transform.position = GetCellPosition(piece.Position);
+			view.name = PieceUtils.ToEnum(piece) + " " + piece.Position;
+		});
+	}
+
+	// A destroyed piece's view goes, and the cell shows what is left on it.
+	void RemoveView(IPiece piece)
+	{
+		var view = _views.Find(v => v.GetComponent<PieceView>().LogicPiece == piece);
+		_views.Remove(view);
+		Destroy(view);
+		ShowView(CurrentMatch.Board.GetPiece(piece.Position));
 	}
 
 	void HidePart(ILevelPart part, int index)
@@ -139,6 +245,30 @@ public class CBoard : MonoBehaviour
 		{
 			_posTick.Add(ev);
 		}
+
+		// Runs the events queued before the tick, the tick, then those queued after it; returns the longest time
+		// they said they take.
+		public float Tick(System.Action tick)
+		{
+			var wait = Run(_preTick);
+			if (tick != null)
+			{
+				tick();
+			}
+			return Mathf.Max(wait, Run(_posTick));
+		}
+
+		static float Run(List<StackEvent> events)
+		{
+			var wait = 0f;
+			foreach (var ev in events.ToArray())
+			{
+				events.Remove(ev);
+				ev.Exec();
+				wait = Mathf.Max(wait, ev.EventTimePrediction);
+			}
+			return wait;
+		}
 	}
 
 	public class GestureManager
@@ -160,12 +290,12 @@ public class CBoard : MonoBehaviour
 		public readonly EventSlot NewBeginSlot = new EventSlot();
 		public readonly EventSlot NewEndSlot = new EventSlot();
 		public readonly EventSlot<IPiece> BeforeVikingFinishSlot = new EventSlot<IPiece>();
-		readonly CLogicBoard.BroadEvent<string, PiecePosition> _tickEvent = new CLogicBoard.BroadEvent<string, PiecePosition>();
+		public readonly CLogicBoard.BroadEvent<string, PiecePosition> TickSlot = new CLogicBoard.BroadEvent<string, PiecePosition>();
 		readonly EventSlot _onBossRealDeath = new EventSlot();
 
 		public IBroadEventRegister BeginEvent { get { return Begin; } }
 		public IBroadEventRegister EndEvent { get { return End; } }
-		public IBroadEventRegister TickEvent { get { return _tickEvent; } }
+		public IBroadEventRegister TickEvent { get { return TickSlot; } }
 		public IEventRegister AfterBegin { get { return AfterBeginSlot; } }
 		public IEventRegister NewBegin { get { return NewBeginSlot; } }
 		public IEventRegister NewEnd { get { return NewEndSlot; } }

@@ -20,10 +20,21 @@ public class CLogicBoard : ILogicBoard, ILogicBoardStats, ILogicBoardEvents
 	readonly EventSlot<PiecePosition> _onMonsterExplosion = new EventSlot<PiecePosition>();
 	readonly EventSlot<ILevelPart> _beforeBuildStage = new EventSlot<ILevelPart>();
 	readonly EventSlot<ILogicBoard> _afterBuildStage = new EventSlot<ILogicBoard>();
+	readonly Dictionary<PiecePosition, List<IDrop>> _drops = new Dictionary<PiecePosition, List<IDrop>>();
+	readonly List<IPiece> _brokenPieces = new List<IPiece>();
+	readonly MovementManager _movementManager;
+	readonly GameStack _gameStack;
+	readonly CommandFactory _commandFactory;
+	readonly DurationFactory _duration;
 
-	public CLogicBoard(List<LevelRequirement> requirements)
+	// Durations in player moves count the moves signalled on moves.
+	public CLogicBoard(List<LevelRequirement> requirements, IEventRegister moves)
 	{
 		Requirements = requirements;
+		_movementManager = new MovementManager(this);
+		_gameStack = new GameStack(this, _movementManager);
+		_commandFactory = new CommandFactory(this);
+		_duration = new DurationFactory(_gameStack.OnPosTick, moves);
 		Clear();
 	}
 
@@ -39,12 +50,13 @@ public class CLogicBoard : ILogicBoard, ILogicBoardStats, ILogicBoardEvents
 	public ILogicBoardStats Stats { get { return this; } }
 	public ILogicBoardEvents Events { get { return this; } }
 
-	public IGameStack GameStack { get { throw new NotImplementedException("board play"); } }
-	public ICommandFactory CommandFactory { get { throw new NotImplementedException("board play"); } }
+	public IGameStack GameStack { get { return _gameStack; } }
+	public ICommandFactory CommandFactory { get { return _commandFactory; } }
 	public ISlotStatusFactory Status { get { throw new NotImplementedException("board play"); } }
-	public IDurationFactory Duration { get { throw new NotImplementedException("board play"); } }
-	public IMovimentManager MovementManager { get { throw new NotImplementedException("board play"); } }
-	public List<IPiece> BrokenPieces { get { throw new NotImplementedException("board play"); } }
+	public IDurationFactory Duration { get { return _duration; } }
+	public IMovimentManager MovementManager { get { return _movementManager; } }
+	// The pieces destroyed in this part.
+	public List<IPiece> BrokenPieces { get { return _brokenPieces; } }
 
 	public int VikingsCount { get { return Count(p => p.IsViking); } }
 	public int MonstersCount { get { return Count(p => p.IsMonster); } }
@@ -62,6 +74,9 @@ public class CLogicBoard : ILogicBoard, ILogicBoardStats, ILogicBoardEvents
 	public void Build(ILevelPart part, IOldPieceFactory factory)
 	{
 		_beforeBuildStage.Trigger(part);
+		_gameStack.Clear();
+		_drops.Clear();
+		_brokenPieces.Clear();
 		foreach (var pos in Positions())
 		{
 			_pieces[pos.X, pos.Y] = factory.CreatePiece(pos, this);
@@ -84,19 +99,31 @@ public class CLogicBoard : ILogicBoard, ILogicBoardStats, ILogicBoardEvents
 		return _pieces[pos.X, pos.Y];
 	}
 
+	// A viking picks up the drops of the cell it comes to.
 	public void SwapPieces(IPiece p1, IPiece p2)
 	{
-		throw new NotImplementedException("board play");
+		var pos = p1.Position;
+		p1.SetPosition(p2.Position);
+		p2.SetPosition(pos);
+		foreach (var piece in new[] { p1, p2 })
+		{
+			SetPiece(piece);
+			if (piece.IsViking)
+			{
+				PickUpDrops(piece.Position);
+			}
+		}
 	}
 
 	public List<PiecePosition> GetAdjacents(PiecePosition pos)
 	{
-		throw new NotImplementedException("board play");
+		return Around(pos).FindAll(pos.IsAdjacent);
 	}
 
+	// The eight cells around pos.
 	public List<PiecePosition> GetRoundSquare(PiecePosition pos)
 	{
-		throw new NotImplementedException("board play");
+		return Around(pos).FindAll(p => p != pos);
 	}
 
 	public void SetPiece(IPiece piece)
@@ -110,6 +137,7 @@ public class CLogicBoard : ILogicBoard, ILogicBoardStats, ILogicBoardEvents
 	{
 		var pos = piece.Position;
 		_pieces[pos.X, pos.Y] = BasePieceFactory.EmptyPiece(pos, this);
+		_brokenPieces.Add(piece);
 		piece.SayGoodbye();
 		_onPieceDestruction.Trigger(piece);
 		s_eventBroadcaster.TriggerDestroy(piece, pos);
@@ -133,19 +161,43 @@ public class CLogicBoard : ILogicBoard, ILogicBoardStats, ILogicBoardEvents
 		ChainCount = 0;
 	}
 
-	public void AddDrop(PiecePosition pos, IDrop drop)
+	// A fainted viking leaves the board; the run counts who is left.
+	public void ClearHero(IPiece viking)
 	{
-		throw new NotImplementedException("board play");
+		_beforeHeroCleared.Trigger(viking);
+		DestroyPiece(viking);
+		_onHeroCleared.Trigger(viking);
 	}
 
+	public void TriggerMonsterExplosion(PiecePosition pos)
+	{
+		_onMonsterExplosion.Trigger(pos);
+	}
+
+	public void AddDrop(PiecePosition pos, IDrop drop)
+	{
+		GetDrops(pos).Add(drop);
+	}
+
+	// Collects the cell's drops; false when there were none.
 	public bool PickUpDrops(PiecePosition pos)
 	{
-		throw new NotImplementedException("board play");
+		var drops = GetDrops(pos);
+		_drops.Remove(pos);
+		foreach (var drop in drops)
+		{
+			drop.Collect();
+		}
+		return drops.Count > 0;
 	}
 
 	public List<IDrop> GetDrops(PiecePosition pos)
 	{
-		throw new NotImplementedException("board play");
+		if (!_drops.ContainsKey(pos))
+		{
+			_drops[pos] = new List<IDrop>();
+		}
+		return _drops[pos];
 	}
 
 	public void DebugState()
@@ -184,6 +236,24 @@ public class CLogicBoard : ILogicBoard, ILogicBoardStats, ILogicBoardEvents
 				yield return new PiecePosition(x, y);
 			}
 		}
+	}
+
+	// The cells of the board in the square of three around pos, pos included.
+	List<PiecePosition> Around(PiecePosition pos)
+	{
+		var cells = new List<PiecePosition>();
+		for (var x = pos.X - 1; x <= pos.X + 1; x++)
+		{
+			for (var y = pos.Y - 1; y <= pos.Y + 1; y++)
+			{
+				var cell = new PiecePosition(x, y);
+				if (Contains(cell))
+				{
+					cells.Add(cell);
+				}
+			}
+		}
+		return cells;
 	}
 
 	int Count(Predicate<IPiece> match)

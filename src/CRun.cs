@@ -1,4 +1,4 @@
-using System;
+using System.Linq;
 
 // A match of the chosen level: its parts played one after another on one board.
 public class CRun : IRun, IRunEvents, IGameEvents
@@ -21,21 +21,29 @@ public class CRun : IRun, IRunEvents, IGameEvents
 	readonly EventSlot<float> _onTimerIncrease = new EventSlot<float>();
 	readonly EventSlot _onMovementExecuted = new EventSlot();
 	readonly EventSlot _onTurnExecuted = new EventSlot();
+	bool _monstersTurn;
 
 	// A part is cleared when its last monster leaves the board.
 	public CRun(ILevel level)
 	{
 		Level = level;
-		_board = new CLogicBoard(level.Requirements);
+		_board = new CLogicBoard(level.Requirements, _onMovementExecuted);
+		_board.Stats.AllClear.Register(() => _allPiecesCleared.Trigger((uint)Level.Stage));
 		_board.Stats.AllClear.Register(NextStage);
+		_board.Events.OnPieceDestruction.Register(Destroyed);
+		_board.Events.OnHeroCleared.Register(HeroCleared);
+		_board.Events.OnMonsterExplosion.Register(_monsterExplosion.Trigger);
 	}
 
 	// -1 means no item is selected.
 	public int SelectedItem { get; set; } = -1;
 
+	// A viking's skill waiting for its target, while it is not null.
+	public VikingCaster Caster { get; set; }
+
 	public bool IsInCastMode
 	{
-		get { throw new NotImplementedException("board play"); }
+		get { return Caster != null || SelectedItem != -1; }
 	}
 
 	public ILevel Level { get; private set; }
@@ -98,6 +106,60 @@ public class CRun : IRun, IRunEvents, IGameEvents
 	public void IncreaseTimer(float seconds)
 	{
 		_onTimerIncrease.Trigger(seconds);
+	}
+
+	// A tick of the stack. When the vikings' commands are resolved the move is over and each piece that will
+	// answers; when theirs are, the turn is over. A new part starts with the vikings' turn.
+	public void Tick()
+	{
+		var stack = (GameStack)_board.GameStack;
+		var stage = Level.Stage;
+		stack.HasPlayerMoves = !_monstersTurn;
+		stack.Tick();
+		if (stack.Working)
+		{
+			return;
+		}
+		if (!_monstersTurn)
+		{
+			_onMovementExecuted.Trigger();
+			_monstersTurn = true;
+			foreach (var piece in _board.ToList())
+			{
+				if (stage == Level.Stage && _board.GetPiece(piece.Position) == piece && piece.WillReact(null))
+				{
+					piece.React(null);
+				}
+			}
+			if (stack.Working)
+			{
+				return;
+			}
+		}
+		_monstersTurn = false;
+		stack.EndTurn();
+		_onTurnExecuted.Trigger();
+	}
+
+	// A killed monster, an opened chest.
+	void Destroyed(IPiece piece)
+	{
+		if (piece.IsMonster && !piece.Life.IsAlive)
+		{
+			_onEnemyKilled.Trigger(piece);
+		}
+		if (piece.IsChest && !piece.Life.IsAlive)
+		{
+			_onChestOpen.Trigger(piece);
+		}
+	}
+
+	void HeroCleared(IPiece viking)
+	{
+		if (_board.VikingsCount == 0)
+		{
+			_onPartyDestruction.Trigger();
+		}
 	}
 
 	void BuildStage()

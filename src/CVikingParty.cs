@@ -35,6 +35,7 @@ public class CVikingParty : IVikingParty
 	private readonly IEconomy _economy;
 	private readonly Ship _ship = new Ship();
 	private readonly WorldProgression _progression = new WorldProgression();
+	private readonly HatCollection _hats = new HatCollection();
 	// The slots whose vikings died in the current level.
 	private readonly List<int> _dead = new List<int>();
 	private int _startingCount;
@@ -59,6 +60,8 @@ public class CVikingParty : IVikingParty
 	public IShip Ship { get { return _ship; } }
 
 	public IWorldProgression Progression { get { return _progression; } }
+
+	public HatCollection Hats { get { return _hats; } }
 
 	public IEventRegister<IVikingData> OnVikingHire { get { return VikingHire; } }
 

@@ -1,4 +1,4 @@
-public class CountTickTriggerDuration : IStartableDuration
+public class CountTickTriggerDuration : IStartableDuration, ICountableDuration
 {
 	readonly IEventRegister _tick;
 	readonly EventSlot _onExpiration = new EventSlot();
@@ -8,6 +8,11 @@ public class CountTickTriggerDuration : IStartableDuration
 	{
 		_tick = tick;
 		_count = count;
+	}
+
+	public int Count
+	{
+		get { return _count; }
 	}
 
 	public bool IsStarted { get; private set; }
@@ -31,6 +36,11 @@ public class CountTickTriggerDuration : IStartableDuration
 		}
 		IsStarted = true;
 		_tick.Register(Tick);
+	}
+
+	public void Stretch(int times)
+	{
+		_count *= times;
 	}
 
 	void Tick()

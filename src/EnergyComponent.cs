@@ -11,6 +11,17 @@ public class EnergyComponent
 	public int Current { get; private set; }
 	public int Maximum { get; private set; }
 
+	// False, and nothing spent, when there is not enough.
+	public bool Spend(int energy)
+	{
+		if (energy > Current)
+		{
+			return false;
+		}
+		Current -= energy;
+		return true;
+	}
+
 	public void Recover(int energy)
 	{
 		Current = Mathf.Min(Maximum, Current + energy);

@@ -12,6 +12,9 @@ public class Hat : IHat
 
 	private const uint RECYCLE_FUEL_PER_RANK = 3;
 
+	// Each type gives one bonus, this much a rank: flat, or in percent for XP, gold and fuel.
+	private static readonly int[] BONUS_PER_RANK = { 0, 0, 10, 10, 10, 1, 1, 1, 1, 1, 2, 1, 3, 1, 1, 1, 0 };
+
 	private EHatType _type;
 	private int _rank;
 	private Guid _guid = Guid.NewGuid();
@@ -32,22 +35,27 @@ public class Hat : IHat
 	public Guid GUID { get { return _guid; } }
 
 	public string Name { get { return "HAT_" + _type; } }
-	public string Description { get { return "HAT_" + _type + "_DESCRIPTION"; } }
+	public string Description { get { return "HAT_" + _type + "_DESCRIPTION&<" + BONUS_PER_RANK[(int)_type] * _rank; } }
 	public string RankTextCode { get { return "HAT_RANK&<" + _rank; } }
 	public uint RecycleFuelValue { get { return RECYCLE_FUEL_PER_RANK * (uint)_rank; } }
 
-	public int LifeBonus { get { throw new NotImplementedException("hat bonuses"); } }
-	public int EnergyBonus { get { throw new NotImplementedException("hat bonuses"); } }
-	public int AttackBonus { get { throw new NotImplementedException("hat bonuses"); } }
-	public int SkillDamageBonus { get { throw new NotImplementedException("hat bonuses"); } }
-	public int CounterHitDamage { get { throw new NotImplementedException("hat bonuses"); } }
-	public float XpBonus { get { throw new NotImplementedException("hat bonuses"); } }
-	public float GoldBonus { get { throw new NotImplementedException("hat bonuses"); } }
-	public float FuelBonus { get { throw new NotImplementedException("hat bonuses"); } }
-	public int SkillTriggerBonus { get { throw new NotImplementedException("hat bonuses"); } }
-	public int PartyLifeBonus { get { throw new NotImplementedException("hat bonuses"); } }
-	public int PartyAttackBonus { get { throw new NotImplementedException("hat bonuses"); } }
-	public int AttackBonusAfterKill { get { throw new NotImplementedException("hat bonuses"); } }
+	public int LifeBonus { get { return Bonus(EHatType.BUFFALO) + Bonus(EHatType.CHEF); } }
+	public int EnergyBonus { get { return Bonus(EHatType.NI); } }
+	public int AttackBonus { get { return Bonus(EHatType.POWER) + Bonus(EHatType.MJOLNIR); } }
+	public int SkillDamageBonus { get { return Bonus(EHatType.VOR); } }
+	public int CounterHitDamage { get { return Bonus(EHatType.IRON); } }
+	public float XpBonus { get { return Bonus(EHatType.BACOSMIC) / 100f; } }
+	public float GoldBonus { get { return Bonus(EHatType.FORTUNE) / 100f; } }
+	public float FuelBonus { get { return Bonus(EHatType.AEGIR) / 100f; } }
+	public int SkillTriggerBonus { get { return Bonus(EHatType.LOKI); } }
+	public int PartyLifeBonus { get { return Bonus(EHatType.FREY); } }
+	public int PartyAttackBonus { get { return Bonus(EHatType.COURAGE); } }
+	public int AttackBonusAfterKill { get { return Bonus(EHatType.RAGNAROK); } }
+
+	private int Bonus(EHatType type)
+	{
+		return _type == type ? BONUS_PER_RANK[(int)type] * _rank : 0;
+	}
 
 	public static Hat Random(int rank)
 	{

@@ -1,25 +1,15 @@
 using System;
 using System.Collections.Generic;
 
-// The player's hats, saved in FILE_NAME. A hat is worn by the viking whose GUID is its Onwner.
+// The player's hats, kept and saved with the party. A hat is worn by the viking whose GUID is its Onwner.
 public static class HatManager
 {
-	private const string FILE_NAME = "hts.svd";
 	private const string CARD_PATH = "Dialog/Content/HatCard";
 	private const uint COMBINE_FUEL_PER_RANK = 6;
 
-	private static HatCollection _hats;
-
 	private static HatCollection Hats
 	{
-		get
-		{
-			if (_hats == null)
-			{
-				_hats = PersistencyAdapter.Current.LoadOrNew<HatCollection>(FILE_NAME);
-			}
-			return _hats;
-		}
+		get { return ((CVikingParty)PartyManager.Party).Hats; }
 	}
 
 	public static IEnumerable<Hat> All
@@ -27,15 +17,10 @@ public static class HatManager
 		get { return Hats.All; }
 	}
 
-	private static void Save()
-	{
-		PersistencyAdapter.Current.Save(FILE_NAME, Hats);
-	}
-
 	public static void Add(Hat hat)
 	{
 		Hats.Add(hat);
-		Save();
+		PartyManager.RequestSave();
 	}
 
 	// A viking without a hat wears its class hat.
@@ -61,13 +46,12 @@ public static class HatManager
 			}
 		}
 		hat.Onwner = viking.GUID;
-		Save();
+		PartyManager.RequestSave();
 	}
 
 	public static void Recycle(Hat hat)
 	{
 		Hats.Remove(hat);
-		Save();
 		PartyManager.Party.Economy.GiveFuel(hat.RecycleFuelValue);
 		PartyManager.RequestSave();
 	}
@@ -75,6 +59,21 @@ public static class HatManager
 	public static uint CombineFuelPrice(Hat h1, Hat h2, Hat h3)
 	{
 		return COMBINE_FUEL_PER_RANK * (uint)Math.Max(h1.Rank, Math.Max(h2.Rank, h3.Rank));
+	}
+
+	// The three hats make Hat.Combination's for CombineFuelPrice; null when the fuel is short.
+	public static Hat Combine(Hat h1, Hat h2, Hat h3)
+	{
+		if (!PartyManager.Party.Economy.Make(new FuelTransaction(CombineFuelPrice(h1, h2, h3))).Successful)
+		{
+			return null;
+		}
+		var hat = Hat.Combination(h1, h2, h3);
+		Hats.Remove(h1);
+		Hats.Remove(h2);
+		Hats.Remove(h3);
+		Add(hat);
+		return hat;
 	}
 
 	public static TwoStageFuture<bool> Info(Hat hat, IVikingData viking = null)

@@ -4,14 +4,15 @@ using GALLAVEL.GUIToolkit.Futures.Awaitable;
 using GALLAVEL.Utils.Unity;
 using UnityEngine;
 
-// Lists a card per hat; what a tap on a card does depends on Type (see HatButton.OpenAction).
+// Lists a card per hat (Hat1, Hat2...) above the background; what a tap on a card does depends on Type
+// (see HatButton.OpenAction).
 public class HatSelectionDialog : MessageDialog
 {
 	private const string PATH = "Dialog/HatSelection";
 
 	[SerializeField] private HatButton _cardPrefab;
 	[SerializeField] private Transform _cardsParent;
-	[SerializeField] private int _sortingOrder;
+	[SerializeField] private Renderer _background;
 
 	private List<HatButton> _cards = new List<HatButton>();
 	private IVikingData _viking;
@@ -30,8 +31,8 @@ public class HatSelectionDialog : MessageDialog
 		dialog._viking = viking;
 		dialog._type = type;
 		dialog._onSelection = onSelection;
-		dialog.UpdateList();
 		DialogService.SetTopOrder(instance, dialog.Future);
+		dialog.UpdateList();
 		return dialog;
 	}
 
@@ -39,13 +40,16 @@ public class HatSelectionDialog : MessageDialog
 	{
 		for (int i = 0; i < _cards.Count; i++)
 		{
+			_cards[i].gameObject.SetActive(false);
 			Destroy(_cards[i].gameObject);
 		}
 		_cards.Clear();
 		foreach (var hat in HatManager.All)
 		{
 			var card = Instantiate(_cardPrefab, _cardsParent);
-			card.SetInitialData(this, _viking, _sortingOrder);
+			card.name = "Hat" + (_cards.Count + 1);
+			card.gameObject.ChangeSortLayers(ESortLayers.Popup);
+			card.SetInitialData(this, _viking, _background.sortingOrder);
 			card.SetHat(hat);
 			_cards.Add(card);
 		}

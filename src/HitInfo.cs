@@ -24,6 +24,11 @@ public class HitInfo : IHitInfo
 		return new HitInfo(power, true, p => !p.IsViking);
 	}
 
+	public static IHitInfo Unanswerable(IHitInfo hit)
+	{
+		return new HitInfo(hit.Intensity, false, hit.CanHit);
+	}
+
 	public static IHitInfo DefaultMonsterHit(int power)
 	{
 		return new HitInfo(power, false, p => true);

@@ -229,6 +229,8 @@ public class LeaderboardUI : MonoBehaviour
 					// Position is the 1-based index in the merged list.
 					_leaderboard.Add(new Entry(_leaderboard.Count + 1, score, nameString, LeaderboardManager.GetRankFromScore(score), userId == currentUserId));
 				}
+				for (; tempI < Constants.FakeScores.Length; ++tempI)
+					_leaderboard.Add(new Entry(_leaderboard.Count + 1, Constants.FakeScores[tempI]));
 				// Subtracts one for the current player and one per sample score from the merged
 				// count.
 				Achievements.NotifyFriendsCount(_leaderboard.Count - (1 + Constants.FakeScores.Length));
@@ -240,6 +242,7 @@ public class LeaderboardUI : MonoBehaviour
 		
 		_loading.SetActive(false);
 		UpdateElements ();
+		UpdateArrows ();
 	}
 
 	private void SetPonits (int pts)
@@ -341,6 +344,7 @@ public class LeaderboardUI : MonoBehaviour
 	{
 		_page = Mathf.Max(_page - 1, 0);
 		UpdateArrows();
+		UpdateElements();
 	}
 	
 	public void Right()
@@ -348,6 +352,7 @@ public class LeaderboardUI : MonoBehaviour
 		// Clamped to the last page so Right can't move past the data.
 		_page = Mathf.Min(_page + 1, TotalPages);
 		UpdateArrows();
+		UpdateElements();
 	}
 
 	public void Help()

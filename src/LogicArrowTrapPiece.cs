@@ -1,11 +1,7 @@
-using System;
-
 public abstract class LogicArrowTrapPiece : LogicPiece, IDirectionalAttackPiece
 {
-	readonly EventSlot _onNorthAttack = new EventSlot();
-	readonly EventSlot _onSouthAttack = new EventSlot();
-	readonly EventSlot _onWestAttack = new EventSlot();
-	readonly EventSlot _onEastAttack = new EventSlot();
+	// By EDirection.
+	readonly EventSlot[] _onAttack = { new EventSlot(), new EventSlot(), new EventSlot(), new EventSlot() };
 
 	protected LogicArrowTrapPiece(PiecePosition pos, ILogicBoard board, EDirection direction) : base(pos, board)
 	{
@@ -23,18 +19,25 @@ public abstract class LogicArrowTrapPiece : LogicPiece, IDirectionalAttackPiece
 		get { return true; }
 	}
 
-	public IEventRegister OnNorthAttack { get { return _onNorthAttack; } }
-	public IEventRegister OnSouthAttack { get { return _onSouthAttack; } }
-	public IEventRegister OnWestAttack { get { return _onWestAttack; } }
-	public IEventRegister OnEastAttack { get { return _onEastAttack; } }
+	public IEventRegister OnNorthAttack { get { return _onAttack[(int)EDirection.NORTH]; } }
+	public IEventRegister OnSouthAttack { get { return _onAttack[(int)EDirection.SOUTH]; } }
+	public IEventRegister OnWestAttack { get { return _onAttack[(int)EDirection.WEST]; } }
+	public IEventRegister OnEastAttack { get { return _onAttack[(int)EDirection.EAST]; } }
+
+	// It shoots along its direction at the first piece within range, when that is a viking.
+	PiecePosition Target
+	{
+		get { return CLogicEnemy.VikingAlong(Board, Position, Direction, ProjectileRange); }
+	}
 
 	public override bool WillReact(IPiece aggressor)
 	{
-		throw new NotImplementedException("board play");
+		return CanAttack.Free && Target != null;
 	}
 
 	public override void React(IPiece aggressor)
 	{
-		throw new NotImplementedException("board play");
+		_onAttack[(int)Direction].Trigger();
+		Board.GameStack.AddCommand(Board.CommandFactory.CreateHitCommand(this, Target, HitInfo.DefaultMonsterHit(ProjectileHitPower), -1));
 	}
 }

@@ -7,4 +7,10 @@ public class LogicEvilSnailPiece : CLogicEnemy
 	protected LogicEvilSnailPiece(PiecePosition pos, ILogicBoard board, int life) : base(pos, board, life)
 	{
 	}
+
+	// With a viking next to it, it hits all four cells around it, monsters too.
+	protected override void Attack(PiecePosition target)
+	{
+		Board.GameStack.AddCommand(Board.CommandFactory.CreateCrossHitCommand(this, HitInfo.DefaultMonsterHit(AttackPower), -1, null));
+	}
 }

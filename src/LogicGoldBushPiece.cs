@@ -8,4 +8,9 @@ public class LogicGoldBushPiece : LogicPiece
 	{
 		get { return true; }
 	}
+
+	public override void SayGoodbye()
+	{
+		Board.AddDrop(Position, new GoldDrop(10));
+	}
 }

@@ -8,4 +8,9 @@ public class LogicGoldFlowerPiece : LogicPiece
 	{
 		get { return true; }
 	}
+
+	public override void SayGoodbye()
+	{
+		Board.AddDrop(Position, new GoldDrop(5));
+	}
 }

@@ -1,13 +1,8 @@
 public class LogicMoonSnailPiece : CLogicEnemy
 {
-	readonly EventSlot _onDrainDown = new EventSlot();
-	readonly EventSlot _onDrainUp = new EventSlot();
-	readonly EventSlot _onDrainLeft = new EventSlot();
-	readonly EventSlot _onDrainRight = new EventSlot();
-	readonly EventSlot _onMissDrainDown = new EventSlot();
-	readonly EventSlot _onMissDrainUp = new EventSlot();
-	readonly EventSlot _onMissDrainLeft = new EventSlot();
-	readonly EventSlot _onMissDrainRight = new EventSlot();
+	// By EDirection: north is up, south down, west left, east right.
+	readonly EventSlot[] _onDrain = { new EventSlot(), new EventSlot(), new EventSlot(), new EventSlot() };
+	readonly EventSlot[] _onMissDrain = { new EventSlot(), new EventSlot(), new EventSlot(), new EventSlot() };
 
 	public LogicMoonSnailPiece(PiecePosition pos, ILogicBoard board) : this(pos, board, 3)
 	{
@@ -17,12 +12,23 @@ public class LogicMoonSnailPiece : CLogicEnemy
 	{
 	}
 
-	public IEventRegister OnDrainDown { get { return _onDrainDown; } }
-	public IEventRegister OnDrainUp { get { return _onDrainUp; } }
-	public IEventRegister OnDrainLeft { get { return _onDrainLeft; } }
-	public IEventRegister OnDrainRight { get { return _onDrainRight; } }
-	public IEventRegister OnMissDrainDown { get { return _onMissDrainDown; } }
-	public IEventRegister OnMissDrainUp { get { return _onMissDrainUp; } }
-	public IEventRegister OnMissDrainLeft { get { return _onMissDrainLeft; } }
-	public IEventRegister OnMissDrainRight { get { return _onMissDrainRight; } }
+	public IEventRegister OnDrainDown { get { return _onDrain[(int)EDirection.SOUTH]; } }
+	public IEventRegister OnDrainUp { get { return _onDrain[(int)EDirection.NORTH]; } }
+	public IEventRegister OnDrainLeft { get { return _onDrain[(int)EDirection.WEST]; } }
+	public IEventRegister OnDrainRight { get { return _onDrain[(int)EDirection.EAST]; } }
+	public IEventRegister OnMissDrainDown { get { return _onMissDrain[(int)EDirection.SOUTH]; } }
+	public IEventRegister OnMissDrainUp { get { return _onMissDrain[(int)EDirection.NORTH]; } }
+	public IEventRegister OnMissDrainLeft { get { return _onMissDrain[(int)EDirection.WEST]; } }
+	public IEventRegister OnMissDrainRight { get { return _onMissDrain[(int)EDirection.EAST]; } }
+
+	// It hits the viking next to it and heals itself by the damage done; a hit that does none misses.
+	protected override void Attack(PiecePosition target)
+	{
+		var dir = target.Y > Position.Y ? EDirection.NORTH : target.Y < Position.Y ? EDirection.SOUTH : target.X < Position.X ? EDirection.WEST : EDirection.EAST;
+		Board.GameStack.AddCommand(Board.CommandFactory.CreateHitCommand(this, target, HitInfo.DefaultMonsterHit(AttackPower), -1, new ActionEventCapsule<IHitResult>(result =>
+		{
+			Life.Heal(result.AccountedHitPower);
+			(result.AccountedHitPower > 0 ? _onDrain : _onMissDrain)[(int)dir].Trigger();
+		})));
+	}
 }

@@ -85,7 +85,7 @@ public abstract class LogicPiece : IPiece
 		{
 			return new HitResult(this, hit.Intensity, 0);
 		}
-		int power = _status.Exists(s => s.Valid && s.Status is ShieldStatus) ? 0 : Mathf.Min(hit.Intensity, Life.CurrentLife);
+		int power = Has<ShieldStatus>() ? 0 : Mathf.Min(hit.Intensity, Life.CurrentLife);
 		_onHitTaken.Trigger(source);
 		if (power > 0)
 		{
@@ -114,6 +114,11 @@ public abstract class LogicPiece : IPiece
 		}
 		_onAddStatus.Trigger(instance);
 		return true;
+	}
+
+	protected bool Has<T>() where T : IPieceStatus
+	{
+		return _status.Exists(s => s.Valid && s.Status is T);
 	}
 
 	class StatusList : List<IPieceStatusInstance>, IPieceStatusContainer

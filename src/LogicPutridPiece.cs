@@ -7,4 +7,10 @@ public class LogicPutridPiece : CLogicEnemy
 	protected LogicPutridPiece(PiecePosition pos, ILogicBoard board, int life) : base(pos, board, life)
 	{
 	}
+
+	// With a viking next to it, its rot bursts over the eight cells around it.
+	protected override void Attack(PiecePosition target)
+	{
+		Board.GameStack.AddCommand(Board.CommandFactory.CreateSquareExplosionCommand(this, Position, HitInfo.DefaultMonsterHit(AttackPower), null));
+	}
 }

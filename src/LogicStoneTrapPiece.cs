@@ -1,5 +1,3 @@
-using System;
-
 public sealed class LogicStoneTrapPiece : LogicArrowTrapPiece
 {
 	LogicStoneTrapPiece(PiecePosition pos, ILogicBoard board, EDirection direction) : base(pos, board, direction)
@@ -8,17 +6,17 @@ public sealed class LogicStoneTrapPiece : LogicArrowTrapPiece
 
 	protected override int ProjectileHitPower
 	{
-		get { throw new NotImplementedException("board play"); }
+		get { return 1; }
 	}
 
 	protected override int ProjectileRange
 	{
-		get { throw new NotImplementedException("board play"); }
+		get { return 4; }
 	}
 
 	protected override uint XP
 	{
-		get { throw new NotImplementedException("board play"); }
+		get { return 15; }
 	}
 
 	public static LogicStoneTrapPiece North(PiecePosition pos, ILogicBoard board)

@@ -3,4 +3,10 @@ public class LogicTreasureSnailPiece : CLogicEnemy
 	public LogicTreasureSnailPiece(PiecePosition pos, ILogicBoard board) : base(pos, board, 2)
 	{
 	}
+
+	// It never attacks.
+	protected override PiecePosition Target
+	{
+		get { return null; }
+	}
 }

@@ -1,10 +1,8 @@
-using System;
-
 public class LogicVikingPiece : LogicPiece, ILogicVikingPiece
 {
 	readonly VikingEvents _events = new VikingEvents();
 
-	public LogicVikingPiece(IVikingData data, PiecePosition pos, ILogicBoard board) : base(pos, board, data.CalculateMaxLife())
+	public LogicVikingPiece(IVikingData data, PiecePosition pos, ILogicBoard board) : base(pos, board, data.CalculateMaxLife() + PartyManager.Party.PartyLifeBonus)
 	{
 		Data = data;
 		Energy = new EnergyComponent(data.CalculateMaxEnergy());
@@ -19,6 +17,12 @@ public class LogicVikingPiece : LogicPiece, ILogicVikingPiece
 		get { return _events; }
 	}
 
+	// The events' triggers, for the commands the viking takes part in.
+	public VikingEvents Slots
+	{
+		get { return _events; }
+	}
+
 	public override bool IsViking
 	{
 		get { return true; }
@@ -26,17 +30,23 @@ public class LogicVikingPiece : LogicPiece, ILogicVikingPiece
 
 	public int AttackPower
 	{
-		get { return Data.CalculateAttackPower(); }
+		get { return Data.CalculateAttackPower() + PartyManager.Party.PartyAttackBonus; }
 	}
 
+	// A vibro axe adds one; salt doubles the attack it lasts for.
 	public int CurrentAttackPower
 	{
-		get { throw new NotImplementedException("board play"); }
+		get
+		{
+			var power = AttackPower + (Has<VibroAxeStatus>() ? 1 : 0);
+			return Has<SaltStatus>() ? power * 2 : power;
+		}
 	}
 
+	// Nothing adds a chance bonus on top of the current attack.
 	public int MaxAttackBonus
 	{
-		get { throw new NotImplementedException("board play"); }
+		get { return 0; }
 	}
 
 	public void TriggerOnLifePotionUsed()
@@ -51,7 +61,7 @@ public class LogicVikingPiece : LogicPiece, ILogicVikingPiece
 		_events.OnEnergyReacharged.Trigger();
 	}
 
-	class VikingEvents : IVikingEvents, IVikingTraitEvents, IVikingHatEvents
+	public class VikingEvents : IVikingEvents, IVikingTraitEvents, IVikingHatEvents
 	{
 		public readonly EventSlot BeforeAttackPowerAcquire = new EventSlot();
 		public readonly EventSlot AfterAttackPowerAcquire = new EventSlot();

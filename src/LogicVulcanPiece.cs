@@ -7,4 +7,10 @@ public class LogicVulcanPiece : CLogicEnemy
 	protected LogicVulcanPiece(PiecePosition pos, ILogicBoard board, int life) : base(pos, board, life)
 	{
 	}
+
+	// It fires west along its row at the first piece there, when that is a viking.
+	protected override PiecePosition Target
+	{
+		get { return VikingAlong(Board, Position, EDirection.WEST, Board.Columns); }
+	}
 }

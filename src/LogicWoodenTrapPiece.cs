@@ -1,5 +1,3 @@
-using System;
-
 public sealed class LogicWoodenTrapPiece : LogicArrowTrapPiece
 {
 	LogicWoodenTrapPiece(PiecePosition pos, ILogicBoard board, EDirection direction) : base(pos, board, direction)
@@ -8,17 +6,17 @@ public sealed class LogicWoodenTrapPiece : LogicArrowTrapPiece
 
 	protected override int ProjectileHitPower
 	{
-		get { throw new NotImplementedException("board play"); }
+		get { return 1; }
 	}
 
 	protected override int ProjectileRange
 	{
-		get { throw new NotImplementedException("board play"); }
+		get { return 2; }
 	}
 
 	protected override uint XP
 	{
-		get { throw new NotImplementedException("board play"); }
+		get { return 10; }
 	}
 
 	public static LogicWoodenTrapPiece North(PiecePosition pos, ILogicBoard board)

@@ -82,6 +82,7 @@ public class MenuStateMachine : MonoBehaviour
     void Start()
     {
         DataGathering.Init();
+        GALLAVEL.Model.MobileAchievementsManager.Instance.Authenticate(true);
         QuestSystem.SaveState();
     }
 

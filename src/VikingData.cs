@@ -4,7 +4,7 @@ using System.Linq;
 using UnityEngine;
 
 // A viking: name, class and looks, XP, trait and owned upgrades (bit tier * 3 + upgrade, the attribute
-// first). Level, stats and upgrades come from its class in PartyBalance.
+// first). Level, stats and upgrades come from its class in PartyBalance; its hat adds to the stats.
 [Serializable]
 public class VikingData : IVikingData
 {
@@ -58,6 +58,8 @@ public class VikingData : IVikingData
 
 	private VikingClassData Balance { get { return PartyBalance.Instance.Class(_class); } }
 
+	private IHat WornHat { get { return HatManager.MyHat(this); } }
+
 	public IVikingClass GetVikingClass()
 	{
 		return Array.Find(CLASSES, vikingClass => vikingClass.ToString() == _class) ?? CVikingParty.NullVikingClass;
@@ -103,17 +105,17 @@ public class VikingData : IVikingData
 
 	public int CalculateMaxLife()
 	{
-		return Stat(Balance.Life, Balance.LifePerLevel, upgrade => upgrade.LifeBonus);
+		return Stat(Balance.Life, Balance.LifePerLevel, upgrade => upgrade.LifeBonus) + WornHat.LifeBonus;
 	}
 
 	public int CalculateMaxEnergy()
 	{
-		return Stat(Balance.Energy, Balance.EnergyPerLevel, upgrade => upgrade.EnergyBonus);
+		return Stat(Balance.Energy, Balance.EnergyPerLevel, upgrade => upgrade.EnergyBonus) + WornHat.EnergyBonus;
 	}
 
 	public int CalculateAttackPower()
 	{
-		return Stat(Balance.Attack, Balance.AttackPerLevel, upgrade => upgrade.AttackBonus);
+		return Stat(Balance.Attack, Balance.AttackPerLevel, upgrade => upgrade.AttackBonus) + WornHat.AttackBonus;
 	}
 
 	private int Stat(int value, int perLevel, Func<IVikingUpgrade, int> bonus)
@@ -123,12 +125,12 @@ public class VikingData : IVikingData
 
 	public float CalculateGoldBonus()
 	{
-		return Balance.GoldBonus;
+		return Balance.GoldBonus + WornHat.GoldBonus;
 	}
 
 	public float CalculateFuelBonus()
 	{
-		return Balance.FuelBonus;
+		return Balance.FuelBonus + WornHat.FuelBonus;
 	}
 
 	// One credit a level after the first, less the upgrades owned.
@@ -273,7 +275,7 @@ public class VikingData : IVikingData
 
 	public void GainXP(uint xp, EXpRewardType? group, bool canAccumulateBonus, bool canShareXp = false)
 	{
-		SetXP(_xp + (int)xp);
+		SetXP(_xp + (int)(canAccumulateBonus ? xp * (1 + WornHat.XpBonus) : xp));
 	}
 
 	public void SnapXP()

@@ -28,6 +28,7 @@ namespace UnityEngine
 			Input.mousePosition = Vector3.zero;
 			Resources.s_cache.Clear();
 			PlayerPrefs.Forget();
+			Social.Forget();
 			QuitRequested = false;
 		}
 

@@ -1,36 +1,76 @@
-// Stand-in for Unity's UnityEngine.Social on a machine with no platform account: the local user stays signed out (sign-in is refused) and there is no board to show.
+// Stand-in for Unity's UnityEngine.Social, kept on this machine in <persistentDataPath>/social.json: "user" is the platform account of this machine and "accept" whether its user agrees to sign in (otherwise sign-in is refused); the stand-in keeps there, while signed in, the achievements' progress ("achievements": id to percent) and the best score of each leaderboard ("scores"). ShowLeaderboardUI prints the boards.
 using System;
+using System.IO;
+using System.Linq;
+using System.Text.Json.Nodes;
 using UnityEngine.SocialPlatforms;
 
 namespace UnityEngine
 {
 	public static class Social
 	{
-		private static readonly ILocalUser _localUser = new LocalUser();
+		static LocalUser s_localUser = new LocalUser();
 
-		public static ILocalUser localUser { get { return _localUser; } }
+		public static ILocalUser localUser { get { return s_localUser; } }
+
+		internal static void Forget() => s_localUser = new LocalUser();
+
+		static string FilePath => Path.Combine(Application.persistentDataPath, "social.json");
+
+		static JsonObject Load() => File.Exists(FilePath) ? JsonNode.Parse(File.ReadAllText(FilePath)).AsObject() : new JsonObject();
+
+		static void Keep(string table, string key, double value, Action<bool> callback)
+		{
+			if (s_localUser.authenticated)
+			{
+				var state = Load();
+				var kept = state[table] as JsonObject ?? new JsonObject();
+				kept[key] = Math.Max(value, kept[key] == null ? double.MinValue : (double)kept[key]);
+				state[table] = kept.DeepClone();
+				File.WriteAllText(FilePath, state.ToJsonString());
+			}
+			callback?.Invoke(s_localUser.authenticated);
+		}
+
+		public static void ReportProgress(string achievementID, double progress, Action<bool> callback) => Keep("achievements", achievementID, progress, callback);
+
+		public static void ReportScore(long score, string board, Action<bool> callback) => Keep("scores", board, score, callback);
+
+		public static void LoadAchievements(Action<IAchievement[]> callback)
+		{
+			var kept = s_localUser.authenticated ? Load()["achievements"] as JsonObject : null;
+			callback(kept == null ? new IAchievement[0] : kept.Select(a => (IAchievement)new Achievement(a.Key, (double)a.Value)).ToArray());
+		}
 
 		public static void ShowLeaderboardUI()
 		{
+			var state = Load();
+			foreach (var board in state["scores"] as JsonObject ?? new JsonObject())
+				Debug.Log("Leaderboard " + board.Key + ": " + (string)state["user"] + " " + board.Value);
 		}
 
 		private class LocalUser : ILocalUser
 		{
-			public bool authenticated { get { return false; } }
+			public bool authenticated { get; private set; }
 
 			public void Authenticate(Action<bool> callback)
 			{
-				callback(false);
+				var state = Load();
+				authenticated = state["user"] != null && (bool?)state["accept"] == true;
+				callback(authenticated);
 			}
 		}
-	}
-}
 
-namespace UnityEngine.SocialPlatforms
-{
-	public interface ILocalUser
-	{
-		bool authenticated { get; }
-		void Authenticate(Action<bool> callback);
+		private class Achievement : IAchievement
+		{
+			public Achievement(string id, double percentCompleted)
+			{
+				this.id = id;
+				this.percentCompleted = percentCompleted;
+			}
+
+			public string id { get; private set; }
+			public double percentCompleted { get; private set; }
+		}
 	}
 }

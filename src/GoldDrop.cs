@@ -1,0 +1,28 @@
+// Gold left on a cell; collecting it gives it to the party.
+public class GoldDrop : IDrop
+{
+	readonly uint _gold;
+
+	public GoldDrop(uint gold)
+	{
+		_gold = gold;
+	}
+
+	public bool IsCollected { get; private set; }
+
+	public TransformTag.ETransformTag Tag
+	{
+		get { return TransformTag.ETransformTag.GOLD_COLLECTION; }
+	}
+
+	public string Name
+	{
+		get { return "GOLD"; }
+	}
+
+	public void Collect()
+	{
+		IsCollected = true;
+		PartyManager.Party.Economy.GiveGold(_gold);
+	}
+}
