@@ -13,7 +13,7 @@ public class AudioLoop : MonoBehaviour
 
 	public ILoopSFX Acquire(Transform anchor)
 	{
-		var loop = new GameObject(name).AddComponent<LoopSFX>();
+		var loop = new GameObject(_clip.name).AddComponent<LoopSFX>();
 		loop.Clip = _clip;
 		loop.Init(_configuration, anchor);
 		return loop;

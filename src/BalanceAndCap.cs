@@ -23,6 +23,12 @@ public class BalanceAndCap : ILevelLayout
 	[SerializeField]
 	private List<PieceCap> _caps = new List<PieceCap>();
 
+	// The layout's text, which a part's script events may follow.
+	public string Script
+	{
+		get { return _script != null ? _script.text : string.Empty; }
+	}
+
 	public ISlotBalance Balance(PiecePosition position)
 	{
 		var rows = _script != null ? _script.text.Split('\n') : new string[0];

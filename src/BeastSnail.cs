@@ -4,4 +4,9 @@ public class BeastSnail : MonsterView
 	{
 		get { return LogicPiece as LogicBeastSnailPiece; }
 	}
+
+	public override bool Compatible(System.Type t)
+	{
+		return t == typeof(LogicBeastSnailPiece);
+	}
 }

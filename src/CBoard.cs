@@ -23,6 +23,7 @@ public class CBoard : MonoBehaviour
 	readonly GestureManager _gestureManager = new GestureManager();
 	DragEffectMouseManager _drag;
 	PiecePosition _dragStart;
+	ICaster _item;
 	float _wait;
 
 	public static IViewBoardEventsBroadcaster EventBroadcaster
@@ -50,6 +51,7 @@ public class CBoard : MonoBehaviour
 	// With no level chosen there is no match to play.
 	void Start()
 	{
+		s_scoreboardVikings = new List<IVikingData>();
 		var chosen = LevelManager.RequestChosen();
 		if (chosen == null)
 		{
@@ -60,7 +62,10 @@ public class CBoard : MonoBehaviour
 		CurrentMatch.Events.OnPartEnd.Register(HidePart);
 		CurrentMatch.Events.BeforeVikingFinish.Register(s_eventBroadcaster.BeforeVikingFinishSlot.Trigger);
 		CurrentMatch.Board.Events.OnPieceDestruction.Register(RemoveView);
+		CurrentMatch.Events.OnLevelCompleted.Register(level => Won(chosen.Node));
+		CurrentMatch.Events.OnLevelFail.Register(Lost);
 		GameScenarioManager.StartMusic(CurrentMatch.Level.MusicTheme);
+		QuestSystem.RegisterRun(CurrentMatch);
 		CurrentMatch.Start();
 		s_eventBroadcaster.Begin.Trigger(null, PiecePosition.Null);
 	}
@@ -70,6 +75,7 @@ public class CBoard : MonoBehaviour
 		if (CurrentMatch != null)
 		{
 			s_eventBroadcaster.End.Trigger(null, PiecePosition.Null);
+			QuestSystem.UnregisterRun(CurrentMatch);
 			CurrentMatch.Finish();
 			CurrentMatch = null;
 		}
@@ -78,7 +84,7 @@ public class CBoard : MonoBehaviour
 	// A tick a frame once the effects of the last one have had their time; input waits for the stack.
 	void Update()
 	{
-		if (!IsInGame)
+		if (!IsInGame || CurrentMatch.Over)
 		{
 			return;
 		}
@@ -100,10 +106,44 @@ public class CBoard : MonoBehaviour
 		}
 	}
 
+	// A won level's node is cleared and saved; YouWin then plays the victory and shows the scoreboard.
+	void Won(IWorldNode node)
+	{
+		if (node != null)
+		{
+			PartyManager.Party.Progression.Clear(node);
+		}
+		PartyManager.RequestSave();
+		Instantiate(Resources.Load("GUI/YouWin"));
+	}
+
+	// A lost level goes back to the menu, through its fail cutscene if it has one, nothing cleared, once its last moment has been seen.
+	void Lost(ILevel level)
+	{
+		Invoke("BackToMenu", K_NOTIFICATION_TIME);
+	}
+
+	void BackToMenu()
+	{
+		if (CurrentMatch.Level.FailCutscene != null)
+		{
+			CurrentMatch.Level.FailCutscene.Present("Menu");
+		}
+		else
+		{
+			LoadingScreenManager.LoadScene("Menu");
+		}
+	}
+
 	// A drag right along a viking's row walks it; a touch on it starts its skill, used on the next cell touched.
 	void Gesture(PiecePosition cell)
 	{
 		var board = CurrentMatch.Board;
+		if (CurrentMatch.SelectedItem != -1)
+		{
+			AimItem(cell);
+			return;
+		}
 		if (Input.GetMouseButtonDown(0) && _drag == null && cell != null && board.GetPiece(cell).IsViking && board.GetPiece(cell).CanAttack.Free)
 		{
 			_dragStart = cell;
@@ -146,6 +186,32 @@ public class CBoard : MonoBehaviour
 		{
 			CurrentMatch.Caster = caster;
 			_drag = new DragEffectMouseManager(caster, new CAdjacentSkillDragEffect(board, _dragStart, false));
+		}
+	}
+
+	// The selected item is used on the cells a touch starts and ends on; a touch off the board puts it back.
+	void AimItem(PiecePosition cell)
+	{
+		var slot = CurrentMatch.SelectedItem;
+		var board = CurrentMatch.Board;
+		if (_item == null)
+		{
+			_item = BlueBackpackLogic.IsActive ? new ItemCaster(BlueBackpackLogic.GetItem(slot), board, p => BlueBackpackLogic.UseItem(slot, board, p)) : Backpack.Instance.GetItemCaster(slot, board);
+			_dragStart = null;
+		}
+		if (Input.GetMouseButtonDown(0))
+		{
+			_dragStart = cell;
+		}
+		if (!Input.GetMouseButtonUp(0))
+		{
+			return;
+		}
+		if (_dragStart == null || cell != null && _item.Use(cell == _dragStart ? new[] { cell } : new[] { _dragStart, cell }))
+		{
+			_item.RemoveFocus();
+			_item = null;
+			CurrentMatch.SelectedItem = -1;
 		}
 	}
 

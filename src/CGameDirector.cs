@@ -22,6 +22,7 @@ public class CGameDirector : MonoBehaviour
 		// Cleared on either answer, so the back key can open the dialog again after a cancel.
 		_calledBackToMenu = false;
 		if (confirm) {
+			QuestSystem.Revert();
 			LoadingScreenManager.LoadScene("Menu");
 		}
 	}

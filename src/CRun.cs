@@ -78,7 +78,41 @@ public class CRun : IRun, IRunEvents, IGameEvents
 	{
 		VipMonsterManager.SetData(Level);
 		Level.Start(this);
+		foreach (var condition in Level.Objectives.Concat(Level.FailConditions))
+		{
+			condition.OnProgressChanged.Register(Judge);
+		}
+		_onPartyDestruction.Register(Fail);
 		BuildStage();
+	}
+
+	// Won or lost: the level is over and the board plays no more.
+	public bool Over { get; private set; }
+
+	// Lost when a fail condition is met, else won when every objective is.
+	void Judge()
+	{
+		if (Level.FailConditions.Any)
+		{
+			Fail();
+		}
+		else if (Level.Objectives.All && !Over)
+		{
+			Over = true;
+			Level.Complete();
+			Level.Rewards.GiveAll();
+			_onLevelCompleted.Trigger(Level);
+		}
+	}
+
+	void Fail()
+	{
+		if (!Over)
+		{
+			Over = true;
+			Level.Finish();
+			_onLevelFail.Trigger(Level);
+		}
 	}
 
 	// The vikings leave the part, the level moves to its next part and the board is built from it.
@@ -94,6 +128,10 @@ public class CRun : IRun, IRunEvents, IGameEvents
 		}
 		_onPartEnd.Trigger(CurrentPart, stage);
 		_onStageFinish.Trigger(Level);
+		if (Over)
+		{
+			return;
+		}
 		Level.Stage = stage + 1;
 		BuildStage();
 	}

@@ -36,6 +36,7 @@ public class CVikingParty : IVikingParty
 	private readonly Ship _ship = new Ship();
 	private readonly WorldProgression _progression = new WorldProgression();
 	private readonly HatCollection _hats = new HatCollection();
+	private readonly Backpack _backpack = new Backpack();
 	// The slots whose vikings died in the current level.
 	private readonly List<int> _dead = new List<int>();
 	private int _startingCount;
@@ -62,6 +63,8 @@ public class CVikingParty : IVikingParty
 	public IWorldProgression Progression { get { return _progression; } }
 
 	public HatCollection Hats { get { return _hats; } }
+
+	public IBackPack Backpack { get { return _backpack; } }
 
 	public IEventRegister<IVikingData> OnVikingHire { get { return VikingHire; } }
 

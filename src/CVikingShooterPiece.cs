@@ -4,4 +4,9 @@ public class CVikingShooterPiece : CVikingPieceView
 	{
 		get { return LogicPiece as CLogicVikingShooterPiece; }
 	}
+
+	public override bool Compatible(System.Type t)
+	{
+		return t == typeof(CLogicVikingShooterPiece);
+	}
 }

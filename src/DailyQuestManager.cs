@@ -23,6 +23,7 @@ public class DailyQuestManager : QuestListManager
 			_date = DateTime.Today;
 			StopCurrent();
 			StartCurrent(new QuestCapsule(UnityEngine.Random.Range(0, DynamicQuest.Count)), new QuestPersistentData());
+			Save();
 		}
 	}
 

@@ -4,4 +4,9 @@ public class EvilSnailArmored : MonsterView
 	{
 		get { return LogicPiece as LogicArmoredEvilSnailPiece; }
 	}
+
+	public override bool Compatible(System.Type t)
+	{
+		return t == typeof(LogicArmoredEvilSnailPiece);
+	}
 }

@@ -1,11 +1,15 @@
+using System.Collections;
+using Fungus;
 using UnityEngine;
 
 /// <summary>
-/// A cutscene prefab played by its Fungus flowchart. Present shows an instance; the flowchart's
-/// last command calls Finish, which loads the scene that was asked for.
+/// A cutscene prefab played by its Fungus flowchart. Present shows an instance, which runs the
+/// flowchart's selected block and, once it has played, loads the scene that was asked for.
 /// </summary>
 public class FungusCutscene : MonoBehaviour
 {
+	[SerializeField] private Flowchart _flowchart;
+
 	private string _nextScene;
 
 	public void Present(string nextScene)
@@ -14,8 +18,13 @@ public class FungusCutscene : MonoBehaviour
 		cutscene._nextScene = nextScene;
 	}
 
-	public void Finish()
+	private IEnumerator Start()
 	{
+		_flowchart.ExecuteBlock(_flowchart.selectedBlock);
+		while (FungusUtils.IsPlaying(_flowchart))
+		{
+			yield return null;
+		}
 		LoadingScreenManager.LoadScene(_nextScene);
 		Destroy(gameObject);
 	}

@@ -4,4 +4,9 @@ public class LavaSnail : MonsterView
 	{
 		get { return LogicPiece as LogicBaseLavaSnailPiece; }
 	}
+
+	public override bool Compatible(System.Type t)
+	{
+		return t == typeof(LogicBaseLavaSnailPiece);
+	}
 }

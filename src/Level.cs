@@ -105,6 +105,7 @@ public class Level : ILevel, IOldPieceFactory {
 		}
 		_started = false;
 		_events.Finish.Trigger();
+		UnregisterGameEvents();
 		FailConditions.Finish();
 		Objectives.Finish();
 	}

@@ -12,11 +12,13 @@ public static class LevelManager
 
 	private static ILevelProvider _provider;
 	private static IWorldNode _node;
+	private static int _rank;
 	private static ChosenLevel _chosen;
 
 	public static void Choose(ILevelProvider provider, int rank)
 	{
 		_provider = provider;
+		_rank = rank;
 		_node = null;
 		_chosen = null;
 	}
@@ -37,6 +39,12 @@ public static class LevelManager
 		if (_chosen == null && _provider != null)
 		{
 			_chosen = new ChosenLevel { Level = new Level(_provider.BuildLevelData()), Node = _node };
+			// A Valhalla rank (above 0) is cleared when its level is won.
+			var rank = _rank;
+			if (rank > 0)
+			{
+				_chosen.Level.Events.OnComplete.Register(() => ValhallaManager.ClearRank(rank));
+			}
 		}
 		return _chosen;
 	}

@@ -4,11 +4,10 @@ using UnityEngine;
 
 /// <summary>
 /// One part of a level: its layout, lanes, scenario and scripted events. The part is its own event
-/// collection: while active it listens to its board events and, once every one has triggered (or
-/// at once when it has none), starts its actions.
+/// collection: Level activates its events while the part is played.
 /// </summary>
 [Serializable]
-public class LevelPartData : ILevelPart, IGameEventsCollection, ILevelEvent {
+public class LevelPartData : ILevelPart, IGameEventsCollection {
 	private const int MAX_LANES = 5;
 
 	[SerializeField]
@@ -27,13 +26,9 @@ public class LevelPartData : ILevelPart, IGameEventsCollection, ILevelEvent {
 	private List<ScenarioFlagWeight> _flagsChances = new List<ScenarioFlagWeight>();
 
 	[SerializeField]
-	private List<NewPartEventData> _events = new List<NewPartEventData>();
+	private List<PartEvent> _events = new List<PartEvent>();
 
-	[SerializeField]
-	private List<NewPartActionData> _actions = new List<NewPartActionData>();
-
-	private bool _active;
-	private bool _actionsStarted;
+	private List<ILevelEvent> _levelEvents;
 
 	public LevelPartData() {}
 
@@ -66,61 +61,28 @@ public class LevelPartData : ILevelPart, IGameEventsCollection, ILevelEvent {
 
 	public IGameEventsCollection Events { get { return this; } }
 
+	// The part's events: those of its data, then the script's that follow its layout.
+	private List<ILevelEvent> LevelEvents {
+		get {
+			if ( _levelEvents == null ) {
+				_levelEvents = new List<ILevelEvent>(_events);
+				foreach ( var events in new LevelScriptReader(_layout != null ? _layout.Script : string.Empty).LevelEvents ) {
+					_levelEvents.AddRange(events);
+				}
+			}
+			return _levelEvents;
+		}
+	}
+
 	void IGameEventsCollection.Activate(ILevelPart part) {
-		( this as ILevelEvent ).Activate(part);
+		foreach ( var ev in LevelEvents ) {
+			ev.Activate(part);
+		}
 	}
 
 	void IGameEventsCollection.Deactivate() {
-		( this as ILevelEvent ).Deactivate();
-	}
-
-	bool ILevelEvent.Activate(ILevelPart part) {
-		if ( _active ) {
-			return false;
-		}
-		_active = true;
-		_actionsStarted = false;
-		for ( var i = 0; i < _events.Count; ++i ) {
-			_events[i].Register(this, part);
-		}
-		if ( _events.Count == 0 ) {
-			StartActions();
-		}
-		return true;
-	}
-
-	bool ILevelEvent.Deactivate() {
-		if ( !_active ) {
-			return false;
-		}
-		_active = false;
-		for ( var i = 0; i < _events.Count; ++i ) {
-			_events[i].Unregister(this);
-		}
-		if ( _actionsStarted ) {
-			for ( var i = 0; i < _actions.Count; ++i ) {
-				_actions[i].Destroy();
-			}
-		}
-		return true;
-	}
-
-	void ILevelEvent.Trigger(IBoardEvent ev) {
-		if ( !_active || _actionsStarted ) {
-			return;
-		}
-		for ( var i = 0; i < _events.Count; ++i ) {
-			if ( !_events[i].Triggered ) {
-				return;
-			}
-		}
-		StartActions();
-	}
-
-	private void StartActions() {
-		_actionsStarted = true;
-		for ( var i = 0; i < _actions.Count; ++i ) {
-			_actions[i].Start();
+		foreach ( var ev in LevelEvents ) {
+			ev.Deactivate();
 		}
 	}
 }

@@ -84,6 +84,7 @@ public class MenuStateMachine : MonoBehaviour
         DataGathering.Init();
         GALLAVEL.Model.MobileAchievementsManager.Instance.Authenticate(true);
         QuestSystem.SaveState();
+        GameScenarioManager.StartMusic(EMusicTheme.MainTheme);
     }
 
     public void SetScreen(EMenuScreen screen)

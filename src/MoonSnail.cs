@@ -4,4 +4,9 @@ public class MoonSnail : MonsterView
 	{
 		get { return LogicPiece as LogicMoonSnailPiece; }
 	}
+
+	public override bool Compatible(System.Type t)
+	{
+		return t == typeof(LogicMoonSnailPiece);
+	}
 }

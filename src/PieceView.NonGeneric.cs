@@ -5,6 +5,7 @@ using UnityEngine;
 public abstract class PieceView : MonoBehaviour
 {
 	IPiece _logicPiece;
+	readonly PieceNotificationQueue _notifications = new PieceNotificationQueue();
 
 	public IPiece LogicPiece
 	{
@@ -12,11 +13,17 @@ public abstract class PieceView : MonoBehaviour
 		set
 		{
 			_logicPiece = value;
+			value.OnDamageTaken.Register(damage => _notifications.EnqueueTextMessage("-" + damage));
 			InitPieceLogic();
 		}
 	}
 
 	public abstract bool Compatible(Type t);
+
+	void Update()
+	{
+		_notifications.Update(transform.position);
+	}
 
 	protected virtual void InitPieceLogic()
 	{

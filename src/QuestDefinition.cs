@@ -38,6 +38,12 @@ public class QuestDefinition : MonoBehaviour, IQuestProvider
 		{
 			case EQuestType.VIKING_LEVEL_UP:
 				return new VikingLevelUpDailyQuestLogic(_value);
+			case EQuestType.COMPLETE_LEVEL:
+				return new CompleteLevelQuestLogic(_value);
+			case EQuestType.DEFEAT_MONSTERS:
+				return new DefeatMonstersQuestLogic(_value);
+			case EQuestType.OPEN_CHESTS:
+				return new OpenChestsQuestLogic(_value);
 			default:
 				throw new System.NotImplementedException("quests: " + _type);
 		}

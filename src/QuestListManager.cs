@@ -4,8 +4,8 @@ using UnityEngine;
 /// <summary>
 /// One list of quests (main or side; DailyQuestManager builds on it). Definitions load from the
 /// resource folder; the queue, the current quest with its progress and the completed quests are
-/// saved under the data folder. Update finishes a completed current quest (rewards and a popup)
-/// and starts the next queued one.
+/// saved under the data folder. Update finishes a completed current quest (rewards and a popup),
+/// starts the next queued one and saves the list when its current quest changed.
 /// </summary>
 public class QuestListManager
 {
@@ -107,6 +107,7 @@ public class QuestListManager
 	public virtual void Update()
 	{
 		Load();
+		var capsule = _currentCapsule;
 		if (_current != null && _current.IsCompleted)
 		{
 			var finished = _current;
@@ -124,6 +125,10 @@ public class QuestListManager
 			{
 				StartCurrent(next, new QuestPersistentData());
 			}
+		}
+		if (_currentCapsule != capsule)
+		{
+			Save();
 		}
 	}
 

@@ -5,4 +5,5 @@
 public class QuestPersistentData
 {
 	public bool IsCompleted;
+	public int Count;
 }

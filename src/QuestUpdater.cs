@@ -8,7 +8,7 @@ using UnityEngine;
 public class QuestUpdater : MonoBehaviour
 {
 	private static QuestUpdater _instance;
-	private static List<object> _owners = new List<object>();
+	private List<object> _owners = new List<object>();
 
 	public static void Request()
 	{
@@ -23,15 +23,18 @@ public class QuestUpdater : MonoBehaviour
 	public static void Request(object owner)
 	{
 		Request();
-		if (!_owners.Contains(owner))
+		if (!_instance._owners.Contains(owner))
 		{
-			_owners.Add(owner);
+			_instance._owners.Add(owner);
 		}
 	}
 
 	public static void Unrequest(object owner)
 	{
-		_owners.Remove(owner);
+		if (_instance != null)
+		{
+			_instance._owners.Remove(owner);
+		}
 	}
 
 	private void Update()

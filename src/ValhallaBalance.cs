@@ -22,12 +22,14 @@ public class ValhallaBalance : MonoBehaviour, IValhallaBalance
 		public EMusicTheme MusicTheme { get { return _musicTheme; } }
 	}
 
+	private const string DEFAULT_PATH = "Levels/Valhalla";
+
 	[SerializeField]
 	private List<LevelBalance> _ranks = new List<LevelBalance>();
 
 	public static ValhallaBalance Default
 	{
-		get { throw new NotImplementedException("Valhalla ranks"); }
+		get { return Resources.Load<ValhallaBalance>(DEFAULT_PATH); }
 	}
 
 	// Rank 1 is the first entry; ranks past the list use the last one.

@@ -65,7 +65,8 @@ public static class ValhallaManager
 
 	/// <summary>
 	/// Builds the level of one rank from the balance of that rank: a single part laid out by the
-	/// rank's balance, with its modifiers, scenario and music.
+	/// rank's balance, with its modifiers, scenario and music, won by clearing the part once, for
+	/// gold that grows with the rank.
 	/// </summary>
 	public class ValhallaLevelProvider : ILevelProvider
 	{
@@ -85,22 +86,26 @@ public static class ValhallaManager
 
 		private class ValhallaLevelData : BaseLevelCapsule
 		{
+			private const int GOLD_PER_RANK = 50;
+
 			private IValhallaLevelBalance _balance;
+			private int _rank;
 			private string _name;
 			private LevelPartData _part;
 
 			public ValhallaLevelData(IValhallaLevelBalance balance, int rank)
 			{
 				_balance = balance;
+				_rank = rank;
 				_name = "Valhalla" + rank;
 				_part = new LevelPartData(balance.Balance, balance.Scenario);
 			}
 
 			public override bool IsTutorial { get { return false; } }
-			public override ICondition GetObjective(int i) { throw new System.ArgumentOutOfRangeException("i"); }
-			public override int ObjectivesCount { get { return 0; } }
-			public override IReward GetReward(int i) { throw new System.ArgumentOutOfRangeException("i"); }
-			public override int RewardsCount { get { return 0; } }
+			public override ICondition GetObjective(int i) { return new AdvancePartsCondition(1); }
+			public override int ObjectivesCount { get { return 1; } }
+			public override IReward GetReward(int i) { return new GoldReward((uint)(GOLD_PER_RANK * _rank)); }
+			public override int RewardsCount { get { return 1; } }
 			public override ICondition GetFailCondition(int i) { throw new System.ArgumentOutOfRangeException("i"); }
 			public override int FailConditionsCount { get { return 0; } }
 			protected override ILevelPart GetPartDefinition(int i) { return _part; }

@@ -1,4 +1,3 @@
-using System;
 using System.Collections.Generic;
 using UnityEngine;
 
@@ -100,7 +99,7 @@ public class WorldSelectionManager : MonoBehaviour
 		}
 		else if (node.Data is ShopInstance)
 		{
-			throw new NotImplementedException("shop");
+			Instantiate(Resources.Load<GameObject>("Menu/Shop"), transform.root);
 		}
 	}
 }

@@ -54,7 +54,7 @@ public class BoardTests : GameTest
 		Assert.IsType<CVikingPieceView>(ViewAt(0, 3));
 		Assert.IsType<CEmptyPiece>(ViewAt(1, 3));
 		Assert.IsType<LogicPieceView>(ViewAt(0, 4));
-		Assert.IsType<LogicPieceView>(ViewAt(3, 4));
+		Assert.IsType<TrapView>(ViewAt(3, 4));
 		Assert.Equal(0, ((LogicDoorPiece)ViewAt(5, 2).LogicPiece).Id);
 		Assert.Equal(PieceUtils.EType.STONE_TRAP_WEST, PieceUtils.ToEnum(ViewAt(5, 3).LogicPiece));
 

@@ -11,7 +11,7 @@ using Xunit;
 /// Each test starts on a fresh engine, a fresh data folder (GAME_DATA_DIR) and the menu's statics as a new
 /// process has them, and fails if the scripts log an error or exception. The save-data folder of the scripts
 /// (StarVikingsFileInfo.PERSISTENT_PATH) is fixed at its first use in the process, so it is emptied, and the
-/// loaded party and the chosen level dropped, before each test.
+/// loaded party, the chosen level and the queued rewards dropped and the quests loaded again, before each test.
 /// </summary>
 public abstract class GameTest : IDisposable
 {
@@ -33,6 +33,9 @@ public abstract class GameTest : IDisposable
 		typeof(PartyManager).GetField("_party", Statics).SetValue(null, null);
 		typeof(LevelManager).GetField("_provider", Statics).SetValue(null, null);
 		typeof(LevelManager).GetField("_chosen", Statics).SetValue(null, null);
+		RewardScreen.ResetData();
+		QuestSystem.ReloadResources();
+		QuestSystem.Revert();
 		Console.SetError(_errors);
 	}
 

@@ -1,4 +1,4 @@
-// Stand-in for Fungus's Command and CommandInfo: a step of a Block, done once it calls Continue.
+// Stand-in for Fungus's Command and CommandInfo: a step of a Block on the Flowchart's object, done once it calls Continue.
 using System;
 using UnityEngine;
 
@@ -43,10 +43,7 @@ namespace Fungus
 
 		public Flowchart GetFlowchart()
 		{
-			Flowchart flowchart = GetComponent<Flowchart>();
-			if (flowchart == null && transform.parent != null)
-				flowchart = transform.parent.GetComponent<Flowchart>();
-			return flowchart;
+			return GetComponent<Flowchart>();
 		}
 	}
 }

@@ -1,4 +1,4 @@
-// Stand-in for Fungus's SayDialog and Character: the dialog shows the line in its story Text at once and completes it when clicked (or stopped), or right away when it does not wait for input.
+// Stand-in for Fungus's SayDialog and Character: the dialog (the scene's, else one made from Resources/SayDialog) shows the speaker and the line at once, plays its voice-over, and completes the line when clicked (or stopped), or right away when it does not wait for input.
 using System;
 using UnityEngine;
 using UnityEngine.UI;
@@ -25,21 +25,16 @@ namespace Fungus
 				activeSayDialog = FindObjectOfType<SayDialog>();
 			if (activeSayDialog == null)
 			{
-				GameObject prefab = Resources.Load<GameObject>("SayDialog");
-				if (prefab != null)
-				{
-					GameObject go = Instantiate(prefab);
-					go.SetActive(false);
-					activeSayDialog = go.GetComponent<SayDialog>();
-				}
+				GameObject go = Instantiate(Resources.Load<GameObject>("SayDialog"));
+				go.SetActive(false);
+				activeSayDialog = go.GetComponent<SayDialog>();
 			}
 			return activeSayDialog;
 		}
 
 		public void SetCharacter(Character character, Flowchart flowchart)
 		{
-			if (nameText != null)
-				nameText.text = character != null ? character.nameText : "";
+			nameText.text = character != null ? flowchart.SubstituteVariables(character.nameText) : "";
 		}
 
 		public void SetCharacterImage(Sprite image)
@@ -49,8 +44,10 @@ namespace Fungus
 
 		public void Say(string text, bool clearPrevious, bool waitForInput, bool fadeWhenDone, AudioClip voiceOverClip, Action onComplete)
 		{
-			if (storyText != null)
-				storyText.text = clearPrevious ? text : storyText.text + text;
+			storyText.text = clearPrevious ? text : storyText.text + text;
+			var voice = GetComponent<AudioSource>();
+			voice.clip = voiceOverClip;
+			voice.Play();
 			_onComplete = onComplete;
 			if (!waitForInput)
 				Stop();

@@ -1,4 +1,4 @@
-// Stand-in for Unity's audio types (AudioClip, AudioSource): silent headless; a source keeps its clip and settings.
+// Stand-in for Unity's audio types (AudioClip, AudioSource): silent headless; a source keeps its clip, settings and whether it plays.
 namespace UnityEngine
 {
 	public class AudioClip : Object
@@ -14,12 +14,21 @@ namespace UnityEngine
 		public bool loop;
 		public Audio.AudioMixerGroup outputAudioMixerGroup;
 
+		public bool isPlaying { get; private set; }
+
 		public void Play()
 		{
+			isPlaying = true;
 		}
 
 		public void PlayDelayed(float delay)
 		{
+			isPlaying = true;
+		}
+
+		public void Stop()
+		{
+			isPlaying = false;
 		}
 	}
 }

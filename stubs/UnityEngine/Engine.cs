@@ -291,8 +291,11 @@ namespace UnityEngine
 					Call(b, name);
 		}
 
+		// As at quitting, every object is disabled and destroyed first.
 		internal static void Reset()
 		{
+			foreach (var root in Roots().ToArray())
+				DestroyNow(root);
 			foreach (var go in s_live)
 			{
 				go._destroyed = true;

@@ -1,0 +1,4 @@
+// The view of a trap that shoots along its direction.
+public class TrapView : PieceView<LogicArrowTrapPiece>
+{
+}
