@@ -26,6 +26,7 @@ public class CLogicBoard : ILogicBoard, ILogicBoardStats, ILogicBoardEvents
 	readonly GameStack _gameStack;
 	readonly CommandFactory _commandFactory;
 	readonly DurationFactory _duration;
+	readonly SlotStatusFactory _status;
 
 	// Durations in player moves count the moves signalled on moves.
 	public CLogicBoard(List<LevelRequirement> requirements, IEventRegister moves)
@@ -35,6 +36,7 @@ public class CLogicBoard : ILogicBoard, ILogicBoardStats, ILogicBoardEvents
 		_gameStack = new GameStack(this, _movementManager);
 		_commandFactory = new CommandFactory(this);
 		_duration = new DurationFactory(_gameStack.OnPosTick, moves);
+		_status = new SlotStatusFactory(this);
 		Clear();
 	}
 
@@ -52,7 +54,7 @@ public class CLogicBoard : ILogicBoard, ILogicBoardStats, ILogicBoardEvents
 
 	public IGameStack GameStack { get { return _gameStack; } }
 	public ICommandFactory CommandFactory { get { return _commandFactory; } }
-	public ISlotStatusFactory Status { get { throw new NotImplementedException("board play"); } }
+	public ISlotStatusFactory Status { get { return _status; } }
 	public IDurationFactory Duration { get { return _duration; } }
 	public IMovimentManager MovementManager { get { return _movementManager; } }
 	// The pieces destroyed in this part.
@@ -81,6 +83,7 @@ public class CLogicBoard : ILogicBoard, ILogicBoardStats, ILogicBoardEvents
 		{
 			_pieces[pos.X, pos.Y] = factory.CreatePiece(pos, this);
 		}
+		_status.Reset(this);
 		_afterBuildStage.Trigger(this);
 	}
 
@@ -99,7 +102,7 @@ public class CLogicBoard : ILogicBoard, ILogicBoardStats, ILogicBoardEvents
 		return _pieces[pos.X, pos.Y];
 	}
 
-	// A viking picks up the drops of the cell it comes to.
+	// A viking picks up the drops of the cell it comes to; the statuses of a cell act on the piece that comes to it.
 	public void SwapPieces(IPiece p1, IPiece p2)
 	{
 		var pos = p1.Position;
@@ -108,6 +111,7 @@ public class CLogicBoard : ILogicBoard, ILogicBoardStats, ILogicBoardEvents
 		foreach (var piece in new[] { p1, p2 })
 		{
 			SetPiece(piece);
+			_status.PieceEntered(piece);
 			if (piece.IsViking)
 			{
 				PickUpDrops(piece.Position);

@@ -246,7 +246,7 @@ public class CommandFactory : ICommandFactory
 		}
 	}
 
-	void Hit(IPiece source, PiecePosition pos, IHitInfo hitInfo, IEventTrigger<IHitResult> toTrigger)
+	public void Hit(IPiece source, PiecePosition pos, IHitInfo hitInfo, IEventTrigger<IHitResult> toTrigger)
 	{
 		if (!_board.Contains(pos))
 		{

@@ -1,8 +1,8 @@
-using System;
 using System.Collections.Generic;
 using UnityEngine;
 
-// The game scene's scenery and its board guide: cell positions from an origin and a cell size, board exits by id.
+// The game scene's scenery (its bounds, the flagged scenery objects) and its board guide: cell positions from an
+// origin and a cell size, board exits by id.
 public class GameScenarioInstance : MonoBehaviour, IGameScenarioInstance, IBoardGuideLines
 {
 	[SerializeField]
@@ -18,35 +18,85 @@ public class GameScenarioInstance : MonoBehaviour, IGameScenarioInstance, IBoard
 	[SerializeField]
 	List<Animator> _exits = new List<Animator>();
 
+	// The scenery objects that a flag, their name, shows.
+	[SerializeField]
+	List<GameObject> _flags = new List<GameObject>();
+
+	[SerializeField]
+	Vector3 _minOffset;
+	[SerializeField]
+	Vector3 _minSize;
+	[SerializeField]
+	Vector3 _maxOffset;
+	[SerializeField]
+	Vector3 _maxSize;
+
 	readonly Dictionary<string, HashSet<object>> _exitRequests = new Dictionary<string, HashSet<object>>();
+	readonly Dictionary<string, HashSet<object>> _flagRequests = new Dictionary<string, HashSet<object>>();
+	readonly Dictionary<string, HashSet<object>> _flagIgnores = new Dictionary<string, HashSet<object>>();
+	readonly HashSet<string> _drawnFlags = new HashSet<string>();
 	ILevelPart _part;
 
 	public IBoardGuideLines Guide { get { return this; } }
 	public Transform Transform { get { return transform; } }
 
-	public Vector3 MinOffset { get { throw new NotImplementedException("level scenery"); } }
-	public Vector3 MinSize { get { throw new NotImplementedException("level scenery"); } }
-	public Vector3 MaxOffset { get { throw new NotImplementedException("level scenery"); } }
-	public Vector3 MaxSize { get { throw new NotImplementedException("level scenery"); } }
+	public Vector3 MinOffset { get { return _minOffset; } }
+	public Vector3 MinSize { get { return _minSize; } }
+	public Vector3 MaxOffset { get { return _maxOffset; } }
+	public Vector3 MaxSize { get { return _maxSize; } }
 
 	public void IgnoreFlag(string flag, object obj)
 	{
-		throw new NotImplementedException("level scenery");
+		Requests(_flagIgnores, flag).Add(obj);
+		ShowFlags();
 	}
 
 	public void RequestFlag(string flag, object obj)
 	{
-		throw new NotImplementedException("level scenery");
+		Requests(_flagRequests, flag).Add(obj);
+		ShowFlags();
 	}
 
+	// Each flag's scenery is drawn by its chance; a flag with no chance is not drawn.
 	public void RandomizeFlags(IChancesCollection chances)
 	{
-		throw new NotImplementedException("level scenery");
+		_drawnFlags.Clear();
+		foreach (var flag in _flags)
+		{
+			var chance = chances.GetChance(flag.name);
+			if (chance.HasValue && Random.Range(0f, 1f) < chance.Value)
+			{
+				_drawnFlags.Add(flag.name);
+			}
+		}
+		ShowFlags();
 	}
 
 	public void ClearFlags()
 	{
-		throw new NotImplementedException("level scenery");
+		_flagRequests.Clear();
+		_flagIgnores.Clear();
+		_drawnFlags.Clear();
+		ShowFlags();
+	}
+
+	static HashSet<object> Requests(Dictionary<string, HashSet<object>> requests, string flag)
+	{
+		if (!requests.ContainsKey(flag))
+		{
+			requests[flag] = new HashSet<object>();
+		}
+		return requests[flag];
+	}
+
+	// A flag's scenery shows while it is requested or drawn, and no one ignores it.
+	void ShowFlags()
+	{
+		foreach (var flag in _flags)
+		{
+			bool on = _drawnFlags.Contains(flag.name) || Requests(_flagRequests, flag.name).Count > 0;
+			flag.SetActive(on && Requests(_flagIgnores, flag.name).Count == 0);
+		}
 	}
 
 	public void UpdatePart(ILevelPart currentPart)

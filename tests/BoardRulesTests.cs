@@ -87,4 +87,16 @@ public class BoardRulesTests : GameTest
 		Assert.Equal(frozen.Life.MaxLife, frozen.Life.CurrentLife);
 		Assert.True(hit.Life.CurrentLife < hit.Life.MaxLife);
 	}
+
+	[Fact]
+	public void ASpikeTrapHurtsTheVikingThatStepsOnIt()
+	{
+		var board = Play();
+		var viking = (LogicVikingPiece)At(board, 0, 2);
+		var life = viking.Life.CurrentLife;
+
+		Run("mouse 352 360 down\nmouse 568 360 move\nmouse 568 360 up\nwait 3\nmouse 424 360 down\nmouse 640 360 move\nmouse 640 360 up\nwait 3\n");
+		Assert.Equal(new PiecePosition(4, 2), viking.Position);
+		Assert.Equal(life - 1, viking.Life.CurrentLife);
+	}
 }

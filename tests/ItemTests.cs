@@ -156,6 +156,8 @@ public class ItemTests : GameTest
 		Assert.False(snail.CanAttack.Free);
 
 		var occupied = board.Where(p => !p.IsEmpty).Select(p => p.Position).ToList();
+		// Shielded pieces don't die, so four kills can't win the level before the fifth hit lands.
+		occupied.ForEach(p => board.GetPiece(p).AddStatus(new LogicPiece.ShieldStatus(), DurationFactory.Forever));
 		var hits = new List<PiecePosition>();
 		ItemFactory.ChaosItem.OnUsePosition.Register(hits.Add);
 		Run("click Backpack\nclick Item3\nwait 0.2\n");
