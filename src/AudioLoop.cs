@@ -19,11 +19,6 @@ public class AudioLoop : MonoBehaviour
 		return loop;
 	}
 
-	public override string ToString()
-	{
-		return _clip != null ? _clip.name : name;
-	}
-
 	private class LoopSFX : MonoBehaviour, ILoopSFX
 	{
 		public AudioClip Clip;

@@ -21,18 +21,7 @@ public static class BlueBackpackLogic
 
 	public static int Count
 	{
-		get
-		{
-			var count = 0;
-			for (int i = 0; i < _items.Length; i++)
-			{
-				if (!_items[i].IsEmpty)
-				{
-					count++;
-				}
-			}
-			return count;
-		}
+		get { return System.Array.FindAll(_items, item => !item.IsEmpty).Length; }
 	}
 
 	public static bool IsEmpty

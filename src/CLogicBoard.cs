@@ -1,6 +1,7 @@
 using System;
 using System.Collections;
 using System.Collections.Generic;
+using System.Linq;
 using System.Text;
 using UnityEngine;
 
@@ -60,9 +61,9 @@ public class CLogicBoard : ILogicBoard, ILogicBoardStats, ILogicBoardEvents
 	// The pieces destroyed in this part.
 	public List<IPiece> BrokenPieces { get { return _brokenPieces; } }
 
-	public int VikingsCount { get { return Count(p => p.IsViking); } }
-	public int MonstersCount { get { return Count(p => p.IsMonster); } }
-	public int OthersCount { get { return Count(p => !p.IsEmpty && !p.IsViking && !p.IsMonster); } }
+	public int VikingsCount { get { return this.Count(p => p.IsViking); } }
+	public int MonstersCount { get { return this.Count(p => p.IsMonster); } }
+	public int OthersCount { get { return this.Count(p => !p.IsEmpty && !p.IsViking && !p.IsMonster); } }
 	public IEventRegister AllClear { get { return _allClear; } }
 
 	public IEventRegister<IPiece> BeforeHeroCleared { get { return _beforeHeroCleared; } }
@@ -258,16 +259,6 @@ public class CLogicBoard : ILogicBoard, ILogicBoardStats, ILogicBoardEvents
 			}
 		}
 		return cells;
-	}
-
-	int Count(Predicate<IPiece> match)
-	{
-		var count = 0;
-		foreach (var piece in this)
-		{
-			count += match(piece) ? 1 : 0;
-		}
-		return count;
 	}
 
 	// Listeners keyed by a T, a K, both or neither; a trigger calls those whose keys match.

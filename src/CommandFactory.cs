@@ -303,6 +303,12 @@ public class CommandFactory : ICommandFactory
 		return from.X != to.X ? new PiecePosition(from.X + Math.Sign(to.X - from.X), from.Y) : new PiecePosition(from.X, from.Y + Math.Sign(to.Y - from.Y));
 	}
 
+	// The direction from from to a cell next to it.
+	public static EDirection Direction(PiecePosition from, PiecePosition to)
+	{
+		return to.Y > from.Y ? EDirection.NORTH : to.Y < from.Y ? EDirection.SOUTH : to.X < from.X ? EDirection.WEST : EDirection.EAST;
+	}
+
 	public static PiecePosition Next(PiecePosition pos, EDirection direction)
 	{
 		switch (direction)

@@ -42,8 +42,7 @@ public class ConfirmationDialog : MessageDialog
 
 	public void SetContent(GameObject content)
 	{
-		content.transform.parent = _contentAnchor;
-		content.transform.localPosition = Vector3.zero;
+		Utils.FullParent(content.transform, _contentAnchor);
 	}
 
 	public void Confirm()

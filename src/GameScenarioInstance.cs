@@ -107,19 +107,14 @@ public class GameScenarioInstance : MonoBehaviour, IGameScenarioInstance, IBoard
 	// An exit's animator bool stays on while anything requests it.
 	public void AddExitSemaphore(int id, string boolName, object requester)
 	{
-		var key = id + boolName;
-		if (!_exitRequests.ContainsKey(key))
-		{
-			_exitRequests[key] = new HashSet<object>();
-		}
-		_exitRequests[key].Add(requester);
+		Requests(_exitRequests, id + boolName).Add(requester);
 		_exits[id].SetBool(boolName, true);
 	}
 
 	public void RemoveExitSemaphore(int id, string boolName, object requester)
 	{
-		var key = id + boolName;
-		if (_exitRequests.ContainsKey(key) && _exitRequests[key].Remove(requester) && _exitRequests[key].Count == 0)
+		var requests = Requests(_exitRequests, id + boolName);
+		if (requests.Remove(requester) && requests.Count == 0)
 		{
 			_exits[id].SetBool(boolName, false);
 		}

@@ -12,12 +12,10 @@ public class LevelEvent : ILevelEvent {
 
 	public LevelEvent(List<string> actions, List<string> conditions, List<string> boardEvents) {
 		Actions = actions;
-		Conditions = conditions;
 		BoardEvents = boardEvents;
 	}
 
 	public List<string> Actions { get; private set; }
-	public List<string> Conditions { get; private set; }
 	public List<string> BoardEvents { get; private set; }
 
 	private void Build() {

@@ -1,16 +1,6 @@
-public class LogicGoldBushPiece : LogicPiece
+public class LogicGoldBushPiece : LogicGoldFlowerPiece
 {
-	public LogicGoldBushPiece(PiecePosition pos, ILogicBoard board) : base(pos, board)
+	public LogicGoldBushPiece(PiecePosition pos, ILogicBoard board) : base(pos, board, 10)
 	{
-	}
-
-	public override bool IsGold
-	{
-		get { return true; }
-	}
-
-	public override void SayGoodbye()
-	{
-		Board.AddDrop(Position, new GoldDrop(10));
 	}
 }

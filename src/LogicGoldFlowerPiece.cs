@@ -1,7 +1,14 @@
 public class LogicGoldFlowerPiece : LogicPiece
 {
-	public LogicGoldFlowerPiece(PiecePosition pos, ILogicBoard board) : base(pos, board)
+	readonly uint _gold;
+
+	public LogicGoldFlowerPiece(PiecePosition pos, ILogicBoard board) : this(pos, board, 5)
 	{
+	}
+
+	protected LogicGoldFlowerPiece(PiecePosition pos, ILogicBoard board, uint gold) : base(pos, board)
+	{
+		_gold = gold;
 	}
 
 	public override bool IsGold
@@ -11,6 +18,6 @@ public class LogicGoldFlowerPiece : LogicPiece
 
 	public override void SayGoodbye()
 	{
-		Board.AddDrop(Position, new GoldDrop(5));
+		Board.AddDrop(Position, new GoldDrop(_gold));
 	}
 }

@@ -24,7 +24,7 @@ public class LogicMoonSnailPiece : CLogicEnemy
 	// It hits the viking next to it and heals itself by the damage done; a hit that does none misses.
 	protected override void Attack(PiecePosition target)
 	{
-		var dir = target.Y > Position.Y ? EDirection.NORTH : target.Y < Position.Y ? EDirection.SOUTH : target.X < Position.X ? EDirection.WEST : EDirection.EAST;
+		var dir = CommandFactory.Direction(Position, target);
 		Board.GameStack.AddCommand(Board.CommandFactory.CreateHitCommand(this, target, HitInfo.DefaultMonsterHit(AttackPower), -1, new ActionEventCapsule<IHitResult>(result =>
 		{
 			Life.Heal(result.AccountedHitPower);

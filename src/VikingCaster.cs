@@ -88,7 +88,7 @@ public class VikingCaster : ICaster
 			_board.MovementManager.RegisterSwapInterest(Position, target);
 			break;
 		case PieceUtils.EType.SNIPER:
-			_board.GameStack.AddCommand(factory.PierceShotSequence(_viking, hit, K_PIERCES, Direction(target)));
+			_board.GameStack.AddCommand(factory.PierceShotSequence(_viking, hit, K_PIERCES, CommandFactory.Direction(Position, target)));
 			break;
 		case PieceUtils.EType.BERZERKER:
 			_board.GameStack.AddCommand(factory.CreateCrossHitCommand(_viking, hit, -1, null));
@@ -100,14 +100,5 @@ public class VikingCaster : ICaster
 		_viking.Slots.OnSkillDeploy.Trigger();
 		_viking.Slots.OnBasicSkillUsed.Trigger();
 		return true;
-	}
-
-	EDirection Direction(PiecePosition target)
-	{
-		if (target.X != Position.X)
-		{
-			return target.X > Position.X ? EDirection.EAST : EDirection.WEST;
-		}
-		return target.Y > Position.Y ? EDirection.NORTH : EDirection.SOUTH;
 	}
 }

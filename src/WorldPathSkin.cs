@@ -46,10 +46,7 @@ public class WorldPathSkin : MonoBehaviour
 	{
 		var progression = PartyManager.Party.Progression;
 		int state = !progression.Cleared(origin) ? 0 : progression.Cleared(destination) ? 2 : 1;
-		if (progression.LastState(origin, destination) != state)
-		{
-			progression.LastSetState(origin, destination, state);
-		}
+		progression.LastSetState(origin, destination, state);
 		return Get(type, state);
 	}
 

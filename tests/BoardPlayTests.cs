@@ -7,20 +7,6 @@ using Xunit;
 // Cell (x, y) of the board is at screen point (352 + 72x, 216 + 72y).
 public class BoardPlayTests : GameTest
 {
-	static CRun Play(string level)
-	{
-		Program.Start();
-		LevelManager.Choose(null, Resources.Load<LevelInstance>("Levels/" + level));
-		LoadingScreenManager.LoadScene("Main");
-		Run("wait 2\n");
-		return Guaranteed<CBoard>.Instance.CurrentMatch;
-	}
-
-	static IPiece At(CRun run, int x, int y)
-	{
-		return run.Board.GetPiece(new PiecePosition(x, y));
-	}
-
 	[Fact]
 	public void ADraggedVikingWalksAlongItsRowAndItsHitKillsTheFirstMonster()
 	{
@@ -83,15 +69,7 @@ public class BoardPlayTests : GameTest
 		var log = new List<string>();
 		run.Board.Events.BeforeHeroCleared.Register(p => log.Add("fainted " + p.Position));
 		run.OnPartyDestruction.Register(() => log.Add("party"));
-		CheatClass.IsOn = true;
-		try
-		{
-			Run("key Backspace\nwait 1\n");
-		}
-		finally
-		{
-			CheatClass.IsOn = false;
-		}
+		Cheat("key Backspace\nwait 1\n");
 		Assert.Equal(new[] { "fainted (0,3)", "fainted (0,2)", "fainted (0,1)", "party" }, log);
 		Assert.Equal(0, run.Board.Stats.VikingsCount);
 		Assert.Contains("  EMPTY (0,2)\n", Run("look\n"));

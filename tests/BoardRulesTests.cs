@@ -5,42 +5,28 @@ using Xunit;
 
 public class BoardRulesTests : GameTest
 {
-	static ILogicBoard Play(string level = "Level5")
-	{
-		Program.Start();
-		LevelManager.Choose(null, Resources.Load<LevelInstance>("Levels/" + level));
-		LoadingScreenManager.LoadScene("Main");
-		Run("wait 2\n");
-		return Guaranteed<CBoard>.Instance.CurrentMatch.Board;
-	}
-
-	static IPiece At(ILogicBoard board, int x, int y)
-	{
-		return board.GetPiece(new PiecePosition(x, y));
-	}
-
 	[Fact]
 	public void ALeverOpensTheDoorsOfItsIdAndAHitOpensAChest()
 	{
-		var board = Play();
-		var run = Guaranteed<CBoard>.Instance.CurrentMatch;
+		var run = Play("Level5");
+		var board = run.Board;
 		var opened = new List<IPiece>();
 		run.GameEventsRelay.OnChestOpen.Register(opened.Add);
-		var viking = (LogicVikingPiece)At(board, 0, 2);
+		var viking = (LogicVikingPiece)At(run, 0, 2);
 
 		var shown = Run("mouse 352 360 down\nmouse 568 360 move\nmouse 568 360 up\nwait 3\nlook\n");
 		Assert.Equal(new PiecePosition(1, 2), viking.Position);
-		Assert.True(At(board, 2, 2).IsEmpty && At(board, 5, 2).IsEmpty);
+		Assert.True(At(run, 2, 2).IsEmpty && At(run, 5, 2).IsEmpty);
 		Assert.DoesNotContain("DOOR0", shown);
 
-		var chest = At(board, 8, 4);
+		var chest = At(run, 8, 4);
 		var gold = PartyManager.Party.Economy.Gold;
 		board.GameStack.AddCommand(board.CommandFactory.CreateHitCommand(viking, chest.Position, HitInfo.DefaultVikingHit(1), -1));
 		viking.Life.TakeDamage(2);
 		board.GameStack.AddCommand(board.CommandFactory.CreateHitCommand(viking, new PiecePosition(8, 2), HitInfo.DefaultVikingHit(1), -1));
 		shown = Run("wait 3\nlook\n");
 		Assert.Equal(new[] { PieceUtils.EType.CHEST1, PieceUtils.EType.CHEST_HEALTH }, opened.Select(PieceUtils.ToEnum));
-		Assert.True(At(board, 8, 4).IsEmpty && At(board, 8, 2).IsEmpty);
+		Assert.True(At(run, 8, 4).IsEmpty && At(run, 8, 2).IsEmpty);
 		Assert.DoesNotContain("CHEST1", shown);
 		Assert.Equal(gold + 10, PartyManager.Party.Economy.Gold);
 		Assert.Equal(viking.Life.MaxLife, viking.Life.CurrentLife);
@@ -49,8 +35,9 @@ public class BoardRulesTests : GameTest
 	[Fact]
 	public void StatusesAndDurationsLastTheirTime()
 	{
-		var board = Play();
-		var viking = (LogicVikingPiece)At(board, 0, 2);
+		var run = Play("Level5");
+		var board = run.Board;
+		var viking = (LogicVikingPiece)At(run, 0, 2);
 		var power = viking.CurrentAttackPower;
 		var life = viking.Life.CurrentLife;
 		var moves = board.Duration.PlayerMoves(1);
@@ -67,7 +54,7 @@ public class BoardRulesTests : GameTest
 		ItemFactory.TimeMachineFoward.Use(board);
 		Assert.True(moves.IsExpired);
 
-		var trap = At(board, 5, 3);
+		var trap = At(run, 5, 3);
 		board.GameStack.AddCommand(board.CommandFactory.CreateHitCommand(trap, viking.Position, HitInfo.DefaultMonsterHit(1), -1));
 		board.GameStack.AddCommand(board.CommandFactory.CreateHitCommand(trap, viking.Position, HitInfo.DefaultMonsterHit(1), -1));
 		Run("wait 3\n");
@@ -76,13 +63,14 @@ public class BoardRulesTests : GameTest
 		Assert.IsType<LogicPiece.VibroAxeStatus>(viking.Status[0].Status);
 		Assert.False(trap.AddStatus(new ItemFactory.IceRifleItem.FrozenStatus(), DurationFactory.Forever));
 
-		board = Play("Level1");
-		var frozen = (LogicVikingPiece)At(board, 0, 3);
-		var hit = (LogicVikingPiece)At(board, 0, 1);
+		run = Play("Level1");
+		board = run.Board;
+		var frozen = (LogicVikingPiece)At(run, 0, 3);
+		var hit = (LogicVikingPiece)At(run, 0, 1);
 		ItemFactory.IceRifle.Use(board, new PiecePosition(3, 3));
-		board.SwapPieces(frozen, At(board, 2, 3));
-		board.SwapPieces(hit, At(board, 2, 1));
-		board.MovementManager.RegisterVikingWalkDesire((LogicVikingPiece)At(board, 0, 2), new PiecePosition(1, 2), 1);
+		board.SwapPieces(frozen, At(run, 2, 3));
+		board.SwapPieces(hit, At(run, 2, 1));
+		board.MovementManager.RegisterVikingWalkDesire((LogicVikingPiece)At(run, 0, 2), new PiecePosition(1, 2), 1);
 		Run("wait 3\n");
 		Assert.Equal(frozen.Life.MaxLife, frozen.Life.CurrentLife);
 		Assert.True(hit.Life.CurrentLife < hit.Life.MaxLife);
@@ -91,8 +79,9 @@ public class BoardRulesTests : GameTest
 	[Fact]
 	public void ASpikeTrapHurtsTheVikingThatStepsOnIt()
 	{
-		var board = Play();
-		var viking = (LogicVikingPiece)At(board, 0, 2);
+		var run = Play("Level5");
+		var board = run.Board;
+		var viking = (LogicVikingPiece)At(run, 0, 2);
 		var life = viking.Life.CurrentLife;
 
 		Run("mouse 352 360 down\nmouse 568 360 move\nmouse 568 360 up\nwait 3\nmouse 424 360 down\nmouse 640 360 move\nmouse 640 360 up\nwait 3\n");

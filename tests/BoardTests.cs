@@ -5,15 +5,6 @@ using Xunit;
 
 public class BoardTests : GameTest
 {
-	static CBoard Play(string level)
-	{
-		Program.Start();
-		LevelManager.Choose(null, Resources.Load<LevelInstance>("Levels/" + level));
-		LoadingScreenManager.LoadScene("Main");
-		Run("wait 2\n");
-		return Guaranteed<CBoard>.Instance;
-	}
-
 	static PieceView ViewAt(int x, int y)
 	{
 		return GameObject.Find("Board").GetComponentsInChildren<PieceView>().Single(v => v.LogicPiece.Position == new PiecePosition(x, y));
@@ -27,7 +18,8 @@ public class BoardTests : GameTest
 	[Fact]
 	public void TheChosenLevelIsBuiltWithAViewOnEachCell()
 	{
-		var board = Play("Level1");
+		Play("Level1");
+		var board = Guaranteed<CBoard>.Instance;
 
 		var shown = Run("look\n");
 		Assert.True(board.IsInGame);
@@ -44,7 +36,7 @@ public class BoardTests : GameTest
 		}
 		Assert.Equal(2, board.CurrentMatch.Board.GetPiece(new PiecePosition(3, 3)).Life.MaxLife);
 		Assert.True(board.CurrentMatch.Board.GetPiece(new PiecePosition(0, 3)).IsViking);
-		Assert.Equal("Vikings", IntroLoopPlayManager.Playing.name);
+		Assert.Equal("Vikings", IntroloopPlayer.Instance.GetComponent<AudioSource>().clip.name);
 	}
 
 	[Fact]
@@ -76,8 +68,7 @@ public class BoardTests : GameTest
 		CBoard.EventBroadcaster.NewEnd.Register(() => log.Add("NewEnd"));
 		CBoard.EventBroadcaster.EndEvent.Register(() => log.Add("End"));
 		CBoard.EventBroadcaster.BeforeVikingFinish.Register(p => log.Add("Finish " + p.Position));
-		var board = Play("Level2");
-		var run = board.CurrentMatch;
+		var run = Play("Level2");
 		run.Level.Events.OnPartCleared.Register((part, i) => log.Add("Cleared " + i));
 		run.Level.Events.OnPartChanged.Register((part, i) => log.Add("Changed " + i));
 		var first = Types(run.Board);
@@ -105,22 +96,14 @@ public class BoardTests : GameTest
 	[Fact]
 	public void EscapeAsksBeforeLeavingAndCheatKeysWorkOnlyWhenOn()
 	{
-		var board = Play("Level1");
+		var run = Play("Level1");
 		var ended = 0;
 		CBoard.EventBroadcaster.EndEvent.Register(() => ended++);
 
 		Run("key Space\n");
-		Assert.Equal(0, board.CurrentMatch.Level.Stage);
-		CheatClass.IsOn = true;
-		try
-		{
-			Run("key Space\n");
-		}
-		finally
-		{
-			CheatClass.IsOn = false;
-		}
-		Assert.Equal(1, board.CurrentMatch.Level.Stage);
+		Assert.Equal(0, run.Level.Stage);
+		Cheat("key Space\n");
+		Assert.Equal(1, run.Level.Stage);
 
 		Assert.Contains("Title: Quit level", Run("key Escape\nkey Escape\nlook\n"));
 		Assert.Single(Headless.Roots, r => r.name == "QuitLevelMessageBox(Clone)");
@@ -128,7 +111,7 @@ public class BoardTests : GameTest
 		Assert.Single(Headless.Roots, r => r.name == "QuitLevelMessageBox(Clone)");
 
 		Run("click Confirm\nwait 2\n");
-		Assert.False(board.IsInGame);
+		Assert.False(Guaranteed<CBoard>.Instance.IsInGame);
 		Assert.Equal(1, ended);
 		Assert.NotNull(GameObject.Find("Background"));
 		Assert.Null(GameObject.Find("Board"));

@@ -36,21 +36,20 @@ public class CutsceneTests : GameTest
 	[Fact]
 	public void ChoosingLevel2PlaysItsCutsceneLineByLineThenLoadsMain()
 	{
-		Program.Start();
-		Run("wait 10\nclick PlayButton\nwait 2\n");
-		PartyManager.Party.Progression.Clear(GameObject.Find("Level1").GetComponent<WorldNode>());
+		Map();
+		Party.Progression.Clear(Node("Level1"));
 		var look = Run("wait 0.1\nclick Level2\nclick PlayButton\nwait 1.7\nlook\n");
 		Assert.Contains("Level2Entry(Clone)\n", look);
 		Assert.Contains("SayDialog(Clone)\n  Speaker: Ulf\n  Story: The snails took the *moon*, vikings!\n", look);
 		Assert.Contains("\nWind\n", look);
-		Assert.Equal("Cutscene", IntroLoopPlayManager.Playing.name);
+		Assert.Equal("Cutscene", IntroloopPlayer.Instance.GetComponent<AudioSource>().clip.name);
 		Assert.True(FungusUtils.IsPlaying(GameObject.Find("Flowchart").GetComponent<Flowchart>()));
 
 		Assert.Contains("Story: The snails took", Run("wait 5\nlook\n"));
 		look = Run("click SayDialog(Clone)\nwait 1\nlook\n");
 		Assert.Contains("  Story: Horns up. We land at dawn.\n", look);
 		Assert.DoesNotContain("\nWind\n", look);
-		Assert.Null(IntroLoopPlayManager.Playing);
+		Assert.False(IntroloopPlayer.Instance.GetComponent<AudioSource>().isPlaying);
 
 		Run("wait 2.5\n");
 		Assert.NotNull(GameObject.Find("LoadingScreen"));
@@ -63,19 +62,8 @@ public class CutsceneTests : GameTest
 	// Level6 played and ended through the developer key: Return hits every monster, Backspace every viking.
 	static void End(string key)
 	{
-		Program.Start();
-		LevelManager.Choose(null, Resources.Load<LevelInstance>("Levels/Level6"));
-		LoadingScreenManager.LoadScene("Main");
-		Run("wait 2\n");
-		CheatClass.IsOn = true;
-		try
-		{
-			Run("key " + key + "\nwait 1\n");
-		}
-		finally
-		{
-			CheatClass.IsOn = false;
-		}
+		Play("Level6");
+		Cheat("key " + key + "\nwait 1\n");
 	}
 
 	[Fact]
@@ -103,7 +91,7 @@ public class CutsceneTests : GameTest
 	{
 		Present();
 		Run("wait 0.1\n");
-		Assert.Equal("Cutscene", IntroLoopPlayManager.Playing.name);
+		Assert.Equal("Cutscene", IntroloopPlayer.Instance.GetComponent<AudioSource>().clip.name);
 	}
 
 	[Fact]
@@ -209,6 +197,6 @@ public class CutsceneTests : GameTest
 	{
 		Present();
 		Run("wait 0.6\nclick SayDialog(Clone)\n");
-		Assert.Null(IntroLoopPlayManager.Playing);
+		Assert.False(IntroloopPlayer.Instance.GetComponent<AudioSource>().isPlaying);
 	}
 }

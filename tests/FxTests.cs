@@ -6,20 +6,6 @@ using Xunit;
 // Cell (x, y) of the board is at screen point (352 + 72x, 216 + 72y) and at world point (x - 4, y - 2).
 public class FxTests : GameTest
 {
-	static CRun Play(string level)
-	{
-		Program.Start();
-		LevelManager.Choose(null, Resources.Load<LevelInstance>("Levels/" + level));
-		LoadingScreenManager.LoadScene("Main");
-		Run("wait 2\n");
-		return Guaranteed<CBoard>.Instance.CurrentMatch;
-	}
-
-	static IPiece At(CRun run, int x, int y)
-	{
-		return run.Board.GetPiece(new PiecePosition(x, y));
-	}
-
 	// The clips of the sounds playing at the end of each frame for that long.
 	static List<string> Heard(float seconds)
 	{

@@ -51,4 +51,60 @@ public abstract class GameTest : IDisposable
 		Program.Run(new StringReader(commands), output);
 		return output.ToString();
 	}
+
+	// The commands run with the developer keys on.
+	protected static string Cheat(string commands)
+	{
+		CheatClass.IsOn = true;
+		try
+		{
+			return Run(commands);
+		}
+		finally
+		{
+			CheatClass.IsOn = false;
+		}
+	}
+
+	// The game started and the world map shown.
+	protected static string Map()
+	{
+		Program.Start();
+		return Run("wait 10\nclick PlayButton\nwait 2\nlook\n");
+	}
+
+	protected static string ShipScreen()
+	{
+		Map();
+		return Run("click ShipButton\nwait 1\nlook\n");
+	}
+
+	protected static WorldNode Node(string name)
+	{
+		return GameObject.Find(name).GetComponent<WorldNode>();
+	}
+
+	// The level chosen and its board played.
+	protected static CRun Play(string level)
+	{
+		Program.Start();
+		LevelManager.Choose(null, Resources.Load<LevelInstance>("Levels/" + level));
+		LoadingScreenManager.LoadScene("Main");
+		Run("wait 2\n");
+		return Guaranteed<CBoard>.Instance.CurrentMatch;
+	}
+
+	protected static IPiece At(CRun run, int x, int y)
+	{
+		return run.Board.GetPiece(new PiecePosition(x, y));
+	}
+
+	protected static IVikingParty Party { get { return PartyManager.Party; } }
+
+	// What the next start of the game finds: the saved party, loaded again.
+	protected static IVikingParty Reloaded()
+	{
+		typeof(PartyManager).GetField("_party", Statics).SetValue(null, null);
+		return PartyManager.Party;
+	}
 }

@@ -1,25 +1,10 @@
 using System.Collections.Generic;
 using System.Linq;
-using System.Reflection;
 using UnityEngine;
 using Xunit;
 
 public class HatTests : GameTest
 {
-	static IVikingParty Party { get { return PartyManager.Party; } }
-
-	static IVikingParty Reloaded()
-	{
-		typeof(PartyManager).GetField("_party", BindingFlags.NonPublic | BindingFlags.Static).SetValue(null, null);
-		return PartyManager.Party;
-	}
-
-	static string ShipScreen()
-	{
-		Program.Start();
-		return Run("wait 10\nclick PlayButton\nwait 2\nclick ShipButton\nwait 1\nlook\n");
-	}
-
 	static Hat Give(EHatType type, int rank, IVikingData wearer = null)
 	{
 		var hat = new Hat(type, rank);

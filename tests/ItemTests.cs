@@ -1,6 +1,5 @@
 using System.Collections.Generic;
 using System.Linq;
-using System.Reflection;
 using UnityEngine;
 using Xunit;
 
@@ -10,20 +9,11 @@ public class ItemTests : GameTest
 {
 	static CRun Play(params IItem[] items)
 	{
-		Program.Start();
 		foreach (var item in items)
 		{
 			Backpack.Instance.GiveItem(item);
 		}
-		LevelManager.Choose(null, Resources.Load<LevelInstance>("Levels/Level1"));
-		LoadingScreenManager.LoadScene("Main");
-		Run("wait 2\n");
-		return Guaranteed<CBoard>.Instance.CurrentMatch;
-	}
-
-	static T At<T>(CRun run, int x, int y)
-	{
-		return (T)run.Board.GetPiece(new PiecePosition(x, y));
+		return Play("Level1");
 	}
 
 	// Opens the backpack and picks the item in slot n (1 to 5).
@@ -77,8 +67,8 @@ public class ItemTests : GameTest
 	public void PotionsGoOnlyToVikingsMissingWhatTheyGiveAndRejuvenationFillsLifeAndEnergy()
 	{
 		var run = Play(ItemFactory.SmallLifePotion, ItemFactory.FullEnergyPotion, ItemFactory.Rejuvenation);
-		var tank = At<LogicVikingPiece>(run, 0, 3);
-		var sneaky = At<LogicVikingPiece>(run, 0, 2);
+		var tank = (LogicVikingPiece)At(run, 0, 3);
+		var sneaky = (LogicVikingPiece)At(run, 0, 2);
 		Select(1);
 		Assert.Contains("  TANK (0,3)\n    Life\n", Touch(0, 3));
 		Assert.Equal(0, run.SelectedItem);
@@ -104,7 +94,7 @@ public class ItemTests : GameTest
 	{
 		var run = Play(ItemFactory.Armor, ItemFactory.Salt);
 		var board = run.Board;
-		var tank = At<LogicVikingPiece>(run, 0, 3);
+		var tank = (LogicVikingPiece)At(run, 0, 3);
 		Select(1);
 		Touch(0, 3);
 		for (var i = 0; i < 2; i++)
@@ -125,7 +115,7 @@ public class ItemTests : GameTest
 	public void TheLaserSweepHitsTheMonstersOfTheTouchedRowAndNotItsViking()
 	{
 		var run = Play(ItemFactory.LaserSweep);
-		var shooter = At<LogicVikingPiece>(run, 0, 1);
+		var shooter = (LogicVikingPiece)At(run, 0, 1);
 		var snail = new LogicMeleeSnailPiece(new PiecePosition(5, 1), run.Board);
 		run.Board.SetPiece(snail);
 		Select(1);
@@ -173,8 +163,8 @@ public class ItemTests : GameTest
 	public void TheTeleportTakesAMonsterThenAnEmptyCellAndTheReplacementSwapsTwoMonstersByADrag()
 	{
 		var run = Play(ItemFactory.Teleport, ItemFactory.Replecement);
-		var snail = At<IPiece>(run, 3, 3);
-		var other = At<IPiece>(run, 3, 1);
+		var snail = At(run, 3, 3);
+		var other = At(run, 3, 1);
 		Select(1);
 		Touch(0, 3);
 		Touch(3, 3);
@@ -210,9 +200,8 @@ public class ItemTests : GameTest
 	[Fact]
 	public void TheShopSellsIntoAFreeBackpackSlotForGoldAndBuysBackAfterAConfirmation()
 	{
-		Program.Start();
-		Run("wait 10\nclick PlayButton\nwait 2\n");
-		PartyManager.Party.Progression.Clear(GameObject.Find("Level1").GetComponent<WorldNode>());
+		Map();
+		Party.Progression.Clear(Node("Level1"));
 		var economy = PartyManager.Party.Economy;
 		economy.Make(new EconomyTransaction((uint)economy.Gold, 0));
 		Assert.Contains("  Shop(Clone)\n    Items\n      HealthSmall\n        Price: 200\n      EnergySmall\n        Price: 400\n",
@@ -224,8 +213,7 @@ public class ItemTests : GameTest
 		Run("mouse 352 504 down\nmouse 496 144 up\nclick HealthMinor\nclick EnergyMinor\n");
 		Assert.Contains("  Message: The backpack is full\n", Run("click HealthMinor\nlook\n"));
 		Assert.Equal(130UL, economy.Gold);
-		typeof(PartyManager).GetField("_party", BindingFlags.NonPublic | BindingFlags.Static).SetValue(null, null);
-		economy = PartyManager.Party.Economy;
+		economy = Reloaded().Economy;
 		var backpack = Backpack.Instance;
 		Assert.Equal(new[] { ItemFactory.SmallLifePotion, ItemFactory.MinorLifePotion, ItemFactory.MinorEnergyPotion }, new[] { 0, 1, 2 }.Select(backpack.GetItem));
 

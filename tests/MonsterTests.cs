@@ -5,20 +5,6 @@ using Xunit;
 // Cell (x, y) of the board is at screen point (352 + 72x, 216 + 72y).
 public class MonsterTests : GameTest
 {
-	static CRun Play(string level)
-	{
-		Program.Start();
-		LevelManager.Choose(null, Resources.Load<LevelInstance>("Levels/" + level));
-		LoadingScreenManager.LoadScene("Main");
-		Run("wait 2\n");
-		return Guaranteed<CBoard>.Instance.CurrentMatch;
-	}
-
-	static IPiece At(CRun run, int x, int y)
-	{
-		return run.Board.GetPiece(new PiecePosition(x, y));
-	}
-
 	static T Put<T>(CRun run, T piece) where T : IPiece
 	{
 		run.Board.SetPiece(piece);

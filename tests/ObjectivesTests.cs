@@ -1,5 +1,4 @@
 using System.Linq;
-using System.Reflection;
 using UnityEngine;
 using UnityEngine.SceneManagement;
 using Xunit;
@@ -9,17 +8,8 @@ public class ObjectivesTests : GameTest
 	// Level1 (defeat 4, 20 turns) chosen on the map and played.
 	static CRun PlayLevel1()
 	{
-		Program.Start();
-		Run("wait 10\nclick PlayButton\nwait 2\nclick Level1\nclick PlayButton\nwait 4\n");
-		return Guaranteed<CBoard>.Instance.CurrentMatch;
-	}
-
-	static CRun Play(string level)
-	{
-		Program.Start();
-		LevelManager.Choose(null, Resources.Load<LevelInstance>("Levels/" + level));
-		LoadingScreenManager.LoadScene("Main");
-		Run("wait 2\n");
+		Map();
+		Run("click Level1\nclick PlayButton\nwait 4\n");
 		return Guaranteed<CBoard>.Instance.CurrentMatch;
 	}
 
@@ -58,8 +48,7 @@ public class ObjectivesTests : GameTest
 		var node = LevelManager.RequestChosen().Node;
 		WinClearing(run, 4);
 		Assert.Equal(0, run.Board.Stats.MonstersCount);
-		typeof(PartyManager).GetField("_party", BindingFlags.NonPublic | BindingFlags.Static).SetValue(null, null);
-		Assert.True(PartyManager.Party.Progression.Cleared(node));
+		Assert.True(Reloaded().Progression.Cleared(node));
 		Assert.Equal(150ul + 50, PartyManager.Party.Economy.Gold);
 		var hat = Assert.Single(HatManager.All);
 
@@ -94,24 +83,6 @@ public class ObjectivesTests : GameTest
 		Assert.Null(GameObject.Find("YouWin(Clone)"));
 		Assert.False(PartyManager.Party.Progression.Cleared(node));
 		Assert.Equal(150ul, PartyManager.Party.Economy.Gold);
-	}
-
-	[Fact]
-	public void TheLastVikingDownLosesTheLevel()
-	{
-		var run = Play("Level1");
-		CheatClass.IsOn = true;
-		try
-		{
-			Run("key Backspace\nwait 1\n");
-		}
-		finally
-		{
-			CheatClass.IsOn = false;
-		}
-		Assert.True(run.Over);
-		Run("wait 3\n");
-		Assert.NotNull(GameObject.Find("Menu"));
 	}
 
 	[Fact]

@@ -1,25 +1,9 @@
 using System.Collections.Generic;
-using System.Reflection;
 using UnityEngine;
 using Xunit;
 
 public class PartyTests : GameTest
 {
-	static IVikingParty Party { get { return PartyManager.Party; } }
-
-	// What the next start of the game finds: the saved party, loaded again.
-	static IVikingParty Reloaded()
-	{
-		typeof(PartyManager).GetField("_party", BindingFlags.NonPublic | BindingFlags.Static).SetValue(null, null);
-		return PartyManager.Party;
-	}
-
-	static string ShipScreen()
-	{
-		Program.Start();
-		return Run("wait 10\nclick PlayButton\nwait 2\nclick ShipButton\nwait 1\nlook\n");
-	}
-
 	static string Sprite(string name)
 	{
 		return GameObject.Find(name).GetComponent<UISprite>().spriteName;

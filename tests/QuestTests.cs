@@ -1,12 +1,10 @@
 using System;
 using System.Linq;
-using System.Reflection;
 using UnityEngine;
 using Xunit;
 
 public class QuestTests : GameTest
 {
-	const string Map = "wait 10\nclick PlayButton\nwait 2\n";
 	const string Leave = "key Escape\nclick Confirm\nwait 5\nclick PlayButton\nwait 2\n";
 	const string PlayLevel1 = "click Level1\nclick PlayButton\nwait 4\n";
 	// The tank walks along its row and kills the snail at (3,3).
@@ -29,30 +27,16 @@ public class QuestTests : GameTest
 		((IReward)Resources.Load<LevelInstance>("Levels/Level1").Rewards.Select(r => r.Build()).OfType<QuestReward>().Single()).Give();
 	}
 
-	static void Cheat(string key)
-	{
-		CheatClass.IsOn = true;
-		try
-		{
-			Run("key " + key + "\nwait 3\n");
-		}
-		finally
-		{
-			CheatClass.IsOn = false;
-		}
-	}
-
 	[Fact]
 	public void TheUnlockedMainQuestCountsItsRunsAndOnTheMapGivesItsRewardsAndTheNextQuestsOnce()
 	{
-		Program.Start();
 		UnlockHunter();
-		Run(Map);
+		Map();
 		var hunter = Main;
 		Assert.Equal("DefeatMonstersQuestLogic", hunter.CodeName);
 		Run(PlayLevel1 + TankKills);
 		Assert.Equal(1, hunter.Progress);
-		Cheat("Return");
+		Cheat("key Return\nwait 3\n");
 		Assert.True(hunter.IsCompleted);
 		Assert.Null(GameObject.Find("MessageBox(Clone)"));
 
@@ -72,8 +56,7 @@ public class QuestTests : GameTest
 	[Fact]
 	public void TheDailyQuestCompletesWhenAVikingOfThePoolOrOneHiredLaterReachesItsLevel()
 	{
-		Program.Start();
-		Run(Map);
+		Map();
 		var daily = QuestSystem.DailyQuests.Current;
 		var target = daily.Total;
 		var xp = PartyBalance.Instance.LevelXp;
@@ -92,19 +75,19 @@ public class QuestTests : GameTest
 	[Fact]
 	public void ALeftRunIsRevertedAndANewStartFindsTheSavedProgressUntilItIsCleared()
 	{
-		Program.Start();
 		UnlockHunter();
-		Run(Map + PlayLevel1 + TankKills);
+		Map();
+		Run(PlayLevel1 + TankKills);
 		Assert.Equal(1, Main.Progress);
 		Run(Leave);
 		Assert.Equal(0, Main.Progress);
 		var daily = QuestSystem.DailyQuests.Current.Total;
 
 		Run(PlayLevel1 + TankKills);
-		Cheat("Backspace");
+		Cheat("key Backspace\nwait 3\n");
 		Run("wait 5\n");
 		Headless.Reset();
-		typeof(PartyManager).GetField("_party", BindingFlags.NonPublic | BindingFlags.Static).SetValue(null, null);
+		Reloaded();
 		NewStart();
 		Program.Start();
 		Assert.Equal(1, Main.Progress);

@@ -15,16 +15,10 @@ public class ScriptingTests : GameTest, IDisposable
 		Dispose();
 	}
 
-	static WorldNode Node(string name)
-	{
-		return GameObject.Find(name).GetComponent<WorldNode>();
-	}
-
 	// Level4 is reached on the map once Level2 is cleared and the ship has the mystery detector.
 	static CRun Tutorial()
 	{
-		Program.Start();
-		Run("wait 10\nclick PlayButton\nwait 2\n");
+		Map();
 		PartyManager.Party.Progression.Clear(Node("Level1"));
 		PartyManager.Party.Progression.Clear(Node("Level2"));
 		PartyManager.Party.Ship.Acquire(ShipUpgradeFactory.MysteryDetector);
@@ -122,15 +116,7 @@ public class ScriptingTests : GameTest, IDisposable
 	public void LeavingThePartOrTheLevelEndsItsEventsAndAReplayStartsThemUnlessCutscenesAreSkipped()
 	{
 		Tutorial();
-		CheatClass.IsOn = true;
-		try
-		{
-			Run("key Space\nwait 0.1\n");
-		}
-		finally
-		{
-			CheatClass.IsOn = false;
-		}
+		Cheat("key Space\nwait 0.1\n");
 		Assert.Equal(new[] { 20, 20, 20, 20, 20 }, Xp());
 
 		var shown = Leave();

@@ -9,9 +9,8 @@ public class ValhallaTests : GameTest
 	public ValhallaTests()
 	{
 		typeof(ValhallaManager).GetField("_cleared", BindingFlags.NonPublic | BindingFlags.Static).SetValue(null, null);
-		Program.Start();
-		Run("wait 10\nclick PlayButton\nwait 2\n");
-		PartyManager.Party.Progression.Clear(GameObject.Find("Level6").GetComponent<WorldNode>());
+		Map();
+		Party.Progression.Clear(Node("Level6"));
 		PartyManager.Party.Ship.Acquire(ShipUpgradeFactory.SuperMysteryDetector);
 	}
 

@@ -1,30 +1,9 @@
-using System.Reflection;
 using UnityEngine;
 using UnityEngine.SceneManagement;
 using Xunit;
 
 public class WorldMapTests : GameTest
 {
-	public WorldMapTests()
-	{
-		Program.Start();
-	}
-
-	static string Map()
-	{
-		return Run("wait 10\nclick PlayButton\nwait 2\nlook\n");
-	}
-
-	static void DropParty()
-	{
-		typeof(PartyManager).GetField("_party", BindingFlags.NonPublic | BindingFlags.Static).SetValue(null, null);
-	}
-
-	static WorldNode Node(string name)
-	{
-		return GameObject.Find(name).GetComponent<WorldNode>();
-	}
-
 	[Fact]
 	public void TheMapShowsEachNodeInItsStateAndHiddenPathsNeedTheDetector()
 	{
@@ -34,8 +13,7 @@ public class WorldMapTests : GameTest
 		Assert.DoesNotContain("Level4", look);
 		Assert.Contains("WorldMapPathFX(Clone)", look);
 		Run("wait 1\n");
-		DropParty();
-		Assert.Equal(1, PartyManager.Party.Progression.LastState(Node("Start"), Node("Level1")));
+		Assert.Equal(1, Reloaded().Progression.LastState(Node("Start"), Node("Level1")));
 		Assert.DoesNotContain("WorldMapPathFX(Clone)", Run("click BackButton\nclick PlayButton\nwait 2\nlook\n"));
 
 		PartyManager.Party.Progression.Clear(Node("Level2"));
@@ -69,8 +47,7 @@ public class WorldMapTests : GameTest
 		Assert.Contains("    Level5\n      Open\n    Level6", Run("click Level5\nlook\n"));
 		Assert.Equal(0UL, economy.Gold + economy.Fuel);
 
-		DropParty();
-		Assert.True(PartyManager.Party.Progression.IsAcquired(Node("Level5")));
+		Assert.True(Reloaded().Progression.IsAcquired(Node("Level5")));
 		Assert.True(PartyManager.Party.Progression.Cleared(Node("Level3")));
 	}
 

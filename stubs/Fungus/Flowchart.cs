@@ -37,7 +37,7 @@ namespace Fungus
 			return _executing;
 		}
 
-		public IEnumerator Execute(int commandIndex = 0, Action onComplete = null)
+		internal IEnumerator Execute(int commandIndex = 0, Action onComplete = null)
 		{
 			_executing = true;
 			var commands = gameObject.GetComponents<Command>();

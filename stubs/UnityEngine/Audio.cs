@@ -26,7 +26,7 @@ namespace UnityEngine
 			isPlaying = true;
 		}
 
-		public void Stop()
+		internal void Stop()
 		{
 			isPlaying = false;
 		}

@@ -8,7 +8,6 @@ namespace UnityEngine
 
 	public class BoxCollider : Collider
 	{
-		public Vector3 center;
 		public Vector3 size = Vector3.one;
 	}
 
@@ -35,7 +34,7 @@ namespace UnityEngine
 				if (!box.enabled)
 					continue;
 				Vector3 scale = box.transform.lossyScale;
-				Vector3 center = box.transform.position + Vector3.Scale(box.center, scale);
+				Vector3 center = box.transform.position;
 				Vector3 half = Vector3.Scale(box.size, scale) * 0.5f;
 				float near = 0f, far = float.PositiveInfinity;
 				if (Slab(ray.origin.x, ray.direction.x, center.x, Mathf.Abs(half.x) + radius, ref near, ref far)

@@ -91,10 +91,9 @@ namespace UnityEngine
 			return s_methods[(type, name, argCount)] = found;
 		}
 
-		static void Call(Component c, string name) => CallMethod(c, FindMethod(c.GetType(), name, 0));
-
-		internal static void CallMethod(Component c, MethodInfo m)
+		internal static void Call(Component c, string name)
 		{
+			var m = FindMethod(c.GetType(), name, 0);
 			if (m == null)
 				return;
 			try
@@ -268,7 +267,7 @@ namespace UnityEngine
 				{
 					s_invokes.Remove(inv);
 					if (!inv.owner._destroyed)
-						CallMethod(inv.owner, FindMethod(inv.owner.GetType(), inv.method, 0));
+						Call(inv.owner, inv.method);
 				}
 			Each("LateUpdate");
 			while (s_toDestroy.Count > 0)

@@ -29,7 +29,7 @@ namespace UnityEngine
 		public bool activeSelf => _activeSelf;
 
 		internal bool ActiveChain => _activeSelf && !_destroyed && (_transform._parent == null || _transform._parent._gameObject.ActiveChain);
-		public bool activeInHierarchy => !_asset && ActiveChain;
+		internal bool activeInHierarchy => !_asset && ActiveChain;
 
 		public void SetActive(bool value)
 		{
@@ -49,7 +49,7 @@ namespace UnityEngine
 
 		public T AddComponent<T>() where T : Component => (T)AddComponent(typeof(T));
 
-		public Component AddComponent(Type type)
+		internal Component AddComponent(Type type)
 		{
 			var c = (Component)Activator.CreateInstance(type, true);
 			Cloner.FillNulls(c, 0);
@@ -59,7 +59,7 @@ namespace UnityEngine
 			return c;
 		}
 
-		public Component GetComponent(Type type) => _components.FirstOrDefault(type.IsInstanceOfType);
+		internal Component GetComponent(Type type) => _components.FirstOrDefault(type.IsInstanceOfType);
 		public T GetComponent<T>() => (T)(object)GetComponent(typeof(T));
 		public T[] GetComponents<T>() => _components.OfType<T>().ToArray();
 
@@ -81,7 +81,7 @@ namespace UnityEngine
 				child._gameObject.Collect(list, includeInactive);
 		}
 
-		public T GetComponentInParent<T>()
+		internal T GetComponentInParent<T>()
 		{
 			for (var t = _transform; t != null; t = t._parent)
 			{
@@ -98,7 +98,7 @@ namespace UnityEngine
 				return;
 			foreach (var c in _components.ToArray())
 				if (c is MonoBehaviour && !c._destroyed)
-					Engine.CallMethod(c, Engine.FindMethod(c.GetType(), methodName, 0));
+					Engine.Call(c, methodName);
 		}
 
 		public static GameObject Find(string name) => Engine.LiveObjects().FirstOrDefault(go => go.name == name && go.activeInHierarchy);

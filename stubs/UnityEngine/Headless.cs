@@ -11,7 +11,7 @@ namespace UnityEngine
 		static Vector3? s_pendingMouse;
 		static bool s_pendingDown, s_pendingUp;
 
-		public static bool QuitRequested { get; set; }
+		public static bool QuitRequested { get; internal set; }
 
 		public static IEnumerable<GameObject> Roots => Engine.Roots().ToArray();
 
@@ -48,13 +48,11 @@ namespace UnityEngine
 			Engine.Frame();
 		}
 
-		public static void RunFrames(int n)
+		public static void Run(float seconds)
 		{
-			for (int i = 0; i < n; i++)
+			for (int i = (int)Math.Ceiling(seconds / Time.Step - 1e-4); i > 0; i--)
 				Frame();
 		}
-
-		public static void Run(float seconds) => RunFrames((int)Math.Ceiling(seconds / Time.Step - 1e-4));
 
 		public static void PressKey(KeyCode key) => s_pendingKeys.Add(key);
 

@@ -12,7 +12,7 @@ namespace UnityEngine
 
 		float this[int row, int col] => _m[row * 4 + col];
 
-		public static Matrix4x4 TRS(Vector3 pos, Quaternion q, Vector3 s)
+		internal static Matrix4x4 TRS(Vector3 pos, Quaternion q, Vector3 s)
 		{
 			Vector3 x = q * Vector3.right * s.x, y = q * Vector3.up * s.y, z = q * new Vector3(0, 0, s.z);
 			return new Matrix4x4(new[] { x.x, y.x, z.x, pos.x, x.y, y.y, z.y, pos.y, x.z, y.z, z.z, pos.z, 0, 0, 0, 1f });
@@ -28,7 +28,7 @@ namespace UnityEngine
 			return new Matrix4x4(m);
 		}
 
-		public Vector3 MultiplyPoint3x4(Vector3 p) => new Vector3(
+		internal Vector3 MultiplyPoint3x4(Vector3 p) => new Vector3(
 			this[0, 0] * p.x + this[0, 1] * p.y + this[0, 2] * p.z + this[0, 3],
 			this[1, 0] * p.x + this[1, 1] * p.y + this[1, 2] * p.z + this[1, 3],
 			this[2, 0] * p.x + this[2, 1] * p.y + this[2, 2] * p.z + this[2, 3]);

@@ -42,6 +42,6 @@ namespace UnityEngine
 			Save();
 		}
 
-		public static void Save() => File.WriteAllText(FilePath, JsonSerializer.Serialize(Values));
+		static void Save() => File.WriteAllText(FilePath, JsonSerializer.Serialize(Values));
 	}
 }

@@ -26,7 +26,7 @@ namespace UnityEngine
 				.Select(Load<T>).Where(a => a != null).ToArray();
 		}
 
-		public static Object Load(string path, Type type)
+		internal static Object Load(string path, Type type)
 		{
 			if (!s_cache.TryGetValue(path, out var asset))
 			{

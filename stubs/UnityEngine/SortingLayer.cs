@@ -24,7 +24,7 @@ namespace UnityEngine
 			return System.Math.Max(0, System.Array.IndexOf(Names, name));
 		}
 
-		public static string IDToName(int id)
+		internal static string IDToName(int id)
 		{
 			return id >= 0 && id < Names.Length ? Names[id] : "";
 		}

@@ -56,7 +56,7 @@ namespace UnityEngine
 		public Vector3 forward => rotation * new Vector3(0, 0, 1);
 		public Vector3 right => rotation * Vector3.right;
 
-		public Matrix4x4 localToWorldMatrix
+		internal Matrix4x4 localToWorldMatrix
 		{
 			get
 			{

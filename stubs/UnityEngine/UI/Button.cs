@@ -26,10 +26,6 @@ namespace UnityEngine.UI
 {
 	public class Button : MonoBehaviour
 	{
-		public class ButtonClickedEvent : Events.UnityEvent
-		{
-		}
-
-		public ButtonClickedEvent onClick = new ButtonClickedEvent();
+		public Events.UnityEvent onClick = new Events.UnityEvent();
 	}
 }
