@@ -25,4 +25,10 @@ public class CLogicVikingShooterPiece : LogicVikingPiece
 	public IEventRegister<PiecePosition> OnMortarRiccochetUp { get { return _onMortarRiccochetUp; } }
 	public IEventRegister<PiecePosition> OnMortarRiccochetDown { get { return _onMortarRiccochetDown; } }
 	public IEventRegister<PiecePosition> OnMonsterExplosion { get { return _onMonsterExplosion; } }
+
+	// The mortar's shell lands on pos.
+	public void TriggerMortarTargetHit(PiecePosition pos)
+	{
+		_onMortarTargetHit.Trigger(pos);
+	}
 }

@@ -94,7 +94,9 @@ public class VikingCaster : ICaster
 			_board.GameStack.AddCommand(factory.CreateCrossHitCommand(_viking, hit, -1, null));
 			break;
 		default:
-			_board.GameStack.AddCommand(factory.CreateSquareExplosionCommand(_viking, target, hit, null, true));
+			var shooter = _viking as CLogicVikingShooterPiece;
+			var landed = shooter == null ? null : new ActionEventCapsule(() => shooter.TriggerMortarTargetHit(target));
+			_board.GameStack.AddCommand(factory.CreateSquareExplosionCommand(_viking, target, hit, landed, true));
 			break;
 		}
 		_viking.Slots.OnSkillDeploy.Trigger();

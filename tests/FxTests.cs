@@ -100,6 +100,13 @@ public class FxTests : GameTest
 
 		Run("mouse 352 288 down\nmouse 496 288 move\nmouse 496 288 up\nwait 0.5\n");
 		Assert.Contains(new Vector3(-1, -1, 0), Shown("Slash"));
+
+		// The shooter's mortar (its skill: a touch on it, then on the cell below) explodes where its shell lands.
+		var shooter = run.Board.First(p => p is CLogicVikingShooterPiece).Position;
+		var cell = (352 + 72 * shooter.X) + " " + (216 + 72 * shooter.Y);
+		var below = (352 + 72 * shooter.X) + " " + (144 + 72 * shooter.Y);
+		Run("wait 2\nmouse " + cell + " down\nmouse " + cell + " up\nmouse " + below + " down\nmouse " + below + " up\nwait 0.5\n");
+		Assert.Contains(new Vector3(shooter.X - 4, shooter.Y - 3, 0), Shown("Explosion"));
 	}
 
 	[Fact]
