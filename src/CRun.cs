@@ -22,6 +22,8 @@ public class CRun : IRun, IRunEvents, IGameEvents
 	readonly EventSlot _onMovementExecuted = new EventSlot();
 	readonly EventSlot _onTurnExecuted = new EventSlot();
 	bool _monstersTurn;
+	// Turns left before the next anomaly; 0 until the next interval is drawn.
+	int _anomalyIn;
 
 	// A part is cleared when its last monster leaves the board.
 	public CRun(ILevel level)
@@ -83,6 +85,9 @@ public class CRun : IRun, IRunEvents, IGameEvents
 			condition.OnProgressChanged.Register(Judge);
 		}
 		_onPartyDestruction.Register(Fail);
+		BlueBackpackLogic.Start(Level.Modifiers.BlueBackpack, this);
+		((CommandFactory)_board.CommandFactory).Fury = Level.Modifiers.Fury;
+		_onTurnExecuted.Register(Anomaly);
 		BuildStage();
 	}
 
@@ -200,9 +205,33 @@ public class CRun : IRun, IRunEvents, IGameEvents
 		}
 	}
 
+	// Every few turns, between the modifier's intervals, an anomaly hits a random cell for a tick.
+	void Anomaly()
+	{
+		var anomaly = Level.Modifiers.Anomaly;
+		if (!anomaly.IsActive)
+		{
+			return;
+		}
+		if (_anomalyIn == 0)
+		{
+			_anomalyIn = UnityEngine.Random.Range(anomaly.MinimalInterval, anomaly.MaximumInterval + 1);
+		}
+		if (--_anomalyIn > 0)
+		{
+			return;
+		}
+		var pos = new PiecePosition(UnityEngine.Random.Range(0, _board.Columns), UnityEngine.Random.Range(0, _board.Rows));
+		_board.Status.AddAnomaly(pos, anomaly.Damage, _board.Duration.GameTicks(1));
+	}
+
 	void BuildStage()
 	{
 		_board.Build(CurrentPart, Level);
+		foreach (var monster in _board.OfType<LogicBaseEnemy>())
+		{
+			monster.AddLife(Level.Modifiers.Vigor);
+		}
 		_onPartBegin.Trigger(CurrentPart, Level.Stage);
 	}
 }

@@ -13,6 +13,9 @@ public class CommandFactory : ICommandFactory
 		_board = board;
 	}
 
+	// A level's Fury: how much harder its monsters hit.
+	public int Fury { get; set; }
+
 	public CCommand CreateHitCommand(IPiece piece, PiecePosition targetPosition, IHitInfo hitInfo, int uniqueFactor)
 	{
 		return CreateHitCommand(piece, targetPosition, hitInfo, uniqueFactor, null);
@@ -253,7 +256,7 @@ public class CommandFactory : ICommandFactory
 			return;
 		}
 		var target = _board.GetPiece(pos);
-		var result = target.Hit(source, hitInfo);
+		var result = target.Hit(source, source != null && source.IsMonster ? HitInfo.Harder(hitInfo, Fury) : hitInfo);
 		if (toTrigger != null)
 		{
 			toTrigger.Trigger(result);

@@ -29,6 +29,11 @@ public class HitInfo : IHitInfo
 		return new HitInfo(hit.Intensity, false, hit.CanHit);
 	}
 
+	public static IHitInfo Harder(IHitInfo hit, int power)
+	{
+		return new HitInfo(hit.Intensity + power, hit.CanReact, hit.CanHit);
+	}
+
 	public static IHitInfo DefaultMonsterHit(int power)
 	{
 		return new HitInfo(power, false, p => true);

@@ -150,6 +150,12 @@ public abstract class LogicPiece : IPiece
 		}
 	}
 
+	// A level's Vigor: more life for its monsters when the stage is built.
+	public void AddLife(int life)
+	{
+		((LifeComponent)Life).Add(life);
+	}
+
 	class LifeComponent : ILife
 	{
 		readonly EventSlot<int> _onHitTaken = new EventSlot<int>();
@@ -169,6 +175,12 @@ public abstract class LogicPiece : IPiece
 		public IEventRegister<int> OnHitTaken { get { return _onHitTaken; } }
 		public IEventRegister<int> OnHeal { get { return _onHeal; } }
 		public IEventRegister OnDeath { get { return _onDeath; } }
+
+		public void Add(int life)
+		{
+			MaxLife += life;
+			CurrentLife += life;
+		}
 
 		public void Heal(int heal)
 		{

@@ -113,8 +113,8 @@ public class MonsterTests : GameTest
 		log.Clear();
 		Turn(run);
 		Assert.Equal(new[] { "evil hits", "beast attacks", "beast hit (0,2)", "escape" }, log);
-		Assert.Equal(sneaky.Life.MaxLife - 2, sneaky.Life.CurrentLife);
-		Assert.Equal(treasure.Life.MaxLife - 1, treasure.Life.CurrentLife);
+		Assert.Equal(sneaky.Life.MaxLife - 3, sneaky.Life.CurrentLife);
+		Assert.Equal(treasure.Life.MaxLife - 2, treasure.Life.CurrentLife);
 		Assert.Same(beast, At(run, 6, 3));
 
 		log.Clear();

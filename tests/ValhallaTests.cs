@@ -76,4 +76,22 @@ public class ValhallaTests : GameTest
 		Assert.True(ValhallaManager.RankIsCleared(1));
 		Assert.Equal(gold + 50, PartyManager.Party.Economy.Gold);
 	}
+
+	[Fact]
+	public void ARankPlaysWithItsBlueBackpackAndVigor()
+	{
+		Run("wait 0.1\nclick Valhalla\nwait 0.1\nclick Right\nclick Right\nclick Play\nwait 3\n");
+		Assert.Equal("Valhalla3", Guaranteed<CBoard>.Instance.CurrentMatch.Level.Name);
+		Assert.True(BlueBackpackLogic.IsActive);
+		Assert.Equal(0, BlueBackpackLogic.Count);
+		Assert.Equal(4, Guaranteed<CBoard>.Instance.CurrentMatch.Board.GetPiece(new PiecePosition(4, 2)).Life.MaxLife);
+
+		Run("mouse 352 360 down\nmouse 424 360 move\nmouse 424 360 up\nwait 1\n");
+		Assert.Equal(1, BlueBackpackLogic.Count);
+		Assert.Same(ItemFactory.AllItems[0], BlueBackpackLogic.GetItem(0));
+
+		Run("key Escape\nwait 0.5\nclick Confirm\nwait 2\n");
+		Assert.False(BlueBackpackLogic.IsActive);
+		Assert.Equal(0, BlueBackpackLogic.Count);
+	}
 }
