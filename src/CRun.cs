@@ -24,6 +24,8 @@ public class CRun : IRun, IRunEvents, IGameEvents
 	bool _monstersTurn;
 	// Turns left before the next anomaly; 0 until the next interval is drawn.
 	int _anomalyIn;
+	// The judged end of the level, until the move that decided it is over.
+	System.Action _outcome;
 
 	// A part is cleared when its last monster leaves the board.
 	public CRun(ILevel level)
@@ -78,6 +80,7 @@ public class CRun : IRun, IRunEvents, IGameEvents
 
 	public void Start()
 	{
+		PartyManager.Party.ResetLifeData();
 		VipMonsterManager.SetData(Level);
 		Level.Start(this);
 		foreach (var condition in Level.Objectives.Concat(Level.FailConditions))
@@ -94,7 +97,8 @@ public class CRun : IRun, IRunEvents, IGameEvents
 	// Won or lost: the level is over and the board plays no more.
 	public bool Over { get; private set; }
 
-	// Lost when a fail condition is met, else won when every objective is.
+	// Lost when a fail condition is met, else won when every objective is. The level is finished once the move
+	// that decided it is over, so that the move's part events and its part's end fire first.
 	void Judge()
 	{
 		if (Level.FailConditions.Any)
@@ -104,10 +108,15 @@ public class CRun : IRun, IRunEvents, IGameEvents
 		else if (Level.Objectives.All && !Over)
 		{
 			Over = true;
-			Level.Complete();
-			Level.Rewards.GiveAll();
-			_onLevelCompleted.Trigger(Level);
+			_outcome = Won;
 		}
+	}
+
+	void Won()
+	{
+		Level.Complete();
+		Level.Rewards.GiveAll();
+		_onLevelCompleted.Trigger(Level);
 	}
 
 	void Fail()
@@ -115,8 +124,23 @@ public class CRun : IRun, IRunEvents, IGameEvents
 		if (!Over)
 		{
 			Over = true;
-			Level.Finish();
-			_onLevelFail.Trigger(Level);
+			_outcome = Lost;
+		}
+	}
+
+	void Lost()
+	{
+		Level.Finish();
+		_onLevelFail.Trigger(Level);
+	}
+
+	void Conclude()
+	{
+		var outcome = _outcome;
+		_outcome = null;
+		if (outcome != null)
+		{
+			outcome();
 		}
 	}
 
@@ -135,15 +159,18 @@ public class CRun : IRun, IRunEvents, IGameEvents
 		_onStageFinish.Trigger(Level);
 		if (Over)
 		{
+			Conclude();
 			return;
 		}
 		Level.Stage = stage + 1;
 		BuildStage();
 	}
 
+	// The board is left: the level is finished and its part's events, which heard the level's end, are off.
 	public void Finish()
 	{
 		Level.Finish();
+		CurrentPart.Events.Deactivate();
 	}
 
 	public void IncreaseTimer(float seconds)
@@ -154,6 +181,12 @@ public class CRun : IRun, IRunEvents, IGameEvents
 	// A tick of the stack. When the vikings' commands are resolved the move is over and each piece that will
 	// answers; when theirs are, the turn is over. A new part starts with the vikings' turn.
 	public void Tick()
+	{
+		Step();
+		Conclude();
+	}
+
+	void Step()
 	{
 		var stack = (GameStack)_board.GameStack;
 		var stage = Level.Stage;

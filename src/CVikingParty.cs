@@ -182,6 +182,11 @@ public class CVikingParty : IVikingParty
 
 	public IPiece BuildViking(int id, PiecePosition pos, ILogicBoard board)
 	{
+		// A viking that fainted in this level is not built again in its later parts.
+		if (!IsAlive(id))
+		{
+			return BasePieceFactory.EmptyPiece(pos, board);
+		}
 		var piece = Build(_slots[id], pos, board);
 		piece.Life.OnDeath.Register(() => _dead.Add(id));
 		return piece;

@@ -105,7 +105,6 @@ public class Level : ILevel, IOldPieceFactory {
 		}
 		_started = false;
 		_events.Finish.Trigger();
-		UnregisterGameEvents();
 		FailConditions.Finish();
 		Objectives.Finish();
 	}

@@ -76,6 +76,20 @@ public class BoardPlayTests : GameTest
 	}
 
 	[Fact]
+	public void AVikingThatFaintedInAPartIsNotOnTheNextPartsBoardUntilALevelStartsAgain()
+	{
+		var run = Play("Level2");
+		run.Board.GameStack.AddCommand(run.Board.CommandFactory.CreateHitCommand(null, new PiecePosition(0, 3), HitInfo.DefaultMonsterHit(int.MaxValue), -1));
+		Run("wait 1\n");
+		Cheat("key Space\nwait 0.1\n");
+		Assert.Equal(1, run.Level.Stage);
+		Assert.True(At(run, 0, 3).IsEmpty);
+		Assert.Equal(2, run.Board.Stats.VikingsCount);
+
+		Assert.Equal(3, Play("Level2").Board.Stats.VikingsCount);
+	}
+
+	[Fact]
 	public void TheFirstWishForACellWinsATouchedVikingsSkillTakesEnergyAndAWalkGoesPastVikings()
 	{
 		var run = Play("Level1");

@@ -80,10 +80,13 @@ public class ScriptingTests : GameTest, IDisposable
 		var shown = Run("wait 2\nmouse 352 360 down\nmouse 712 360 move\nmouse 712 360 up\nwait 1\nlook\n");
 		Assert.Contains("TANK (5,2)", shown);
 		Assert.DoesNotContain("In reach!", shown);
-		run.Board.DestroyPiece(run.Board.GetPiece(new PiecePosition(6, 2)));
+		// The tank's hit downs the second dummy and wins the level: the move's DESTROY event, the part's EXIT event
+		// (20 more) and, once the board is left, the level's end still fire.
+		Run("wait 2\nmouse 712 360 down\nmouse 784 360 move\nmouse 784 360 up\nwait 1\n");
+		Assert.True(run.Over);
 		Assert.Equal(new Vector3(2, 0, 0), TextAt("Down it goes!"));
-		// Both dummies down clear the part: its EXIT event gives 20, the DESTROY event nothing more.
 		Assert.Equal(new[] { 30, 30, 30, 30, 30 }, Xp());
+		Assert.Contains("TextFx(Clone)\n  Text: Training over\n", Leave());
 	}
 
 	[Fact]
