@@ -75,6 +75,7 @@ public class CVikingParty : IVikingParty
 	public float FuelBonus { get { return Sum(viking => viking.CalculateFuelBonus()); } }
 	public int PartyLifeBonus { get { return (int)Sum(viking => HatManager.MyHat(viking).PartyLifeBonus); } }
 	public int PartyAttackBonus { get { return (int)Sum(viking => HatManager.MyHat(viking).PartyAttackBonus); } }
+	public int SkillTriggerBonus { get { return (int)Sum(viking => HatManager.MyHat(viking).SkillTriggerBonus); } }
 
 	private float Sum(Func<IVikingData, float> value)
 	{

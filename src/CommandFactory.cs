@@ -270,6 +270,11 @@ public class CommandFactory : ICommandFactory
 			_board.GameStack.AddCommand(CreateFaintCommand(target, -1, null));
 			return;
 		}
+		var killer = source as LogicVikingPiece;
+		if (killer != null && target.IsMonster)
+		{
+			killer.Kills++;
+		}
 		_board.DestroyPiece(target);
 		_board.PickUpDrops(pos);
 	}

@@ -1,4 +1,4 @@
-// Gold left on a cell; collecting it gives it to the party.
+// Gold left on a cell; collecting it gives it to the party, grown by the party's gold bonus.
 public class GoldDrop : IDrop
 {
 	readonly uint _gold;
@@ -23,6 +23,6 @@ public class GoldDrop : IDrop
 	public void Collect()
 	{
 		IsCollected = true;
-		PartyManager.Party.Economy.GiveGold(_gold);
+		PartyManager.Party.Economy.GiveGold((uint)(_gold * (1 + PartyManager.Party.GoldBonus)));
 	}
 }

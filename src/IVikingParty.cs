@@ -21,6 +21,7 @@ public interface IVikingParty {
 
 	int PartyLifeBonus { get; }
 	int PartyAttackBonus { get; }
+	int SkillTriggerBonus { get; }
 
 	IEconomy Economy { get; }
 	IWorldProgression Progression { get; }

@@ -5,7 +5,8 @@ public class LogicVikingPiece : LogicPiece, ILogicVikingPiece
 	public LogicVikingPiece(IVikingData data, PiecePosition pos, ILogicBoard board) : base(pos, board, data.CalculateMaxLife() + PartyManager.Party.PartyLifeBonus)
 	{
 		Data = data;
-		Energy = new EnergyComponent(data.CalculateMaxEnergy());
+		Energy = new EnergyComponent(data.CalculateMaxEnergy() + PartyManager.Party.SkillTriggerBonus);
+		OnHitTaken.Register(HitBack);
 	}
 
 	public IVikingData Data { get; private set; }
@@ -28,9 +29,12 @@ public class LogicVikingPiece : LogicPiece, ILogicVikingPiece
 		get { return true; }
 	}
 
+	// The monsters it has killed on this board.
+	public int Kills { get; set; }
+
 	public int AttackPower
 	{
-		get { return Data.CalculateAttackPower() + PartyManager.Party.PartyAttackBonus; }
+		get { return Data.CalculateAttackPower() + PartyManager.Party.PartyAttackBonus + Kills * HatManager.MyHat(Data).AttackBonusAfterKill; }
 	}
 
 	// A vibro axe adds one; salt doubles the attack it lasts for.
@@ -47,6 +51,16 @@ public class LogicVikingPiece : LogicPiece, ILogicVikingPiece
 	public int MaxAttackBonus
 	{
 		get { return 0; }
+	}
+
+	// The hat's counter hit strikes back whoever hits the viking.
+	void HitBack(IPiece attacker)
+	{
+		var damage = HatManager.MyHat(Data).CounterHitDamage;
+		if (damage > 0 && attacker != null)
+		{
+			Board.GameStack.AddCommand(Board.CommandFactory.CreateHitCommand(this, attacker.Position, HitInfo.DefaultVikingHit(damage), -1));
+		}
 	}
 
 	public void TriggerOnLifePotionUsed()

@@ -110,6 +110,6 @@ public class BoardPlayTests : GameTest
 		run.Board.GameStack.AddCommand(run.Board.CommandFactory.CreateHitCommand(At(run, 0, 3), new PiecePosition(6, 4), HitInfo.DefaultVikingHit(1), -1));
 		Run("wait 1\n");
 		Assert.True(At(run, 6, 4).IsEmpty);
-		Assert.Equal(gold + 10, PartyManager.Party.Economy.Gold);
+		Assert.Equal(gold + 11, PartyManager.Party.Economy.Gold);
 	}
 }

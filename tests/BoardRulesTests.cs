@@ -28,7 +28,7 @@ public class BoardRulesTests : GameTest
 		Assert.Equal(new[] { PieceUtils.EType.CHEST1, PieceUtils.EType.CHEST_HEALTH }, opened.Select(PieceUtils.ToEnum));
 		Assert.True(At(run, 8, 4).IsEmpty && At(run, 8, 2).IsEmpty);
 		Assert.DoesNotContain("CHEST1", shown);
-		Assert.Equal(gold + 10, PartyManager.Party.Economy.Gold);
+		Assert.Equal(gold + 11, PartyManager.Party.Economy.Gold);
 		Assert.Equal(viking.Life.MaxLife, viking.Life.CurrentLife);
 	}
 

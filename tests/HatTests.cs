@@ -66,6 +66,35 @@ public class HatTests : GameTest
 		Assert.Equal(new Color(68 / 256f, 200 / 256f, 43 / 256f), GameObject.Find("Frame").GetComponent<SpriteRenderer>().color);
 	}
 
+	// Cell (x, y) of the board is at screen point (352 + 72x, 216 + 72y).
+	[Fact]
+	public void InALevelTheRagnarokLokiIronAndFortuneHatsAddAttackAfterKillsSkillTriggersCounterHitsAndGold()
+	{
+		Give(EHatType.RAGNAROK, 2, Party.GetVikingData(0));
+		Give(EHatType.LOKI, 2, Party.GetVikingData(1));
+		Give(EHatType.IRON, 1, Party.GetVikingData(2));
+		Give(EHatType.FORTUNE, 1, Party.GetVikingData(3));
+		var run = Play("Level1");
+		var factory = run.Board.CommandFactory;
+		var tank = (LogicVikingPiece)At(run, 0, 3);
+		var snail = At(run, 3, 1);
+		Assert.Equal(tank.Data.CalculateMaxEnergy() + 2, tank.Energy.Maximum);
+
+		Run("mouse 352 432 down\nmouse 712 440 move\nmouse 712 440 up\nwait 1\n");
+		Assert.True(At(run, 3, 3).IsEmpty);
+		Assert.Equal(tank.Data.CalculateAttackPower() + 2, tank.AttackPower);
+
+		run.Board.GameStack.AddCommand(factory.CreateHitCommand(snail, new PiecePosition(0, 1), HitInfo.DefaultMonsterHit(1), -1));
+		Run("wait 1\n");
+		Assert.Equal(snail.Life.MaxLife - 1, snail.Life.CurrentLife);
+
+		var gold = Party.Economy.Gold;
+		run.Board.SetPiece(new LogicGoldBushPiece(new PiecePosition(1, 4), run.Board));
+		run.Board.GameStack.AddCommand(factory.CreateHitCommand(tank, new PiecePosition(1, 4), HitInfo.DefaultVikingHit(1), -1));
+		Run("wait 1\n");
+		Assert.Equal(gold + 12, Party.Economy.Gold);
+	}
+
 	[Fact]
 	public void AVikingsHatListShowsItsHatAndEquipsAnotherAskingAgainWhenSomeoneWearsIt()
 	{
