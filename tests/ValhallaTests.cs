@@ -77,18 +77,34 @@ public class ValhallaTests : GameTest
 		Assert.Equal(gold + 50, PartyManager.Party.Economy.Gold);
 	}
 
+	// The item icon that each of the HUD's five slots shows, "-" for none.
+	static string Hud()
+	{
+		var icons = new string[5];
+		for (var i = 0; i < 5; i++)
+		{
+			var icon = GameObject.Find("Slot" + (i + 1)).transform.GetChild(0).GetComponent<SpriteRenderer>();
+			icons[i] = icon.enabled ? icon.sprite.name : "-";
+		}
+		return string.Join(" ", icons);
+	}
+
 	[Fact]
 	public void ARankPlaysWithItsBlueBackpackAndVigor()
 	{
+		Backpack.Instance.GiveItem(ItemFactory.OrbitalStrike);
 		Run("wait 0.1\nclick Valhalla\nwait 0.1\nclick Right\nclick Right\nclick Play\nwait 3\n");
 		Assert.Equal("Valhalla3", Guaranteed<CBoard>.Instance.CurrentMatch.Level.Name);
 		Assert.True(BlueBackpackLogic.IsActive);
 		Assert.Equal(0, BlueBackpackLogic.Count);
+		Assert.Equal("- - - - -", Hud());
+		Assert.Equal("Blue", GameObject.Find("Backpack").GetComponent<SpriteRenderer>().sprite.name);
 		Assert.Equal(4, Guaranteed<CBoard>.Instance.CurrentMatch.Board.GetPiece(new PiecePosition(4, 2)).Life.MaxLife);
 
 		Run("mouse 352 360 down\nmouse 424 360 move\nmouse 424 360 up\nwait 1\n");
 		Assert.Equal(1, BlueBackpackLogic.Count);
 		Assert.Same(ItemFactory.AllItems[0], BlueBackpackLogic.GetItem(0));
+		Assert.Equal("HealthSmall - - - -", Hud());
 
 		Run("key Escape\nwait 0.5\nclick Confirm\nwait 2\n");
 		Assert.False(BlueBackpackLogic.IsActive);
