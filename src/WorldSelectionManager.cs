@@ -66,7 +66,35 @@ public class WorldSelectionManager : MonoBehaviour
 		_animating = WorldPathView.IsAnimating;
 	}
 
+	// A node with a dialog is taken once its message is closed or, for a confirmation, confirmed; a
+	// demo-blocked node opens the demo screen instead when that screen is to be shown.
 	public void Choose(WorldNode node)
+	{
+		if (node.DemoBlock && DemoScreenController.NeedToShow)
+		{
+			MenuStateMachine.ShowDemoScreen();
+		}
+		else if (!node.HasDialog)
+		{
+			Take(node);
+		}
+		else if (node.IsConfirmation)
+		{
+			DialogService.Confirmation(node.DialogMessageCode).OnCompletionWarning = (confirmed, delay) =>
+			{
+				if (confirmed)
+				{
+					Take(node);
+				}
+			};
+		}
+		else
+		{
+			DialogService.Message(node.DialogMessageCode).OnCompletionWarning = delay => Take(node);
+		}
+	}
+
+	private void Take(WorldNode node)
 	{
 		IVikingParty party = PartyManager.Party;
 		if (!party.Progression.CanReach(node))

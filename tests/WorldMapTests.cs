@@ -25,7 +25,7 @@ public class WorldMapTests : GameTest
 	}
 
 	[Fact]
-	public void ClearingOpensTheNextNodesAndAPricedNodeIsBoughtOnlyWithGoldAndFuel()
+	public void ClearingOpensTheNextNodesAndAPricedNodeIsBoughtOnlyOnceConfirmedWithGoldAndFuel()
 	{
 		Map();
 		var progression = PartyManager.Party.Progression;
@@ -39,12 +39,15 @@ public class WorldMapTests : GameTest
 		var economy = PartyManager.Party.Economy;
 		Assert.True(economy.Make(new EconomyTransaction((uint)economy.Gold, (uint)economy.Fuel)).Successful);
 		economy.GiveFuel(5);
-		Run("click Level5\n");
+		Run("click Level5\nclick Confirm\nwait 1\n");
 		Assert.False(progression.IsAcquired(Node("Level5")));
 		Assert.Equal(5UL, economy.Fuel);
 
 		economy.GiveGold(100);
-		Assert.Contains("    Level5\n      Open\n    Level6", Run("click Level5\nlook\n"));
+		Assert.Contains("  Message: A storm guards these lands. Sail through it?\n", Run("click Level5\nlook\nclick Cancel\nwait 1\n"));
+		Assert.False(progression.IsAcquired(Node("Level5")));
+		Assert.Equal(100UL, economy.Gold);
+		Assert.Contains("    Level5\n      Open\n    Level6", Run("click Level5\nclick Confirm\nwait 1\nlook\n"));
 		Assert.Equal(0UL, economy.Gold + economy.Fuel);
 
 		Assert.True(Reloaded().Progression.IsAcquired(Node("Level5")));
