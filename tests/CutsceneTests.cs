@@ -67,7 +67,7 @@ public class CutsceneTests : GameTest
 	}
 
 	[Fact]
-	public void AWonLevelShowsItsWinCutsceneAfterTheScoreboard()
+	public void AWonLevelShowsItsWinCutsceneAfterTheScoreboardAndItsShipUpgradeShowsValhallaOnTheMap()
 	{
 		End("Return");
 		Assert.Null(GameObject.Find("Level6Win(Clone)"));
@@ -75,6 +75,9 @@ public class CutsceneTests : GameTest
 		Assert.NotNull(GameObject.Find("Board"));
 		Run("click SayDialog(Clone)\nwait 4\n");
 		Assert.NotNull(GameObject.Find("Menu"));
+		var map = Run("click PlayButton\nwait 2\nlook\n");
+		Assert.Contains("    Valhalla\n", map);
+		Assert.Contains("    Level6-Valhalla\n", map);
 	}
 
 	[Fact]
