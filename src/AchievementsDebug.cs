@@ -11,13 +11,4 @@ public class AchievementsDebug : MonoBehaviour
 
 	[SerializeField]
 	private List<string> _name;
-
-	void Start()
-	{
-		Social.LoadAchievements(achievements =>
-		{
-			foreach (var achievement in achievements)
-				Debug.Log("Achievement " + achievement.id + ": " + achievement.percentCompleted + "%");
-		});
-	}
 }

@@ -7,6 +7,4 @@ public interface IValueStateSetter<T> where T: struct
 	/// Setter takes the same struct T that IValueStateObserver exposes.
 	/// </summary>
 	void Setter(T t);
-
-	T Value { set; }
 }

@@ -12,6 +12,4 @@ public interface IWorldNode
 	/// Data is typed object, so callers must cast it to the type they expect.
 	/// </summary>
 	object Data { get; }
-
-	UnityEngine.Transform transform { get; }
 }

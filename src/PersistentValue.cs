@@ -3,7 +3,7 @@ using System.Collections.Generic;
 public class PersistentValue<T>: IValueState<T> where T: struct, System.IComparable {
 
     public IEventRegister<T> OnChange { get { return _onChange; } }
-    public T Value { get { return Get(); } set { Setter(value); } }
+    public T Value { get { return Get(); } }
 
     static Dictionary<string, PersistentValue<T>> _dict = new Dictionary<string, PersistentValue<T>>();
 

@@ -156,7 +156,7 @@ public class LeaderboardTests : GameTest
 	}
 
 	[Fact]
-	public void AchievementsReachThePlatformWhichKeepsThemForTheDebugList()
+	public void AchievementAndScoreReachThePlatformOnceAFriendIsOnTheLeaderboard()
 	{
 		Platform(true);
 		Facebook(Granted, Score(1, "Erik", 2000), Score(2, "Olaf", 30000));
@@ -168,11 +168,5 @@ public class LeaderboardTests : GameTest
 		var kept = File.ReadAllText(Path("social.json"));
 		Assert.Contains("\"ACHIEVEMENT_ID_CHALLENGE_ACCEPTED\":100", kept);
 		Assert.Contains("\"LEADERBOARD_ID_LEADERBOARD\":3000", kept);
-
-		Assert.Contains("Achievement ACHIEVEMENT_ID_CHALLENGE_ACCEPTED: 100%", Logged(() =>
-		{
-			Open();
-			Run("wait 0.1\n");
-		}));
 	}
 }

@@ -47,7 +47,7 @@ public class SaveDataTests : GameTest
 		value.OnChange.Register(changes.Add);
 
 		Persistent<List<int>>.At(refPath).ChangeReference(new List<int> { 3, 4 });
-		value.Value = 7;
+		value.Setter(7);
 
 		Assert.Equal(new List<int> { 3, 4 }, new PersistencyAdapter().Load<List<int>>(refPath));
 		Assert.Equal(7, new PersistencyAdapter().Load<int>(valPath));

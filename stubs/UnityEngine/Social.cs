@@ -1,7 +1,6 @@
 // Stand-in for Unity's UnityEngine.Social, kept on this machine in <persistentDataPath>/social.json: "user" is the platform account of this machine and "accept" whether its user agrees to sign in (otherwise sign-in is refused); the stand-in keeps there, while signed in, the achievements' progress ("achievements": id to percent) and the best score of each leaderboard ("scores"). ShowLeaderboardUI prints the boards.
 using System;
 using System.IO;
-using System.Linq;
 using System.Text.Json.Nodes;
 using UnityEngine.SocialPlatforms;
 
@@ -36,12 +35,6 @@ namespace UnityEngine
 
 		public static void ReportScore(long score, string board, Action<bool> callback) => Keep("scores", board, score, callback);
 
-		public static void LoadAchievements(Action<IAchievement[]> callback)
-		{
-			var kept = s_localUser.authenticated ? Load()["achievements"] as JsonObject : null;
-			callback(kept == null ? new IAchievement[0] : kept.Select(a => (IAchievement)new Achievement(a.Key, (double)a.Value)).ToArray());
-		}
-
 		public static void ShowLeaderboardUI()
 		{
 			var state = Load();
@@ -59,18 +52,6 @@ namespace UnityEngine
 				authenticated = state["user"] != null && (bool?)state["accept"] == true;
 				callback(authenticated);
 			}
-		}
-
-		private class Achievement : IAchievement
-		{
-			public Achievement(string id, double percentCompleted)
-			{
-				this.id = id;
-				this.percentCompleted = percentCompleted;
-			}
-
-			public string id { get; private set; }
-			public double percentCompleted { get; private set; }
 		}
 	}
 }
