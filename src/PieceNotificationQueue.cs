@@ -90,7 +90,7 @@ public class PieceNotificationQueue
     {
         // The prefab is loaded once and shared by every queue, since the field is static.
         if (_RESOURCE == null)
-            _RESOURCE = Resources.Load("NewFX/TextFx");
+            _RESOURCE = Resources.Load("NewFX/TextFX");
 
         GameObject component =
             (GameObject)Object.Instantiate(_RESOURCE, _pos, Quaternion.identity);

@@ -8,7 +8,7 @@ namespace UnityEngine
 {
 	public static class Resources
 	{
-		internal static readonly Dictionary<string, Object> s_cache = new Dictionary<string, Object>();
+		internal static readonly Dictionary<string, Object> s_cache = new Dictionary<string, Object>(StringComparer.OrdinalIgnoreCase);
 
 		public static Object Load(string path) => Load(path, typeof(Object));
 		public static T Load<T>(string path) where T : Object => (T)Load(path, typeof(T));
@@ -30,21 +30,31 @@ namespace UnityEngine
 		{
 			if (!s_cache.TryGetValue(path, out var asset))
 			{
-				var file = Path.Combine(AppContext.BaseDirectory, "Resources", path);
-				if (File.Exists(file + ".json"))
-					asset = ViewReader.ReadTemplate(file + ".json");
-				else if (File.Exists(file + ".txt"))
-					asset = new TextAsset(File.ReadAllText(file + ".txt"));
+				var json = Find(path + ".json");
+				var text = Find(path + ".txt");
+				if (json != null)
+					asset = ViewReader.ReadTemplate(json);
+				else if (text != null)
+					asset = new TextAsset(File.ReadAllText(text));
 				else if (type == typeof(Object) || type == typeof(GameObject) || typeof(Component).IsAssignableFrom(type) || type == typeof(TextAsset) || type.IsAbstract)
 					return null;
 				else
 					asset = (Object)Activator.CreateInstance(type, true);
-				asset.name = Path.GetFileName(path);
+				asset.name = Path.GetFileNameWithoutExtension(json ?? text ?? path);
 				s_cache[path] = asset;
 			}
 			if (asset is GameObject go && typeof(Component).IsAssignableFrom(type))
 				return go.GetComponent(type);
 			return type.IsInstanceOfType(asset) ? asset : null;
+		}
+
+		// The file at Resources/<path> whatever the case of its letters, as Unity finds it.
+		static string Find(string path)
+		{
+			var root = Path.Combine(AppContext.BaseDirectory, "Resources");
+			var options = new EnumerationOptions { MatchCasing = MatchCasing.CaseInsensitive, RecurseSubdirectories = true };
+			return Directory.GetFiles(root, Path.GetFileName(path), options)
+				.FirstOrDefault(f => string.Equals(Path.GetRelativePath(root, f).Replace('\\', '/'), path, StringComparison.OrdinalIgnoreCase));
 		}
 	}
 }
