@@ -1,4 +1,4 @@
-// The game's analytics service, not rebuilt: a plain stand-in that gathers and sends nothing.
+// Stand-in for the game's analytics service, not rebuilt: gathers and sends nothing.
 public static class DataGathering
 {
 	public static void Init()
