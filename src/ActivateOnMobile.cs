@@ -9,5 +9,8 @@ public class ActivateOnMobile : MonoBehaviour
 #if UNITY_ANDROID
         gameObject.SetActive(true);
 #endif
+#if !UNITY_IPHONE && !UNITY_ANDROID
+        gameObject.SetActive(false);
+#endif
     }
 }

@@ -43,6 +43,7 @@ public class ConstelationTrail
 		if( hash.Contains(_instance) )
 		{
 			_instance = null;
+			_line = null;
 		}
 
 		if( _instance == null )
@@ -134,11 +135,11 @@ public class ConstelationTrail
 
 		if( _origin != null )
 		{
-			_line.SetPosition(0, parentMatrix * _origin.transform.position);
+			_line.SetPosition(0, parentMatrix.MultiplyPoint3x4(_origin.transform.position));
 		}
 		if( _destination != null )
 		{
-			_line.SetPosition(1, parentMatrix * _destination.transform.position);
+			_line.SetPosition(1, parentMatrix.MultiplyPoint3x4(_destination.transform.position));
 		}
 	}
 }

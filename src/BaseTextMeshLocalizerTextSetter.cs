@@ -23,9 +23,9 @@ public abstract class BaseTextMeshLocalizerTextSetter : AttachedComponent<tk2dTe
         // applied.
         if (text != m_localizedText)
         {
-            m_localizedText = text;
             if (Attached != null)
             {
+                m_localizedText = text;
                 Attached.text = text;
                 Attached.Commit();
             }

@@ -12,12 +12,21 @@ public class BuildDependentTextMeshLocalizerTextSetter : BaseTextMeshLocalizerTe
 
     public override string TextCode
     {
-        // Only the mobile code is read and written; m_textCode is serialized but never used here.
+        // Mobile builds read and write the mobile code, the others m_textCode.
+#if UNITY_IPHONE || UNITY_ANDROID
         get { return m_mobileTextCode; }
         set
         {
             m_mobileTextCode = value;
             Relocalize();
         }
+#else
+        get { return m_textCode; }
+        set
+        {
+            m_textCode = value;
+            Relocalize();
+        }
+#endif
     }
 }

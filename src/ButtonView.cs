@@ -150,7 +150,7 @@ public class ButtonView : MonoBehaviour, ILocalizable
 	void UpdateText()
 	{
 		// Nothing is set or resized until a text code has been given through SetLocalizedText.
-		if(_lastTextSetted != null)
+		if(!string.IsNullOrEmpty(_lastTextSetted))
 		{
 			{for(int i = 0; i < _texts.Count; i++)
 			{

@@ -6,7 +6,13 @@ public class CScaleAnimation : MonoBehaviour
     /// <summary>
     /// A random start time of 0 or 1 offsets instances from each other.
     /// </summary>
-    private float m_accTime = UnityEngine.Random.Range(0, 2);
+    private float m_accTime;
+
+    void Awake()
+    {
+        // Drawn in Awake: the engine allows no random call while a component is constructed.
+        m_accTime = UnityEngine.Random.Range(0, 2);
+    }
 
     void Update()
     {

@@ -94,8 +94,11 @@ public class LoadingScreenManager : MonoBehaviour {
 		_ship.SetBool ("IsActive", false);
 		yield return new WaitForSeconds (_closeDelay);
 		op.allowSceneActivation = true;
-
-		SceneManager.SetActiveScene (SceneManager.GetSceneByName (sceneName));
 		IntroLoopPlayManager.Stop ();
+
+		// The scene is loaded, and can be set active, only in a later frame.
+		while (!op.isDone)
+			yield return null;
+		SceneManager.SetActiveScene (SceneManager.GetSceneByName (sceneName));
 	}
 }

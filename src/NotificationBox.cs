@@ -18,6 +18,7 @@ public class NotificationBox : MonoBehaviour
     /// renderers.
     /// </summary>
     private bool m_lastActivity = true;
+    private bool m_lastIcon = true;
 
     private void Awake()
     {
@@ -27,11 +28,11 @@ public class NotificationBox : MonoBehaviour
     private void SetActivity(bool active, bool icon)
     {
 
-        // Renderers only change when visibility changes, so calling it twice with the same state
-        // leaves the icon flag unused.
-        if (m_lastActivity != active)
+        // Renderers only change when visibility or the icon flag changes.
+        if (m_lastActivity != active || m_lastIcon != icon)
         {
             m_lastActivity = active;
+            m_lastIcon = icon;
 
             foreach (var r in gameObject.GetComponentsInChildren<Renderer>())
             {

@@ -80,7 +80,7 @@ public class OverlapToleranceRandomClipFX : MonoBehaviour
 
             _lastSources[insertIndex] = new AudioInstance(sources, nextTime);
 
-            if (insertIndex + 1 < _lastSources.Count && nextTime + _repeatTolerance < _lastSources[insertIndex + 1].StartTime)
+            if (insertIndex + 1 < _lastSources.Count && nextTime + _repeatTolerance > _lastSources[insertIndex + 1].StartTime)
             {
                 sources = _lastSources[insertIndex + 1].Sources;
                 for (int i = 0; i < sources.Count; i++)
@@ -155,7 +155,7 @@ public class OverlapToleranceRandomClipFX : MonoBehaviour
 
             _lastSources[insertIndex] = new AudioInstance(sources, nextTime);
 
-            if (insertIndex + 1 < _lastSources.Count && nextTime + _repeatTolerance < _lastSources[insertIndex + 1].StartTime)
+            if (insertIndex + 1 < _lastSources.Count && nextTime + _repeatTolerance > _lastSources[insertIndex + 1].StartTime)
             {
                 sources = _lastSources[insertIndex + 1].Sources;
                 for (int i = 0; i < sources.Count; i++)
@@ -180,7 +180,9 @@ public class OverlapToleranceRandomClipFX : MonoBehaviour
     /// </summary>
     public void Fake()
     {
-        _lastSources.Add(new AudioInstance(new List<AudioSource>(), Time.time));
+        // Inserted before the first later play, so the list stays in StartTime order.
+        int insertIndex = _lastSources.FindIndex(source => source.StartTime > Time.time);
+        _lastSources.Insert(insertIndex < 0 ? _lastSources.Count : insertIndex, new AudioInstance(new List<AudioSource>(), Time.time));
     }
 
     /// <summary>

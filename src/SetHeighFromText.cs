@@ -42,8 +42,8 @@ public class SetHeighFromText : MonoBehaviour
         if (!Mathf.Approximately(sencedY, rectTransform.sizeDelta.y))
         {
             // A width delta of 0 leaves the width to the anchors. With a preferred height of 100
-            // and margin 50, the height becomes 200.
-            rectTransform.sizeDelta = new Vector2(0, sencedY + _margin);
+            // and margin 50, the height becomes 150.
+            rectTransform.sizeDelta = new Vector2(0, sencedY);
         }
     }
 }

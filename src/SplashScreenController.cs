@@ -206,11 +206,11 @@ public class SplashScreenController : MonoBehaviour {
 	
 	private bool KeyHit(KeyCode[] keys)
 	{
+		for( int c = 0; c < keys.Length; c++)
+			if( Input.GetKeyDown( keys[c] ) )
+				return true;
+
 		if( m_interruptOnMouseClick ){
-			for( int c = 0; c < keys.Length; c++)
-				if( Input.GetKeyDown( keys[c] ) )
-					return true;
-				
 			for (int i = 0; i < 3; ++i)
 			{
 				if (Input.GetMouseButtonDown(i))

@@ -1,3 +1,4 @@
+using System.Reflection;
 using UnityEngine;
 using Xunit;
 
@@ -39,5 +40,16 @@ public class BootTests : GameTest
 		look = Run("key Escape\nwait 0.1\nlook\n");
 		Assert.DoesNotContain("Title(Clone)", look);
 		Assert.Contains("Label: Play", look);
+	}
+
+	[Fact]
+	public void AConstellationLineJoinsItsStarsWhereverItsObjectIsPlaced()
+	{
+		var trails = Object.Instantiate(GameObject.Find("Trails"), new Vector3(0, 0, 10), Quaternion.identity);
+		GameObject.Find("Star2").transform.position = new Vector3(3, 2, 0);
+		Headless.Frame();
+		var line = trails.GetComponentInChildren<LineRenderer>();
+		var positions = (Vector3[])typeof(LineRenderer).GetField("_positions", BindingFlags.NonPublic | BindingFlags.Instance).GetValue(line);
+		Assert.Equal(new[] { new Vector3(0, 0, -10), new Vector3(3, 2, -10) }, positions);
 	}
 }

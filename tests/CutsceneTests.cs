@@ -142,6 +142,32 @@ public class CutsceneTests : GameTest
 	}
 
 	[Fact]
+	public void OnlyActiveChildrenLeaveAnInactiveActorOutOfTheWaitAndTheBool()
+	{
+		var flowchart = Present();
+		var wait = flowchart.GetComponent<K10WaitChildAnimators>();
+		var set = flowchart.GetComponent<K10SetBoolChildAnimator>();
+		wait._onlyActiveChild = set._onlyActiveChild = set._allChilds = true;
+		var longship = Actor("Longship");
+		longship.gameObject.SetActive(false);
+		Run("wait 0.6\n");
+		Assert.Equal("The snails took the *moon*, vikings!", Story());
+		Assert.True(Actor("Chief").GetBool("Talking"));
+		Assert.False(longship.GetBool("Talking"));
+	}
+
+	[Fact]
+	public void TheFirstChildCommandsGoOnWhenNoAnimatorIsUnderTheParent()
+	{
+		var flowchart = Present();
+		var wait = flowchart.GetComponent<K10WaitChildAnimators>();
+		wait._allChilds = false;
+		wait._gameObject = flowchart.GetComponent<K10SetBoolChildAnimator>()._gameObject = GameObject.Find("Sounds");
+		Run("wait 0.6\n");
+		Assert.Equal("The snails took the *moon*, vikings!", Story());
+	}
+
+	[Fact]
 	public void K10SetBoolChildAnimatorSetsTheFirstChild()
 	{
 		Present();

@@ -47,6 +47,23 @@ public class FxTests : GameTest
 	}
 
 	[Fact]
+	public void APlayBeforeAKeptDelayedOneReplacesItOnlyWithinTheTolerance()
+	{
+		Program.Start();
+		var hit = Resources.Load<GameObject>("Audio/SFX/Hit").GetComponent<OverlapToleranceRandomClipFX>();
+		int Hits()
+		{
+			Headless.Frame();
+			return Headless.Roots.SelectMany(r => r.GetComponentsInChildren<AudioSource>()).Count(s => s.clip.name.StartsWith("Hit"));
+		}
+		hit.PlayUnrepeated(Vector3.zero, null, 0.8f);
+		hit.PlayUnrepeated(Vector3.zero, null, 0.3f);
+		Assert.Equal(2, Hits());
+		hit.PlayUnrepeated(GameObject.Find("Main Camera").transform, null, 0.75f);
+		Assert.Equal(2, Hits());
+	}
+
+	[Fact]
 	public void TheMenuLevelAndVictoryThemesPlayUntilTheLoadingScreenLeavesAndTheXpBarsTick()
 	{
 		Program.Start();
@@ -158,6 +175,9 @@ public class FxTests : GameTest
 		Assert.True(box.m_sprite.enabled);
 		Run("wait 5\n");
 		Assert.True(text.enabled);
+		box.AddContent("MENU_PLAY", 1f);
+		Assert.False(box.m_sprite.enabled);
+		Assert.Equal(0f, box.m_text.transform.localPosition.x);
 		box.RemoveNotification();
 		Assert.All(box.GetComponentsInChildren<Renderer>(), r => Assert.False(r.enabled));
 	}

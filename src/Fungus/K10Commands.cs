@@ -408,9 +408,9 @@ namespace Fungus
             {
                 if (_allChilds)
                 {
-                    // The flag is passed as includeInactive, so true also picks up Animators on
-                    // inactive objects.
-                    foreach (Animator animator in _gameObject.GetComponentsInChildren<Animator>(_onlyActiveChild))
+                    // includeInactive is the flag's opposite, so true skips Animators on inactive
+                    // objects.
+                    foreach (Animator animator in _gameObject.GetComponentsInChildren<Animator>(!_onlyActiveChild))
                     {
                         animator.SetBool(_boolName, _boolValue);
                     }
@@ -419,8 +419,9 @@ namespace Fungus
                 {
                     // Only the first Animator found is set, checking the parent before its
                     // children.
-                    var animator = _gameObject.GetComponentInChildren<Animator>(_onlyActiveChild);
-                    animator.SetBool(_boolName, _boolValue);
+                    var animator = _gameObject.GetComponentInChildren<Animator>(!_onlyActiveChild);
+                    if (animator != null)
+                        animator.SetBool(_boolName, _boolValue);
                 }
             }
             Continue();
@@ -468,14 +469,15 @@ namespace Fungus
                 // ends immediately.
                 bool quit = true;
                 if (_allChilds) {
-                    foreach (Animator animator in _gameObject.GetComponentsInChildren<Animator>(_onlyActiveChild)) {
+                    foreach (Animator animator in _gameObject.GetComponentsInChildren<Animator>(!_onlyActiveChild)) {
                         quit &= animator.GetCurrentAnimatorStateInfo(_layer).IsName(_name);
                     }
                 }
                 else
                 {
-                    var animator = _gameObject.GetComponentInChildren<Animator>(_onlyActiveChild);
-                    quit &= animator.GetCurrentAnimatorStateInfo(_layer).IsName(_name);
+                    var animator = _gameObject.GetComponentInChildren<Animator>(!_onlyActiveChild);
+                    if (animator != null)
+                        quit &= animator.GetCurrentAnimatorStateInfo(_layer).IsName(_name);
                 }
                 if (quit)
                     break;

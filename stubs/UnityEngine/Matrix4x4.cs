@@ -28,12 +28,9 @@ namespace UnityEngine
 			return new Matrix4x4(m);
 		}
 
-		internal Vector3 MultiplyPoint3x4(Vector3 p) => new Vector3(
+		public Vector3 MultiplyPoint3x4(Vector3 p) => new Vector3(
 			this[0, 0] * p.x + this[0, 1] * p.y + this[0, 2] * p.z + this[0, 3],
 			this[1, 0] * p.x + this[1, 1] * p.y + this[1, 2] * p.z + this[1, 3],
 			this[2, 0] * p.x + this[2, 1] * p.y + this[2, 2] * p.z + this[2, 3]);
-
-		// As Unity's Matrix4x4 * Vector4 with the Vector3 widened to w = 0: the translation does not apply.
-		public static Vector3 operator *(Matrix4x4 m, Vector3 v) => m.MultiplyPoint3x4(v) - m.MultiplyPoint3x4(Vector3.zero);
 	}
 }

@@ -24,6 +24,11 @@ namespace UnityEngine.SceneManagement
 
 		public static Scene GetSceneByName(string name) => name == Engine.s_activeScene ? new Scene { name = name } : default(Scene);
 
-		public static bool SetActiveScene(Scene scene) => scene.name != null && scene.name == Engine.s_activeScene;
+		public static bool SetActiveScene(Scene scene)
+		{
+			if (scene.name == null || scene.name != Engine.s_activeScene)
+				throw new System.ArgumentException("SceneManager.SetActiveScene failed; scene is not loaded and therefore cannot be set active");
+			return true;
+		}
 	}
 }
