@@ -66,6 +66,14 @@ public class BackpackItemTopLeftViewController : MonoBehaviour
         // must run after the unregistering above.
         SetBlueActive(BlueBackpackLogic.IsActive);
         ChangeBlueCounter(BlueBackpackLogic.Count);
+        if (ItemFactory.Healer(m_lastChange))
+        {
+            CLifeComponentView.RequestDetail(this);
+        }
+        if (ItemFactory.Renergizer(m_lastChange))
+        {
+            CManaComponentView.RequestDetail(this);
+        }
     }
 
     private void OnDisable()
@@ -74,6 +82,9 @@ public class BackpackItemTopLeftViewController : MonoBehaviour
         BlueBackpackLogic.OnCountChange.Unregister(ChangeBlueCounter);
         BlueBackpackLogic.OnSlotChange.Unregister(ChageItem);
         Backpack.Instance.OnSlotChange.Unregister(ChageItem);
+        // The details are released while disabled; OnEnable requests them again.
+        CLifeComponentView.UnrequestDetail(this);
+        CManaComponentView.UnrequestDetail(this);
     }
 
     /// <summary>
@@ -224,8 +235,8 @@ public class BackpackItemTopLeftViewController : MonoBehaviour
             IconAnim.Reset();
             Icon.sprite = SpriteIconMananger.GetItem(m_lastChange);
 
-            // Life and mana details are requested here and released only when the selection
-            // clears.
+            // Life and mana details are requested here and released when the selection clears
+            // or the view is disabled.
             if (ItemFactory.Healer(item))
             {
                 CLifeComponentView.RequestDetail(this);

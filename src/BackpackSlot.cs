@@ -54,6 +54,8 @@ public class BackpackSlot : MonoBehaviour
 	{
 		m_spriteIcon.enabled = true;
 		m_spriteIcon.sprite = SpriteIconMananger.Lock;
+		// The lock replaced the item's sprite, so the next SetItem looks it up again.
+		m_item = null;
 		// A locked slot cannot be dragged; SetItem turns the magnet back on.
 		_magnet.enabled = false;
 	}

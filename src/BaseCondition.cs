@@ -49,14 +49,14 @@ public abstract class BaseCondition : ICondition
     }
 
     /// <summary>
-    /// _run is not cleared, so IsActive stays true after Finish and a second Finish unregisters
-    /// again.
+    /// _run is cleared, so IsActive is false after Finish and a second Finish does nothing.
     /// </summary>
     void ICondition.Finish()
     {
         if (_run != null)
         {
             Unregister(_run);
+            _run = null;
         }
     }
 

@@ -34,10 +34,8 @@ public class IntState : IValueState<int>
     // Función que avisa a las clases subscriptoras cuando cambia la variable _value
     public void Setter(int value)
     {
-        // Both ints are compared as floats through Mathf.Approximately. Equal values skip the
-        // update, and very large values within its relative tolerance are also treated as
-        // unchanged.
-        if (Mathf.Approximately(_value, value))
+        // Equal values skip the update.
+        if (_value == value)
         {
             return;
         }

@@ -248,7 +248,7 @@ public class ItemFactory
             // Called with no positions, the item reports failure and nothing is triggered.
             if (positions.Length == 0) { return false; }
             IPiece piece = board.GetPiece(positions[0]);
-            if(piece is T && !IsValid((T)piece))
+            if(!(piece is T) || !IsValid((T)piece))
             {
                 return false; //Not valid
             }
@@ -1348,13 +1348,14 @@ public class ItemFactory
             int line = positions[0].Y;
             CCommand cmd = board.CommandFactory.LaseSweep(null, line, HitInfo.DefaultVikingHit(2), -1);
             board.GameStack.AddCommand(cmd);
+            _onUseLine.Trigger(line);
             List<PiecePosition> hitPositions = new List<PiecePosition>();
             // The reported hit positions are the row's non-empty non-viking pieces on the board at
             // the time of use, not the results of the queued command.
             List<PiecePosition> validPositions = ValidPositions(board);
             foreach (PiecePosition pos in validPositions)
             {
-                if (pos.Y == line) { hitPositions.Add(pos); }
+                if (pos.Y == line) { hitPositions.Add(pos); _onUsePosition.Trigger(pos); }
             }
             _onUsePositions.Trigger(hitPositions);
             return true;

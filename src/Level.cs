@@ -72,7 +72,10 @@ public class Level : ILevel, IOldPieceFactory {
 			return;
 		}
 		_started = true;
+		// A start after a finish on a later part must not keep that part's events or layout.
+		UnregisterGameEvents();
 		_currentPart = 0;
+		RebuildPieceFactory();
 		var currentPartDefinition = _data.GetPart( _currentPart );
 
 		Debug.LogWarning("Cutscenes.SKIP = " + Cutscenes.SKIP);

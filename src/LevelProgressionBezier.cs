@@ -32,9 +32,9 @@ public class LevelProgressionBezier : MonoBehaviour
     void Renew()
     {
         // Removes any existing children before rebuilding the list.
-        foreach (Transform a in m_onlyHolos)
+        for (int i = m_onlyHolos.childCount - 1; i >= 0; i--)
         {
-            DestroyImmediate(a.gameObject);
+            DestroyImmediate(m_onlyHolos.GetChild(i).gameObject);
         }
         while (m_gameObjects.Count < m_interations)
         {
@@ -70,7 +70,7 @@ public class LevelProgressionBezier : MonoBehaviour
         // inspector.
         while (m_gameObjects.Count > m_interations)
         {
-            DestroyImmediate(m_gameObjects[m_gameObjects.Count - 1]);
+            DestroyImmediate(m_gameObjects[m_gameObjects.Count - 1].gameObject);
             m_gameObjects.RemoveAt(m_gameObjects.Count - 1);
         }
 

@@ -57,7 +57,7 @@ public class LevelScriptReader {
                         line = ReadNextValidLine(reader, ref count);
                         var elements = line.Split(new[] { " " }, System.StringSplitOptions.RemoveEmptyEntries); // durée, texte, image
 
-                        float duration = float.Parse(elements[0]);
+                        float duration = float.Parse(elements[0], System.Globalization.CultureInfo.InvariantCulture);
 
                         string fr = elements[1];
                         string texture = elements[2];

@@ -38,14 +38,14 @@ public class QuestCapsule : IQuestProvider, IEquatable<QuestCapsule>
         get
         {
             if (_questDefinitionName != null)
-                return GetDef() != null;
+                return !(GetDef() is NullQuestProvider);
             return DynamicQuest.Count > _dynamicID && _dynamicID >= 0;
         }
     }
 
     /// <summary>
     /// Never returns null: a failed lookup logs an error and yields a NullQuestProvider, so callers
-    /// and IsValid cannot detect the failure by null.
+    /// and IsValid detect the failure by its type.
     /// </summary>
     IQuestProvider GetDef()
     {

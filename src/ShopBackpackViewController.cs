@@ -25,7 +25,7 @@ public class ShopBackpackViewController : MonoBehaviour
         {
             GameObject go = (GameObject)GameObject.Instantiate(m_itemSlotPrefab,
                 GetPosition(i), Quaternion.identity);
-            go.transform.parent = m_itemSlotTransform ?? transform;
+            go.transform.parent = m_itemSlotTransform != null ? m_itemSlotTransform : transform;
             // Reparenting keeps world scale, so local scale is reset to one.
             go.transform.localScale = Vector3.one;
             var slot = go.GetComponent<BackpackSlot>();

@@ -53,7 +53,7 @@ public class SubscribersCollection<T>: ISubscribableEvent<T>{
     }
 
     void Subscribe(SubscribeEntry entry){
-        if (_entries.Contains(entry))
+        if (_entries.Exists(other => other.Listener.Equals(entry.Listener)))
         {
             return;
         }

@@ -39,6 +39,8 @@ public class TransformBezier : MonoBehaviour {
                 _tempPts.Add(p.position);
             }
         }
+        // Points left from a longer list are dropped.
+        _tempPts.RemoveRange(_points.Count, _tempPts.Count - _points.Count);
 
         for (int m = _tempPts.Count - 1; m > 0; m--) {
             for (int i = 0; i < m; i++) {

@@ -90,7 +90,7 @@ public class WorldNode : MonoBehaviour, IWorldNode
 
 	// Não é serializado pois pode ser atualizado pelo método que percorre o grafo de caminhos da mapa 
 	// hierarquicamente.
-	private List<WorldPath> _incomingPaths = new List<WorldPath>();
+	private List<WorldPath> _incomingPaths;
 	public List<WorldPath> IncomingPaths
 	{
 		get
@@ -100,9 +100,8 @@ public class WorldNode : MonoBehaviour, IWorldNode
 			if (_incomingPaths == null || Application.isPlaying)
 			{
 				WorldInstance parent = ParentWorld;
-				_incomingPaths = parent.Incoming(this);
-				// This runs after Incoming has already used ParentWorld, so a null parent throws
-				// before the cache can be corrected here.
+				// A node outside any world has no incoming routes.
+				_incomingPaths = parent != null ? parent.Incoming(this) : new List<WorldPath>();
 				_parentWorld = GetComponentInParent<WorldInstance>();
 			}
 			return _incomingPaths;

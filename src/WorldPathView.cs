@@ -271,9 +271,9 @@ public class WorldPathView : MonoBehaviour, IEnumerable<Vector3>
 			}
 
 			// Samples are evenly spaced from t=0 to t=1 inclusive; with 15 points the step is
-			// 1/14. A precision of 1 divides by zero.
+			// 1/14. A precision of 1 gives the start point alone.
 			for (int i = 0; i < _precision; i++) {
-				line.SetPosition(i, curveIn.GetPoint((float)i / (float)(_precision - 1)) );
+				line.SetPosition(i, curveIn.GetPoint((float)i / (float)Mathf.Max(_precision - 1, 1)) );
 			}
 		}
 	}

@@ -86,6 +86,10 @@ public class BoardPlayTests : GameTest
 		Assert.True(At(run, 0, 3).IsEmpty);
 		Assert.Equal(2, run.Board.Stats.VikingsCount);
 
+		LoadingScreenManager.LoadScene("Main");
+		Run("wait 2\n");
+		Assert.Equal(0, run.Level.Stage);
+		Assert.Contains("  MUTANT_SNAIL (4,3)\n", Run("look\n"));
 		Assert.Equal(3, Play("Level2").Board.Stats.VikingsCount);
 	}
 

@@ -69,6 +69,7 @@ public class ItemTests : GameTest
 		var run = Play(ItemFactory.SmallLifePotion, ItemFactory.FullEnergyPotion, ItemFactory.Rejuvenation);
 		var tank = (LogicVikingPiece)At(run, 0, 3);
 		var sneaky = (LogicVikingPiece)At(run, 0, 2);
+		Assert.False(ItemFactory.SmallLifePotion.Use(run.Board, new PiecePosition(3, 3)));
 		Select(1);
 		Assert.Contains("  TANK (0,3)\n    Life\n", Touch(0, 3));
 		Assert.Equal(0, run.SelectedItem);
@@ -216,6 +217,12 @@ public class ItemTests : GameTest
 		economy = Reloaded().Economy;
 		var backpack = Backpack.Instance;
 		Assert.Equal(new[] { ItemFactory.SmallLifePotion, ItemFactory.MinorLifePotion, ItemFactory.MinorEnergyPotion }, new[] { 0, 1, 2 }.Select(backpack.GetItem));
+		var slot = GameObject.Find("ShopBackpackSlot(Clone)").GetComponent<BackpackSlot>();
+		var icon = slot.GetComponent<SpriteRenderer>();
+		var potion = icon.sprite.name;
+		slot.SetLock();
+		Run("wait 0.1\n");
+		Assert.Equal(potion, icon.sprite.name);
 
 		Assert.Contains("  Message: Sell Small Health Potion for 150 gold?\n", Run("mouse 496 144 down\nmouse 928 432 up\nwait 0.1\nlook\n"));
 		Run("click Cancel\nwait 0.5\n");

@@ -1,4 +1,5 @@
 using System;
+using System.IO;
 using System.Linq;
 using UnityEngine;
 using Xunit;
@@ -96,5 +97,16 @@ public class QuestTests : GameTest
 		QuestSystem.ClearProgress();
 		Assert.Null(Main);
 		Assert.Null(QuestSystem.DailyQuests.Current);
+
+		// A saved quest whose definition is gone is not started.
+		PersistencyAdapter.Current.Save(QuestSystem.MAIN_QUEST_DATA_PATH + "current", new QuestCapsule(new GameObject("Gone").AddComponent<QuestDefinition>()));
+		var stderr = Console.Error;
+		var errors = new StringWriter();
+		Console.SetError(errors);
+		NewStart();
+		var main = Main;
+		Console.SetError(stderr);
+		Assert.Contains("Quest saved is invalid = Main Gone", errors.ToString());
+		Assert.Null(main);
 	}
 }

@@ -1,4 +1,5 @@
 using System.Collections.Generic;
+using System.Globalization;
 using System.Linq;
 using Xunit;
 using EType = PieceUtils.EType;
@@ -49,6 +50,17 @@ COND_B
 		var events = reader.LevelEvents[0];
 		Assert.Single(events);
 		Assert.Equal(new[] { "ACTION" }, events[0].Actions);
+
+		var culture = CultureInfo.CurrentCulture;
+		CultureInfo.CurrentCulture = new CultureInfo("fr-FR");
+		try
+		{
+			Assert.Equal(2, new LevelScriptReader(Script).OpeningCutscenes[0].Count);
+		}
+		finally
+		{
+			CultureInfo.CurrentCulture = culture;
+		}
 	}
 
 	[Fact]
