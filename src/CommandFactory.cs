@@ -173,9 +173,9 @@ public class CommandFactory : ICommandFactory
 	}
 
 	// Each door of the lever's id leaves the board.
-	public void OpenDoors(LogicLeverPiece m_sourceLever)
+	public void OpenDoors(LogicLeverPiece sourceLever)
 	{
-		foreach (var door in _board.OfType<LogicDoorPiece>().Where(d => d.Id == m_sourceLever.Id).ToList())
+		foreach (var door in _board.OfType<LogicDoorPiece>().Where(d => d.Id == sourceLever.Id).ToList())
 		{
 			_board.DestroyPiece(door);
 		}

@@ -31,5 +31,5 @@ public interface ICommandFactory {
     /// <summary>
     /// Opens doors directly instead of returning a command.
     /// </summary>
-    void OpenDoors(LogicLeverPiece m_sourceLever);
+    void OpenDoors(LogicLeverPiece sourceLever);
 }

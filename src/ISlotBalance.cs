@@ -13,5 +13,5 @@ public interface ISlotBalance {
 	/// <summary>
 	/// Random returns a piece type and is given a set of piece types over their cap.
 	/// </summary>
-	PieceUtils.EType Random (HashSet<PieceUtils.EType> _overCap);
+	PieceUtils.EType Random (HashSet<PieceUtils.EType> overCap);
 }

@@ -18,9 +18,9 @@ public class MovementManager : IRealMovimentManager
 		get { return _wishes.Count; }
 	}
 
-	public void RegisterMovementInterest(IPiece piece, PiecePosition destination, Action<PiecePosition> AfterMoveCommand = null)
+	public void RegisterMovementInterest(IPiece piece, PiecePosition destination, Action<PiecePosition> afterMoveCommand = null)
 	{
-		Wish(destination, () => Factory.Move(piece, destination, AfterMoveCommand));
+		Wish(destination, () => Factory.Move(piece, destination, afterMoveCommand));
 	}
 
 	public void RegisterVikingWalkDesire(LogicVikingPiece viking, PiecePosition destination, int repetitions)

@@ -10,10 +10,10 @@ public class ReferencePiecePosition: ITransformPositionProvider {
 		m_referencePosition = pos;
 	}
 
-	Vector3? CalculatePosition(PiecePosition m_referencePosition) {
+	Vector3? CalculatePosition(PiecePosition pos) {
 		var guide = GameScenarioManager.Current.Guide;
 		// Null when no guide exists, so callers must handle a missing position.
-		return guide != null ? (Vector3?)guide.RealCellPosition (m_referencePosition.X, m_referencePosition.Y) : null;
+		return guide != null ? (Vector3?)guide.RealCellPosition (pos.X, pos.Y) : null;
 	}
 
 	public Vector3? Position{

@@ -68,12 +68,12 @@ public class SlotBalanceCapsule : ISlotBalance
 	}
 
 	// Draws by weight among the pieces not over their cap; EMPTY when none is left.
-	public PieceUtils.EType Random(HashSet<PieceUtils.EType> _overCap)
+	public PieceUtils.EType Random(HashSet<PieceUtils.EType> overCap)
 	{
 		float total = 0f;
 		foreach (var data in _data)
 		{
-			if (data.Weight > 0f && !_overCap.Contains(data.Piece))
+			if (data.Weight > 0f && !overCap.Contains(data.Piece))
 			{
 				total += data.Weight;
 			}
@@ -86,7 +86,7 @@ public class SlotBalanceCapsule : ISlotBalance
 		var result = PieceUtils.EType.EMPTY;
 		foreach (var data in _data)
 		{
-			if (data.Weight > 0f && !_overCap.Contains(data.Piece))
+			if (data.Weight > 0f && !overCap.Contains(data.Piece))
 			{
 				result = data.Piece;
 				roll -= data.Weight;
