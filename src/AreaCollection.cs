@@ -29,10 +29,10 @@ public class AreaCollection : IAreaManager
         float value = K10Random.Value * area;
         for (int i = 0; i < _areas.Count; i++)
         {
-            AreaManager area_new = _areas[i];
-            value -= area_new.Area;
+            AreaManager child = _areas[i];
+            value -= child.Area;
             if (value <= 0)
-                return area_new.RandomPosition();
+                return child.RandomPosition();
         }
         // Reached when there are no areas.
         return Vector3.zero;

@@ -56,20 +56,20 @@ public class CGameDirector : MonoBehaviour
 		if (CheatClass.IsOn && Input.GetKeyDown (KeyCode.Return)) {
 				// Developer key: queues a maximum-damage hit on every non-viking cell, clearing
 				// the monsters through the normal command stack.
-				foreach(var vListEnemies in Board.CurrentMatch.Board)
+				foreach(var piece in Board.CurrentMatch.Board)
 				{
-						if (!vListEnemies.IsViking) {
+						if (!piece.IsViking) {
 								Board.CurrentMatch.Board.GameStack.AddCommand (
-						Board.CurrentMatch.Board.CommandFactory.CreateHitCommand (null, vListEnemies.Position, HitInfo.DefaultMonsterHit (int.MaxValue), -1));	
+						Board.CurrentMatch.Board.CommandFactory.CreateHitCommand (null, piece.Position, HitInfo.DefaultMonsterHit (int.MaxValue), -1));	
 						}
 				}
 		}
 		if (CheatClass.IsOn && Input.GetKeyDown (KeyCode.Backspace)) {
 				// Developer key: the same hit on every viking, to test the defeat path.
-				foreach (var vListVikings in Board.CurrentMatch.Board) {
-						if (vListVikings.IsViking) {
+				foreach (var piece in Board.CurrentMatch.Board) {
+						if (piece.IsViking) {
 								Board.CurrentMatch.Board.GameStack.AddCommand (
-						Board.CurrentMatch.Board.CommandFactory.CreateHitCommand (null, vListVikings.Position, HitInfo.DefaultMonsterHit (int.MaxValue), -1));
+						Board.CurrentMatch.Board.CommandFactory.CreateHitCommand (null, piece.Position, HitInfo.DefaultMonsterHit (int.MaxValue), -1));
 						}
 				}
 		}
