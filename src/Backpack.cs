@@ -41,9 +41,9 @@ public class Backpack : IBackPack
 		return Array.IndexOf(_slots, s_items.IndexOf(item) + 1) >= 0;
 	}
 
-	public bool UseItem(int itemPosition, ILogicBoard m_board, PiecePosition[] positions)
+	public bool UseItem(int itemPosition, ILogicBoard board, PiecePosition[] positions)
 	{
-		if (!GetItem(itemPosition).Use(m_board, positions))
+		if (!GetItem(itemPosition).Use(board, positions))
 		{
 			return false;
 		}

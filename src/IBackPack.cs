@@ -21,7 +21,7 @@ public interface IBackPack
     /// <summary>
     /// Returns whether the item in the given slot was used on the board.
     /// </summary>
-    bool UseItem(int itemPosition, ILogicBoard m_board, PiecePosition[] positions);
+    bool UseItem(int itemPosition, ILogicBoard board, PiecePosition[] positions);
 
     /// <summary>
     /// Returns false when the item could not be placed.

@@ -8,7 +8,7 @@ public interface IWorldProgression
 	/// <summary>
 	/// Cleared is overloaded for missions and nodes; ClearedNode checks a node by name.
 	/// </summary>
-	bool Cleared (IMission playtrough);
+	bool Cleared (IMission mission);
 
 	bool ClearedNode (string name);
 

@@ -344,7 +344,7 @@ public class ItemFactory
             // non-empty non-viking piece and the destination must be empty.
             if (p1 == p2
                 || !IsValid(board.GetPiece(p1))
-                || !IsValid2(board.GetPiece(p2)))
+                || !IsValidDestination(board.GetPiece(p2)))
             { return false; }
             // The teleport event fires from the movement callback, when the move is carried out,
             // not at the moment of use.
@@ -371,7 +371,7 @@ public class ItemFactory
             return !p.IsEmpty && !p.IsViking;
         }
 
-        bool IsValid2(IPiece p)
+        bool IsValidDestination(IPiece p)
         {
             return p.IsEmpty;
         }
@@ -393,7 +393,7 @@ public class ItemFactory
                 validPositions.Add(_pos);
                 foreach (IPiece p in board)
                 {
-                    if (IsValid2(p)) { validPositions.Add(p.Position); }
+                    if (IsValidDestination(p)) { validPositions.Add(p.Position); }
                 }
             }
             return validPositions;
@@ -409,7 +409,7 @@ public class ItemFactory
             {
                 foreach (IPiece p in board)
                 {
-                    if (IsValid2(p)) { validPositions.Add(p.Position); }
+                    if (IsValidDestination(p)) { validPositions.Add(p.Position); }
                 }
             }
             return validPositions;
@@ -1463,9 +1463,9 @@ public class ItemFactory
             // and a board with only 3 non-empty pieces gets 3 hits. Vikings are included.
             for (int i = 5; positions.Count > 0 && i > 0; i--)
             {
-                int position = UnityEngine.Random.Range(0, positions.Count);
-                PiecePosition pos = positions[position];
-                positions.RemoveAt(position);
+                int index = UnityEngine.Random.Range(0, positions.Count);
+                PiecePosition pos = positions[index];
+                positions.RemoveAt(index);
                 // The per-position event fires when that hit resolves. The list event below fires
                 // immediately, before any hit is carried out.
                 CCommand cmd = board.CommandFactory.CreateHitCommand(null, pos, HitInfo.DefaultVikingHit(2), -1, new ActionEventCapsule<IHitResult>((IHitResult hr) =>

@@ -39,7 +39,7 @@ public class Level : ILevel, IOldPieceFactory {
 	
 	private RewardsCollection _rewards = new RewardsCollection();
 	private ConditionsCollection _objectives = new ConditionsCollection();
-	private ConditionsCollection _conditions = new ConditionsCollection();
+	private ConditionsCollection _failConditions = new ConditionsCollection();
 	private LevelEvents _events = new LevelEvents();
 	private int _currentPart;
 	
@@ -98,7 +98,7 @@ public class Level : ILevel, IOldPieceFactory {
 
 	public void Reset() {
 		_objectives.Reset();
-		_conditions.Reset();
+		_failConditions.Reset();
 		( this as IOldPieceFactory ).Stage = 0;
 	}
 	
@@ -143,9 +143,9 @@ public class Level : ILevel, IOldPieceFactory {
 	}
 
 	private void RebuildFailConditions() {
-		_conditions = new ConditionsCollection();
+		_failConditions = new ConditionsCollection();
 		for ( var i = 0; i < _data.FailConditionsCount; ++i ) {
-			_conditions.Add(_data.GetFailCondition(i));
+			_failConditions.Add(_data.GetFailCondition(i));
 		}
 	}
 
@@ -155,7 +155,7 @@ public class Level : ILevel, IOldPieceFactory {
 
 	public IConditionsCollection Objectives { get { return _objectives; } }
 
-	public IConditionsCollection FailConditions { get { return _conditions; } }
+	public IConditionsCollection FailConditions { get { return _failConditions; } }
 
 	public IRewardCollection Rewards { get { return _rewards; } }
 

@@ -59,10 +59,10 @@ public class LevelScriptReader {
 
                         float duration = float.Parse(elements[0], System.Globalization.CultureInfo.InvariantCulture);
 
-                        string fr = elements[1];
+                        string slideText = elements[1];
                         string texture = elements[2];
 
-                        cutscene.Add(new CutSceneSlide(duration, fr, texture));
+                        cutscene.Add(new CutSceneSlide(duration, slideText, texture));
                     }
 
                     // A second cutscene of the same kind for one level replaces the first.

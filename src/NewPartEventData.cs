@@ -163,42 +163,42 @@ public class NewPartEventData : IBoardEvent {
 					break;
 				}
 			case EPartEventType.CAST: {
-					var newPosTrigger = NewVikingTrigger();
-					CLogicBoard.EventBroadcaster.PieceCastEvent.Register(newPosTrigger);
-					_eventListener = newPosTrigger;
+					var newVikingTrigger = NewVikingTrigger();
+					CLogicBoard.EventBroadcaster.PieceCastEvent.Register(newVikingTrigger);
+					_eventListener = newVikingTrigger;
 					break;
 				}
 			case EPartEventType.OPEN_BACKPACK:
 				{
-					var newPosTrigger = NewTrigger();
-					BackPackOpenView.OnOpen.Register(newPosTrigger);
-					_eventListener = newPosTrigger;
+					var newTrigger = NewTrigger();
+					BackPackOpenView.OnOpen.Register(newTrigger);
+					_eventListener = newTrigger;
 					break;
 				}
 			case EPartEventType.CLOSE_BACKPACK:
 				{
-					var newPosTrigger = NewTrigger();
-					BackPackOpenView.OnClose.Register(newPosTrigger);
-					_eventListener = newPosTrigger;
+					var newTrigger = NewTrigger();
+					BackPackOpenView.OnClose.Register(newTrigger);
+					_eventListener = newTrigger;
 					break;
 				}
 			case EPartEventType.USE_ITEM:
 				{
-					var newPosTrigger = NewItemTrigger();
-					CLogicBoard.EventBroadcaster.ItemUse.Register(newPosTrigger);
-					_eventListener = newPosTrigger;
+					var newItemTrigger = NewItemTrigger();
+					CLogicBoard.EventBroadcaster.ItemUse.Register(newItemTrigger);
+					_eventListener = newItemTrigger;
 					break;
 				}
 			case EPartEventType.BEFORE_VIKING_FINISH: {
-					var newPosTrigger = NewVikingTrigger();
-					CBoard.EventBroadcaster.BeforeVikingFinish.Register(newPosTrigger);
-					_eventListener = newPosTrigger;
+					var newVikingTrigger = NewVikingTrigger();
+					CBoard.EventBroadcaster.BeforeVikingFinish.Register(newVikingTrigger);
+					_eventListener = newVikingTrigger;
 					break;
 				}
 			case EPartEventType.ON_BOSS_REAL_DEATH: {
-					var newPosTrigger = NewTrigger();
-					CBoard.EventBroadcaster.OnBossRealDeath.Register(newPosTrigger);
-					_eventListener = newPosTrigger;
+					var newTrigger = NewTrigger();
+					CBoard.EventBroadcaster.OnBossRealDeath.Register(newTrigger);
+					_eventListener = newTrigger;
 					break;
 				}
 		}

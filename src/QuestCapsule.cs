@@ -49,14 +49,14 @@ public class QuestCapsule : IQuestProvider, IEquatable<QuestCapsule>
     /// </summary>
     IQuestProvider GetDef()
     {
-        IQuestProvider rst = null;
+        IQuestProvider provider = null;
         if (_questType == (int)QuestType.Main)
-            rst = QuestSystem.MainQuests.Get(_questDefinitionName);
+            provider = QuestSystem.MainQuests.Get(_questDefinitionName);
         else
             if (_questType == (int)QuestType.Side)
-            rst = QuestSystem.SideQuests.Get(_questDefinitionName);
-        if (rst != null)
-            return rst;
+            provider = QuestSystem.SideQuests.Get(_questDefinitionName);
+        if (provider != null)
+            return provider;
         Debug.LogError("Quest saved is invalid = " + Type + " " + Name);
 
         return new NullQuestProvider((Type != string.Empty ? Type + " " : string.Empty) + Name);

@@ -13,9 +13,9 @@ public class WorldProgression : IWorldProgression
 	public bool IsOpen(IMission mission) { throw new NotImplementedException("missions"); }
 	public IMissionProgressionInfo GetMissionProgression(IMission mission) { throw new NotImplementedException("missions"); }
 
-	public bool Cleared(IMission playtrough)
+	public bool Cleared(IMission mission)
 	{
-		return ClearedNode(playtrough.CodeName);
+		return ClearedNode(mission.CodeName);
 	}
 
 	public bool ClearedNode(string name)
