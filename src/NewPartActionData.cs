@@ -72,8 +72,6 @@ public class NewPartActionData : ILevelAction, ITransformPositionProvider {
 						}
 						var minX = Mathf.FloorToInt(_posX);
 						var minY = Mathf.FloorToInt(_posY);
-						var maxX = Mathf.CeilToInt(_posX);
-						var maxY = Mathf.CeilToInt(_posY);
 						var pos00 = guide.RealCellPosition(Mathf.FloorToInt(_posX), Mathf.FloorToInt(_posY));
 						var pos10 = guide.RealCellPosition(Mathf.CeilToInt(_posX), Mathf.FloorToInt(_posY));
 						var pos01 = guide.RealCellPosition(Mathf.FloorToInt(_posX), Mathf.CeilToInt(_posY));

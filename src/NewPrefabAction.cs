@@ -22,7 +22,7 @@ public class NewPrefabAction : ILevelAction
 	public void Start()
 	{
 		Stop();
-		_instance = (GameObject)Object.Instantiate(_prefab);
+		_instance = Object.Instantiate(_prefab);
 		var position = _position != null ? _position.Position : null;
 		if (position != null)
 		{

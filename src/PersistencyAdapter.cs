@@ -20,7 +20,7 @@ public class PersistencyAdapter : BinaryFilePersistencyAdapter
 		{
 			// Assigning null or the default clears the override, so Current returns the default
 			// again.
-			if(value == null || (object) _default == (object) value)
+			if(value == null || _default == value)
 			{
 				_current = null;
 			}

@@ -47,9 +47,7 @@ public class Persistent<T>: ICachedReference<T> where T: class {
 
         if (_t != null) {
 
-            T cached = _t;
-
-            if (cached.Equals(value)) {
+            if (_t.Equals(value)) {
                 return;
             }
         }

@@ -45,9 +45,7 @@ public class PersistentValue<T>: IValueState<T> where T: struct, System.ICompara
 
         if (_t != null) {
 
-            T cached = _t.Value;
-
-            if (cached.Equals(value)) {
+            if (_t.Value.Equals(value)) {
                 return;
             }
         }

@@ -16,7 +16,7 @@ public class RewardsLister : MonoBehaviour
 		}
 		foreach (var reward in rewards)
 		{
-			var entry = (GameObject)Instantiate(_entryPrefab, transform);
+			var entry = Instantiate(_entryPrefab, transform);
 			entry.GetComponentInChildren<tk2dTextMesh>(true).SetLocalizedText(reward.Description);
 		}
 	}

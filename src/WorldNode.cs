@@ -135,7 +135,6 @@ public class WorldNode : MonoBehaviour, IWorldNode
 		{
 			// percorre os caminhos e só mostra os visíveis
 			IVikingParty party = PartyManager.Party;
-			IWorldProgression progression = party.Progression;
 			List<WorldPath> incoming = IncomingPaths;
 			IShip ship = party.Ship;
 			bool hasDetector = ship.Contains(ShipUpgradeFactory.MysteryDetector);
@@ -145,7 +144,6 @@ public class WorldNode : MonoBehaviour, IWorldNode
 			for (int i = 0; i < incoming.Count; i++)
 			{
 				WorldPath incomingPath = incoming[i];
-				WorldNode origin = incomingPath.Origin;
 
 				if (incomingPath.PathType == EPathType.HIDDEN && !hasDetector)
 				{
