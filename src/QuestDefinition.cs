@@ -45,7 +45,7 @@ public class QuestDefinition : MonoBehaviour, IQuestProvider
 			case EQuestType.OPEN_CHESTS:
 				return new OpenChestsQuestLogic(_value);
 			default:
-				throw new System.NotImplementedException("quests: " + _type);
+				throw new System.NotImplementedException(_type.ToString());
 		}
 	}
 }

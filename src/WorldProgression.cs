@@ -9,9 +9,9 @@ public class WorldProgression : IWorldProgression
 	private List<string> _acquired = new List<string>();
 	private Dictionary<string, int> _states = new Dictionary<string, int>();
 
-	public IGuiTips Tips { get { throw new NotImplementedException("missions"); } }
-	public bool IsOpen(IMission mission) { throw new NotImplementedException("missions"); }
-	public IMissionProgressionInfo GetMissionProgression(IMission mission) { throw new NotImplementedException("missions"); }
+	public IGuiTips Tips { get { throw new NotImplementedException(); } }
+	public bool IsOpen(IMission mission) { throw new NotImplementedException(); }
+	public IMissionProgressionInfo GetMissionProgression(IMission mission) { throw new NotImplementedException(); }
 
 	public bool Cleared(IMission mission)
 	{
