@@ -9,13 +9,13 @@ public class WorldProgression : IWorldProgression
 	private List<string> _acquired = new List<string>();
 	private Dictionary<string, int> _states = new Dictionary<string, int>();
 
-	public IGuiTips Tips { get { throw new NotImplementedException("missions"); } }
-	public bool IsOpen(IMission mission) { throw new NotImplementedException("missions"); }
-	public IMissionProgressionInfo GetMissionProgression(IMission mission) { throw new NotImplementedException("missions"); }
+	public IGuiTips Tips { get { throw new NotImplementedException(); } }
+	public bool IsOpen(IMission mission) { throw new NotImplementedException(); }
+	public IMissionProgressionInfo GetMissionProgression(IMission mission) { throw new NotImplementedException(); }
 
-	public bool Cleared(IMission playtrough)
+	public bool Cleared(IMission mission)
 	{
-		return ClearedNode(playtrough.CodeName);
+		return ClearedNode(mission.CodeName);
 	}
 
 	public bool ClearedNode(string name)
