@@ -77,7 +77,7 @@ public class CAdjacentSkillDragEffect : IDragEffectManager
 
         GameObject newNode = Resources.Load(path) as GameObject;
         
-        var newCell = UnityEngine.Object.Instantiate(newNode, position3D, Quaternion.identity) as GameObject;
+        var newCell = UnityEngine.Object.Instantiate(newNode, position3D, Quaternion.identity);
         newCell.transform.parent = GameScenarioManager.Current.Guide.Transform;
 
         newCell.transform.localPosition += new Vector3(0, 0, 0.5f);

@@ -134,7 +134,7 @@ public class CHighlightCellDragEffect : IDragEffectManager
         Vector3 position3D = GameScenarioManager.Current.Guide.CellPosition(position);
 
         GameObject newNode = Resources.Load(isEmpty ? K_HIGHLIGHT_EMPTY_PATH : K_DAMAGE_PREVIEW) as GameObject;
-        var newCell = UnityEngine.Object.Instantiate(newNode, position3D, Quaternion.identity) as GameObject;
+        var newCell = UnityEngine.Object.Instantiate(newNode, position3D, Quaternion.identity);
         newCell.transform.parent = GameScenarioManager.Current.Guide.Transform;
 
         if (isEmpty)

@@ -24,7 +24,7 @@ public class CNGUIinGameEventListener : MonoBehaviour
 			{
 				Guaranteed<CBoard>.Instance.TemporaryNotification("EmptyBackpack");
 			} else{
-				m_backPack = (GameObject)Instantiate(m_backPackOpenedPrefab);
+				m_backPack = Instantiate(m_backPackOpenedPrefab);
 			}
 		}
 	}

@@ -34,7 +34,7 @@ public static class DialogService
 
 	private static T Create<T>(GameObject prefab) where T : MessageDialog
 	{
-		var instance = (GameObject)UnityEngine.Object.Instantiate(prefab);
+		var instance = UnityEngine.Object.Instantiate(prefab);
 		return instance.GetComponentInChildren<T>(true);
 	}
 

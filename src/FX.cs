@@ -46,7 +46,7 @@ public class FX
         if (m_prefab == null)
             return null;
 
-        GameObject go = GameObject.Instantiate(m_prefab, pos, Quaternion.identity) as GameObject;
+        GameObject go = GameObject.Instantiate(m_prefab, pos, Quaternion.identity);
 
         go.transform.localScale = scale;
 

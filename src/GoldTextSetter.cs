@@ -38,7 +38,7 @@ public class GoldTextSetter : AttachedComponent<tk2dTextMesh>
             {
                 // A popup is spawned for each change, with a red minus or a green plus followed by
                 // the magnitude.
-                var sample = GameObject.Instantiate(m_goldDelta, transform.position, Quaternion.identity) as GameObject;
+                var sample = GameObject.Instantiate(m_goldDelta, transform.position, Quaternion.identity);
                 var textMesh = sample.GetComponentInChildren<tk2dTextMesh>();
                 textMesh.SetLocalizedText((delta < 0 ? "GR<->NC<" : "GY<+>NC<") + Mathf.Abs(delta));
             }

@@ -255,7 +255,7 @@ public class HatButton : MonoBehaviour {
         }
         
         if (hatModel != null) {
-            _hat = GameObject.Instantiate(hatModel) as GameObject;
+            _hat = GameObject.Instantiate(hatModel);
             _hat.transform.parent = _hatParent ?? transform;
             _hat.transform.localScale = Vector3.one * _scale;
             _hat.transform.localPosition = Vector3.zero;

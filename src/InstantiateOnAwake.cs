@@ -16,7 +16,7 @@ public class InstantiateOnAwake : MonoBehaviour
 		if(m_toInstantiate == null)
 			return;
 
-		var instance = (GameObject)	Instantiate( m_toInstantiate );
+		var instance = Instantiate( m_toInstantiate );
 		instance.transform.parent = transform;
 		instance.transform.localPosition = Vector3.zero;
 		instance.transform.localRotation = Quaternion.identity;

@@ -23,7 +23,7 @@ public class ShopBackpackViewController : MonoBehaviour
         // Five slots, the same count as the loops in Update, GetPosition and OnDrawGizmos.
         for (int i = 0; i < 5; ++i)
         {
-            GameObject go = (GameObject)GameObject.Instantiate(m_itemSlotPrefab,
+            GameObject go = GameObject.Instantiate(m_itemSlotPrefab,
                 GetPosition(i), Quaternion.identity);
             go.transform.parent = m_itemSlotTransform != null ? m_itemSlotTransform : transform;
             // Reparenting keeps world scale, so local scale is reset to one.
