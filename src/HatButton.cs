@@ -244,8 +244,8 @@ public class HatButton : MonoBehaviour {
         
         // A missing viking passes a null class, leaving the collection to pick a model without
         // one.
-        var vc = (_data != null) ? _data.GetVikingClass() : null;
-        var hatModel = _hats.GetHat(hat, vc);
+        var vikingClass = (_data != null) ? _data.GetVikingClass() : null;
+        var hatModel = _hats.GetHat(hat, vikingClass);
         var color = GetRankColor(hat.Rank);
           
         for (var i = 0; i < _rankColorMask.Count; ++i) {
@@ -282,9 +282,9 @@ public class HatButton : MonoBehaviour {
                 sr.sortingOrder += diff;
             }
             
-            var vc2 = _hat.AddComponent<NewVikingCustomization>();
-            vc2.LoadPartList();
-            IVikingColors color2 = null;
+            var customization = _hat.AddComponent<NewVikingCustomization>();
+            customization.LoadPartList();
+            IVikingColors vikingColors = null;
             
             
             if (_equippedText) {
@@ -296,7 +296,7 @@ public class HatButton : MonoBehaviour {
                 var party = PartyManager.Party;
                 var viking = party.GetViking(hat.Onwner);
                 if (viking != null) {
-                    color2 = viking.Colors;
+                    vikingColors = viking.Colors;
                     if (_equipped != null) {
                         _equipped.SetActive(true);
                     }
@@ -316,11 +316,11 @@ public class HatButton : MonoBehaviour {
                 // while that viking also wears a viking-type hat.
                 if (hat.Type == EHatType.VIKING && 
                     HatManager.MyHat(_data).Type == EHatType.VIKING) {
-                    color2 = _data.Colors;
+                    vikingColors = _data.Colors;
                 }
             }
             // Falls back to the serialized _color when no viking colours were found.
-            vc2.SetColors(color2 ?? _color);
+            customization.SetColors(vikingColors ?? _color);
         }
         
         

@@ -41,8 +41,8 @@ public class LevelProgressionBezier : MonoBehaviour
             var obj = Instantiate(m_stageHolo);
             obj.transform.parent = m_onlyHolos;
             obj.transform.localScale = Vector3.one;
-            StageHoloController a = obj.GetComponent<StageHoloController>();
-            m_gameObjects.Add(a);
+            StageHoloController holo = obj.GetComponent<StageHoloController>();
+            m_gameObjects.Add(holo);
         }
     }
 

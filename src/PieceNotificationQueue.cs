@@ -40,7 +40,7 @@ public class PieceNotificationQueue
     // -----------------------------------------------------------------
     // public API
     // -----------------------------------------------------------------
-    private static Object      _RESOURCE;
+    private static Object      _prefab;
     private Vector3            _pos;
     /// <summary>
     /// Starting at float.MinValue lets the first queued message play on the first Update, since the
@@ -89,12 +89,12 @@ public class PieceNotificationQueue
     private void Play(MessageEntry msg)
     {
         // The prefab is loaded once and shared by every queue, since the field is static.
-        if (_RESOURCE == null)
-            _RESOURCE = Resources.Load("NewFX/TextFX");
+        if (_prefab == null)
+            _prefab = Resources.Load("NewFX/TextFX");
 
-        GameObject component =
-            (GameObject)Object.Instantiate(_RESOURCE, _pos, Quaternion.identity);
+        GameObject instance =
+            (GameObject)Object.Instantiate(_prefab, _pos, Quaternion.identity);
 
-        msg.Set(component);
+        msg.Set(instance);
     }
 }

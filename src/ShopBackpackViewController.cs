@@ -127,9 +127,9 @@ public class ShopBackpackViewController : MonoBehaviour
         float w = m_size.x * transform.lossyScale.x;
         // With width 5, each unit is 1 and slots sit at -2, -1, 0, 1, 2, centred on this
         // transform.
-        float uints = w / 5;
-        Vector3 startPos = transform.position + Vector3.left * (w - uints) / 2;
-        return startPos + Vector3.right * uints * id;
+        float unit = w / 5;
+        Vector3 startPos = transform.position + Vector3.left * (w - unit) / 2;
+        return startPos + Vector3.right * unit * id;
     }
 
     void OnDrawGizmos()

@@ -166,12 +166,12 @@ public class ValhallaDialog : ConfirmationDialog
     /// </summary>
     private void SetActivity(GameObject arrow, bool state)
     {
-        Animator button = arrow.GetComponentInChildren<Animator>();
+        Animator animator = arrow.GetComponentInChildren<Animator>();
+        if (animator != null)
+            animator.SetBool("IsActive", state);
+        var button = arrow.GetComponentInChildren<ButtonView>(true);
         if (button != null)
-            button.SetBool("IsActive", state);
-        var controller = arrow.GetComponentInChildren<ButtonView>(true);
-        if (controller != null)
-            controller.enabled = state;
+            button.enabled = state;
         var collider = arrow.GetComponentInChildren<Collider>(true);
         if (collider != null)
             collider.enabled = state;

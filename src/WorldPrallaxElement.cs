@@ -5,8 +5,8 @@ using UnityEngine;
 /// </summary>
 public class WorldPrallaxElement : MonoBehaviour {
 
-	private Vector3 _initialPosition;
-	private Vector3 _initialDelta;
+	private Vector3 _referenceStartPosition;
+	private Vector3 _startPosition;
 	private Transform _reference;
 
 	[SerializeField]
@@ -16,8 +16,8 @@ public class WorldPrallaxElement : MonoBehaviour {
 	void Awake() {
 		// Guaranteed<Camera>.Instance must exist before this Awake runs.
 		_reference = Guaranteed<Camera>.Instance.transform;
-		_initialPosition = _reference.position;
-		_initialDelta = transform.position;
+		_referenceStartPosition = _reference.position;
+		_startPosition = transform.position;
 	}
 
 	//LateUpdate
@@ -26,7 +26,7 @@ public class WorldPrallaxElement : MonoBehaviour {
 		// A modifier of 1 keeps the layer at its start x. With 0.5, a camera move of +10 gives -10
 		// * -0.5 = +5, so the layer moves at half the camera's speed. Only x changes; y and z stay
 		// as they are.
-		newPosition.x = _initialDelta.x + (_initialPosition.x - _reference.position.x) * (_parallaxModifier - 1);
+		newPosition.x = _startPosition.x + (_referenceStartPosition.x - _reference.position.x) * (_parallaxModifier - 1);
 		transform.position = newPosition;
 	}
 }
