@@ -41,8 +41,7 @@ public class CAdjacentSkillDragEffect : IDragEffectManager
     public void UpdatePosition(PiecePosition pos)
     {
         if(pos == _lastPosition) return;
-        var last = pos;
-        _lastPosition = last;
+        _lastPosition = pos;
         if(_destination != null)
             UnityEngine.Object.Destroy(_destination);
         if(_arrow != null)
@@ -57,7 +56,7 @@ public class CAdjacentSkillDragEffect : IDragEffectManager
                 // With a third cell given, the target or the source must touch it.
                 if (_adjacentToo == null || _lastPosition.IsAdjacent(_adjacentToo) || _startPosition.IsAdjacent(_adjacentToo))
                 {
-                    _destination = CreateSprite(last, K_HIGHLIGHT_EMPTY_PATH);
+                    _destination = CreateSprite(pos, K_HIGHLIGHT_EMPTY_PATH);
                     SpriteColorAlphaControl sprite = _destination.GetComponentInChildren<SpriteColorAlphaControl>();
                     sprite.StartValue(0f);
                     sprite.Set(1f);

@@ -70,7 +70,7 @@ public class CHighlightCellDragEffect : IDragEffectManager
         if (!m_board.GetPiece(lastPosition).IsEmpty && lastPosition != m_startPosition)
             m_notEmptyPiecePos = lastPosition;
 
-        int X = m_startPosition.X;;
+        int X = m_startPosition.X;
         int difference = Mathf.Abs(lastPosition.X - m_startPosition.X);
         int direction = lastPosition.X > m_startPosition.X ? 1 : -1;
 
@@ -187,7 +187,6 @@ public class CHighlightCellDragEffect : IDragEffectManager
 
             if (IsBasicHiglight(pos.Key))
             {
-                SpriteRenderer sprite = pos.Value.GetComponentInChildren<SpriteRenderer>();
                 SpriteColorAlphaControl control = pos.Value.GetComponentInChildren<SpriteColorAlphaControl>();
                 control.Set(AlphaForPosition(start, end, pos.Key));
             }

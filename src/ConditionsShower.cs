@@ -20,8 +20,7 @@ public class ConditionsShower : MonoBehaviour
 			var summary = Label(name, transform);
 			summary.SetLocalizedText(condition.ExplanationCode);
 			var progress = Label("Progress", summary.transform);
-			var shown = condition;
-			System.Action update = () => progress.SetLocalizedText(shown.ProgressCode);
+			System.Action update = () => progress.SetLocalizedText(condition.ProgressCode);
 			update();
 			condition.OnProgressChanged.Register(update);
 		}

@@ -93,7 +93,7 @@ public class HatButton : MonoBehaviour {
     }
     
     public void ShowInfo() {
-        var infoProcedure = HatManager.Info(_hatData, _data);
+        HatManager.Info(_hatData, _data);
     }
     
     /// <summary>

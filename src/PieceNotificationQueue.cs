@@ -1,4 +1,3 @@
-// Assets/MeldeNo/Code/Infrastructure/PieceNotificationQueue.cs
 using System.Collections.Generic;
 using UnityEngine;
 

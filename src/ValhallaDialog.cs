@@ -181,8 +181,7 @@ public class ValhallaDialog : ConfirmationDialog
     {
         // The clamped value is both saved and used for the display and level data below.
         CurrentRank = rank = Mathf.Clamp(rank, 1, CurrentMax);
-        tk2dTextMesh text = _rankText;
-        text.SetLocalizedText("<" + rank);
+        _rankText.SetLocalizedText("<" + rank);
 
         var provider = new ValhallaManager.ValhallaLevelProvider(_balance, rank);
         var data = provider.BuildLevelData();
