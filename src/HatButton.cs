@@ -268,9 +268,9 @@ public class HatButton : MonoBehaviour {
                 if (min > so) {
                     min = so;
                 }
-                // Every renderer of the model is moved to sorting layer index 5 so it draws on the
+                // Every renderer of the model is moved to the Popup sorting layer so it draws on the
                 // same layer as the card.
-                ChangeLayer(sr, 5);
+                ChangeLayer(sr, (int)ESortLayers.Popup);
             }
             
             // The model is placed two orders above the card's base (card starts at _initialOrder +
