@@ -10,8 +10,8 @@ public class Bezier {
         _points = new List<Vector3>();
     }
 
-    public Bezier(IEnumerable<Vector3> infoFeeder) {
-        SetList(infoFeeder);
+    public Bezier(IEnumerable<Vector3> points) {
+        SetList(points);
     }
 
     public void SetList(IEnumerable<Vector3> positions) {

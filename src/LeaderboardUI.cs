@@ -184,9 +184,9 @@ public class LeaderboardUI : MonoBehaviour
 		_loading.SetActive (true);
 
 		// Set by the callback on every outcome, so the wait below ends on errors and cancels too.
-		var _leaderboardResult = false;
+		var answered = false;
 		FB.API ("app/scores?fields=score", HttpMethod.GET, result => {
-			_leaderboardResult = true;
+			answered = true;
 			if (string.IsNullOrEmpty(result.Error) && !result.Cancelled)
 			{
 				// On error or cancel this stays null, so HasData is false and no lines or arrows
@@ -237,7 +237,7 @@ public class LeaderboardUI : MonoBehaviour
 			}
 		});
 
-		while (!_leaderboardResult)
+		while (!answered)
 			yield return null;
 		
 		_loading.SetActive(false);
@@ -252,8 +252,8 @@ public class LeaderboardUI : MonoBehaviour
 			return;
 		points = pts;
 		
-		var t2dt = _loading.GetComponentInChildren<tk2dTextMesh> (true);
-		if (t2dt != null)
+		var label = _loading.GetComponentInChildren<tk2dTextMesh> (true);
+		if (label != null)
 		{
 			// pts dots come before the colour tag and 3 - pts after it, so the text width stays
 			// constant at four dots.
@@ -264,7 +264,7 @@ public class LeaderboardUI : MonoBehaviour
 			for (int i = pts; i < 3; ++i)
 				dots += ".";
 
-			t2dt.SetLocalizedText (dots);
+			label.SetLocalizedText (dots);
 		}
 	}
 

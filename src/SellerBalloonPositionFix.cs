@@ -7,8 +7,8 @@ public class SellerBalloonPositionFix : MonoBehaviour
 
     void Start()
     {
-        Vector3 sence = transform.localPosition;
-        sence.x = _desiredX.Evaluate((float)Screen.width / Screen.height);
-        transform.localPosition = sence;
+        Vector3 position = transform.localPosition;
+        position.x = _desiredX.Evaluate((float)Screen.width / Screen.height);
+        transform.localPosition = position;
     }
 }

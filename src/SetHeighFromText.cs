@@ -37,13 +37,13 @@ public class SetHeighFromText : MonoBehaviour
             return;
         }
 
-        float sencedY = _text.preferredHeight + _margin;
+        float height = _text.preferredHeight + _margin;
 
-        if (!Mathf.Approximately(sencedY, rectTransform.sizeDelta.y))
+        if (!Mathf.Approximately(height, rectTransform.sizeDelta.y))
         {
             // A width delta of 0 leaves the width to the anchors. With a preferred height of 100
             // and margin 50, the height becomes 150.
-            rectTransform.sizeDelta = new Vector2(0, sencedY);
+            rectTransform.sizeDelta = new Vector2(0, height);
         }
     }
 }
