@@ -41,8 +41,7 @@ public class CAdjacentSkillDragEffect : IDragEffectManager
     public void UpdatePosition(PiecePosition pos)
     {
         if(pos == _lastPosition) return;
-        var last = pos;
-        _lastPosition = last;
+        _lastPosition = pos;
         if(_destination != null)
             UnityEngine.Object.Destroy(_destination);
         if(_arrow != null)
@@ -57,7 +56,7 @@ public class CAdjacentSkillDragEffect : IDragEffectManager
                 // With a third cell given, the target or the source must touch it.
                 if (_adjacentToo == null || _lastPosition.IsAdjacent(_adjacentToo) || _startPosition.IsAdjacent(_adjacentToo))
                 {
-                    _destination = CreateSprite(last, K_HIGHLIGHT_EMPTY_PATH);
+                    _destination = CreateSprite(pos, K_HIGHLIGHT_EMPTY_PATH);
                     SpriteColorAlphaControl sprite = _destination.GetComponentInChildren<SpriteColorAlphaControl>();
                     sprite.StartValue(0f);
                     sprite.Set(1f);
@@ -77,7 +76,7 @@ public class CAdjacentSkillDragEffect : IDragEffectManager
 
         GameObject newNode = Resources.Load(path) as GameObject;
         
-        var newCell = UnityEngine.Object.Instantiate(newNode, position3D, Quaternion.identity) as GameObject;
+        var newCell = UnityEngine.Object.Instantiate(newNode, position3D, Quaternion.identity);
         newCell.transform.parent = GameScenarioManager.Current.Guide.Transform;
 
         newCell.transform.localPosition += new Vector3(0, 0, 0.5f);
