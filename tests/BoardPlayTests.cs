@@ -1,7 +1,6 @@
 using System.Collections.Generic;
 using System.Linq;
 using System.Text.RegularExpressions;
-using UnityEngine;
 using Xunit;
 
 // Cell (x, y) of the board is at screen point (352 + 72x, 216 + 72y).

@@ -1,5 +1,4 @@
 using System.Collections.Generic;
-using UnityEngine;
 using Xunit;
 
 // Cell (x, y) of the board is at screen point (352 + 72x, 216 + 72y).

@@ -1,6 +1,5 @@
 // Stand-in for Unity's UnityEngine.MonoBehaviour: the base of the game's scripts, with coroutines and Invoke.
 using System.Collections;
-using System.Reflection;
 
 namespace UnityEngine
 {
