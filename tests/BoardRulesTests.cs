@@ -79,7 +79,6 @@ public class BoardRulesTests : GameTest
 	public void ASpikeTrapHurtsTheVikingThatStepsOnIt()
 	{
 		var run = Play("Level5");
-		var board = run.Board;
 		var viking = (LogicVikingPiece)At(run, 0, 2);
 		var life = viking.Life.CurrentLife;
 

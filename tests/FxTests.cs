@@ -129,7 +129,7 @@ public class FxTests : GameTest
 	[Fact]
 	public void ALavaSnailsEffectPlaysAtTheCellItHitsAndTheBeastTellsAtItself()
 	{
-		var run = Play("Level6");
+		Play("Level6");
 		Run("mouse 352 432 down\nmouse 424 432 move\nmouse 424 432 up\nwait 0.5\n");
 		Assert.Contains(new Vector3(-3, 1, 0), Shown("Lava"));
 		Assert.DoesNotContain(new Vector3(0, 1, 0), Shown("Lava"));
